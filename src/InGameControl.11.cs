@@ -1,0 +1,1002 @@
+#region Using Statements
+using System;
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Graphics;
+using Microsoft.Xna.Framework.Audio;
+using Microsoft.Xna.Framework.Input;
+using Microsoft.Xna.Framework.GamerServices;
+using Microsoft.Xna.Framework.Storage;
+using Microsoft.Xna.Framework.Media;
+using System.Xml.Serialization;
+
+#endregion
+
+
+namespace BlackstonePartI
+{
+    public partial class InGameControl : Microsoft.Xna.Framework.DrawableGameComponent
+    {
+        #region Variables - mostly public static, to be accessible to all scene classes
+        public struct SaveGame
+        {
+            public int uniqueFileFormatCode;
+            public bool gameStarted;
+            public byte scene;
+
+            public bool subtitlesTurnedOn;
+            public bool gameMusicTurnedOn;
+            public bool gameSoundEffectsTurnedOn;
+
+            public bool[] inventory;
+            public bool[] flags;
+
+            public bool[] objectivesAvailable;
+            public bool[] objectivesCompleted;
+
+            public byte[] fruitStatus;
+
+            public byte[] leverPuzzleSolution;
+            public byte[] leverState;
+
+            public byte numberPuzzleTarget;
+            public byte mountainRoom1PuzzlesSolved;
+            public bool[] numberPuzzleState;
+            public byte[] colourPuzzleState;
+
+            public SaveGame(bool newInstance)
+            {
+                //Sets all variables to their defaults
+                uniqueFileFormatCode = InGameControl.uniqueFileFormatCode;
+                gameStarted = false;
+                scene = 0;
+
+                subtitlesTurnedOn = true;
+                gameMusicTurnedOn = true;
+                gameSoundEffectsTurnedOn = true;
+
+                inventory = new bool[19];
+                for (int i = 0; i < 19; i++)
+                {
+                    inventory[i] = false;
+                }
+
+                flags = new bool[flagCount];
+                for (int i = 0; i < flagCount; i++)
+                {
+                    flags[i] = false;
+                }
+
+                objectivesAvailable = new bool[21];
+                objectivesCompleted = new bool[21];
+                for (int i = 0; i < 21; i++)
+                {
+                    objectivesAvailable[i] = false;
+                    objectivesCompleted[i] = false;
+                }
+
+                fruitStatus = new byte[10];
+                for (int i = 0; i < fruitStatus.Length; i++)
+                {
+                    fruitStatus[i] = 0;
+                }
+
+                leverPuzzleSolution = new byte[4];
+                leverState = new byte[4];
+                for (int i = 0; i < leverPuzzleSolution.Length; i++)
+                {
+                    // 255 marks the lever solution as not yet chosen. The lever positions
+                    // themselves start at random.
+                    leverPuzzleSolution[i] = (byte)255;
+                    leverState[i] = (byte)UsefulStuff.random.Next(4);
+                }
+
+                // 255 marks that no number puzzle target has been set yet.
+                numberPuzzleTarget = 255;
+                numberPuzzleState = new bool[6];
+                for (int i = 0; i < numberPuzzleState.Length; i++)
+                {
+                    numberPuzzleState[i] = false;
+                }
+                mountainRoom1PuzzlesSolved = 0;
+
+                colourPuzzleState = new byte[6];
+                for (int i = 0; i < colourPuzzleState.Length; i++)
+                {
+                    colourPuzzleState[i] = 0;
+                }
+            }
+        }
+        #endregion
+
+        #region Item highlight stuff
+        private struct ItemHighlight
+        {
+            public int modelIndex;
+            public Vector3 arrowOffset;
+            public int flagTest;
+
+            public ItemHighlight(int modelIndex, Vector3 arrowOffset, int flagTest)
+            {
+                this.modelIndex = modelIndex;
+                // Every arrow is raised a further 0.2 above the offset it is given.
+                this.arrowOffset = arrowOffset + new Vector3(0.0f, 0.2f, 0.0f);
+                this.flagTest = flagTest;
+            }
+        }
+        #endregion
+        #region Other stuff
+        //Used by some collision functions, defines an upward slope starting and ending at particular collision triangles, and its angle
+        private struct Steps
+        {
+            public int stepsTriangle1;
+            public int stepsTriangle2;
+            public float angleGoingUp;
+
+            public Steps(int stepsTriangle1, int stepsTriangle2, float angleGoingUp)
+            {
+                this.stepsTriangle1 = stepsTriangle1;
+                this.stepsTriangle2 = stepsTriangle2;
+                this.angleGoingUp = angleGoingUp;
+            }
+        }
+        #endregion
+
+        #region Functions
+        private static void nothingToCarry()
+        {
+            if (saveGame.flags[0])
+            {
+                SubtitlesAndSpeech.startSpeech(2);
+                kateHuman.startAnimation(kateAnimationNeedCarry2, false, false);
+            }
+            else
+            {
+                SubtitlesAndSpeech.startSpeech(1);
+                kateHuman.startAnimation(kateAnimationNeedCarry1, false, false);
+            }
+            // Toggles the flag so the two "need carry" lines take turns on each call.
+            saveGame.flags[0] = !saveGame.flags[0];
+        }
+
+
+        private static void useInventoryItem()
+        {
+            bool actionAPressedNow = false;
+
+            // Each case matches one scene, area and item. The first match wins, so order matters
+            // where conditions overlap.
+            if (saveGame.scene == 1 && sceneArea == 4 && selectedInventoryItem == 6)
+            {
+                setSceneArea(5);
+                actionAPressedNow = true;
+            }
+            else if (saveGame.scene == 1 && sceneArea == 1 && selectedInventoryItem == 10)
+            {
+                setSceneArea(7);
+                actionAPressedNow = true;
+            }
+            else if (saveGame.scene == 0 && sceneArea == 3 && selectedInventoryItem == 10)
+            {
+                Message.setMessage("Use Item", "It's not the right key for this door. Maybe it fits in another door...", "OK", "", 0, true, true);
+            }
+            else if (saveGame.scene == 0 && sceneArea == 3 && selectedInventoryItem == 2)
+            {
+                Message.setMessage("Use Item", "I'm sure Rose would really appreciate you taking an axe to her door!", "OK", "", 0, true, true);
+            }
+            else if (saveGame.scene == 1 && sceneArea == 1 && selectedInventoryItem == 2)
+            {
+                Message.setMessage("Use Item", "There is a much less violent way to get in...", "OK", "", 0, true, true);
+            }
+            else if (saveGame.scene == 3 && sceneArea == 0 && selectedInventoryItem == 14)
+            {
+                if (saveGame.flags[13])
+                {
+                    setSceneArea(7);
+                }
+                else
+                {
+                    setSceneArea(3);
+                }
+                actionAPressedNow = true;
+            }
+            else if (saveGame.scene == 3 && sceneArea == 1 && selectedInventoryItem == 2)
+            {
+                setSceneArea(4);
+                actionAPressedNow = true;
+            }
+            else if (saveGame.scene == 3 && sceneArea == 0 && selectedInventoryItem == 5)
+            {
+                setSceneArea(6);
+                actionAPressedNow = true;
+            }
+            else if (saveGame.scene == 3 && sceneArea == 0 && selectedInventoryItem == 17)
+            {
+                setSceneArea(9);
+                actionAPressedNow = true;
+            }
+            else if (saveGame.scene == 3 && sceneArea == 8 && selectedInventoryItem == 17)
+            {
+                setSceneArea(10);
+                actionAPressedNow = true;
+            }
+            else if (saveGame.scene == 5 && sceneArea == 1 && selectedInventoryItem == 9)
+            {
+                setSceneArea(2);
+                actionAPressedNow = true;
+            }
+            else if (saveGame.scene == 5 && sceneArea == 11 && selectedInventoryItem == 8 && !saveGame.inventory[9])
+            {
+                setSceneArea(12);
+                actionAPressedNow = true;
+            }
+            else if (saveGame.scene == 5 && sceneArea == 11 && selectedInventoryItem == 4 && !saveGame.inventory[9])
+            {
+                setSceneArea(14);
+                actionAPressedNow = true;
+            }
+            else if (saveGame.scene == 5 && sceneArea == 11 && selectedInventoryItem == 16 && saveGame.flags[21])
+            {
+                setSceneArea(15);
+                actionAPressedNow = true;
+            }
+            else if (saveGame.scene == 6 && sceneArea == 1 && selectedInventoryItem == 11)
+            {
+                Message.setMessage("Use Item", "The key doesn't work on this door.", "OK", "", 0, true, true);
+            }
+            else if (saveGame.scene == 6 && sceneArea == 1 && saveGame.inventory[11] && selectedInventoryItem == 7)
+            {
+                setSceneArea(3);
+                actionAPressedNow = true;
+            }
+            else if (saveGame.scene == 7 && sceneArea == 0 && selectedInventoryItem == 11)
+            {
+                setSceneArea(1);
+                actionAPressedNow = true;
+            }
+            else if (saveGame.scene == 8 && sceneArea == 0 && selectedInventoryItem == 12)
+            {
+                setSceneArea(1);
+                actionAPressedNow = true;
+            }
+            else if (saveGame.scene == 9 && sceneArea == 2 && selectedInventoryItem == 15)
+            {
+                setSceneArea(3);
+                actionAPressedNow = true;
+            }
+            else if (saveGame.scene == 10 && sceneArea == 2 && selectedInventoryItem == 18)
+            {
+                setSceneArea(3);
+                actionAPressedNow = true;
+            }
+            else if (saveGame.scene == 10 && sceneArea == 6 && selectedInventoryItem == 3)
+            {
+                setSceneArea(7);
+                actionAPressedNow = true;
+            }
+            else
+            {
+                Message.setMessage("Use Item", "You cannot use the " + itemNames[selectedInventoryItem].ToLower() + " here.", "OK", "", 0, true, true);
+            }
+            // The action runs through the normal A-button path, and the inventory is then hidden.
+            if (actionAPressedNow)
+            {
+                Audio.playSoundEffect(TitleScreen.menuSelectSoundEffect);
+                performActionAButtonPressed();
+                hideInventory();
+            }
+            // Input state is refreshed so the press that chose the item is not read again as a new
+            // press.
+            Input.setKeyboardAndGamePadStates();
+        }
+
+
+        //Makes Kate stand up
+        private static void resetKateToStanding(int frames, bool useCurrentCollisionTriangle)
+        {
+            kateHuman.pauseAnimation();
+            kateHuman.transitionHumanToStandingPosition(frames, false);
+
+            // Kate's height is set from the collision height of the chosen triangle plus her
+            // standing offset. The previous triangle can be used when the current one is not
+            // wanted.
+            kateHuman.addMeshPositionTransitionRealTime(null, collisionHeights[(int)saveGame.scene][useCurrentCollisionTriangle ? collisionTriangle : previousCollisionTriangle] + kateHeightOffGround, null, frames);
+            animatingHuman = 0;
+        }
+
+
+        private static void pickUp(int itemIndex)
+        {
+            pickUp(itemIndex, -1);
+        }
+        private static void pickUp(int itemIndex, int fruitIndex)
+        {
+            //Allows the apples etc. to be collected even if the item has already been collected
+            if (!saveGame.inventory[itemIndex] || fruitIndex != -1)
+            {
+                saveGame.inventory[itemIndex] = true;
+                // Item 1 is added quietly, with no inventory message.
+                if (itemIndex != 1)
+                {
+                    addMessage("Item added to inventory: " + itemNames[itemIndex], Color.White, null);
+                }
+            }
+            if (fruitIndex != -1)
+            {
+                // Fruit status 1 marks a fruit as picked. Status 2 is treated elsewhere as
+                // finished, and all ten must reach 2 to complete objective 10.
+                saveGame.fruitStatus[fruitIndex] = 1;
+            }
+        }
+
+        private static void drop(int itemIndex)
+        {
+            saveGame.inventory[itemIndex] = false;
+        }
+
+        private static void addObjective(int objectiveIndex)
+        {
+            if (!saveGame.objectivesAvailable[objectiveIndex])
+            {
+                saveGame.objectivesAvailable[objectiveIndex] = true;
+
+                addMessage(objectiveShortDescriptionsAdded[objectiveIndex], lightRed, null);
+            }
+        }
+        private static void completeObjective(int objectiveIndex)
+        {
+            if (!saveGame.objectivesCompleted[objectiveIndex])
+            {
+                saveGame.objectivesCompleted[objectiveIndex] = true;
+
+                addMessage(objectiveShortDescriptionsAchieved[objectiveIndex], lightGreen, objectiveCompleteSoundEffect);
+            }
+        }
+
+
+        private static void setTotalInventoryItems()
+        {
+            totalInventoryItems = 0;
+            // Indexes 0 and 1 are never listed as inventory items, so the header count leaves them
+            // out.
+            for (int i = 2; i < saveGame.inventory.Length; i++)
+            {
+                if (saveGame.inventory[i])
+                {
+                    inventoryItems[totalInventoryItems++] = i;
+                }
+            }
+
+            totalFruit = 0;
+            for (int i = 0; i < saveGame.fruitStatus.Length; i++)
+            {
+                if (saveGame.fruitStatus[i] == 1)
+                {
+                    totalFruit++;
+                }
+            }
+
+            inventoryHeader = "Inventory (" + totalInventoryItems + " item" + (totalInventoryItems == 1 ? "" : "s") + ")";
+        }
+
+
+        private static void setObjectives()
+        {
+            // Does nothing while the camera zoom counter is 60.
+            if (cameraZoomToCounter == 60)
+            {
+                return;
+            }
+            // The checks go from earlier objectives to later ones. For example, objective 0 is
+            // completed before objectives 2 and 1 are added in the same pass.
+            if (saveGame.scene <= 2)
+            {
+                if (saveGame.flags[10])
+                {
+                    addObjective(0);
+                }
+                if (saveGame.flags[8])
+                {
+                    completeObjective(0);
+                    addObjective(2);
+                    addObjective(1);
+                }
+                if (saveGame.inventory[2] && saveGame.inventory[3] && saveGame.inventory[14] && saveGame.inventory[18]) 
+                {
+                    completeObjective(2);
+                }
+                if (saveGame.inventory[17])
+                {
+                    completeObjective(1);
+                }
+                if (saveGame.inventory[2] && saveGame.inventory[3] && saveGame.inventory[14] && saveGame.inventory[18] && saveGame.inventory[17])
+                {
+                    addObjective(3);
+                }
+            }
+            else if (saveGame.scene == 3)
+            {
+                if (saveGame.flags[11])
+                {
+                    completeObjective(3);
+                    addObjective(4);
+                }
+                if (saveGame.flags[14])
+                {
+                    completeObjective(4);
+                    addObjective(5);
+                }
+            }
+            else if (saveGame.scene == 4 || saveGame.scene == 5)
+            {
+                if (saveGame.flags[20])
+                {
+                    completeObjective(5);
+                    addObjective(7);
+                    addObjective(6);
+                }
+                if (saveGame.inventory[4])
+                {
+                    addObjective(8);
+                }
+                if (saveGame.flags[16])
+                {
+                    completeObjective(6);
+                    addObjective(9);
+                }
+                // Losing item 9 is what completes objective 9.
+                if (!saveGame.inventory[9])
+                {
+                    completeObjective(9);
+                    addObjective(10);
+                }
+                if (saveGame.flags[21])
+                {
+                    addObjective(11);
+                }
+                // An empty fruit array would count as all apples collected.
+                bool allApples = true;
+                for (int i = 0; i < saveGame.fruitStatus.Length; i++)
+                {
+                    if (saveGame.fruitStatus[i] != 2)
+                    {
+                        allApples = false;
+                        break;
+                    }
+                }
+                if (allApples)
+                {
+                    completeObjective(10);
+                }
+                if (saveGame.inventory[7])
+                {
+                    completeObjective(11);
+                    completeObjective(8);
+                }
+                // Objective 7 needs items 15 and 12 together with objectives 6, 8, 9, 10 and 11
+                // all completed.
+                if (saveGame.inventory[15] && saveGame.inventory[12] && saveGame.objectivesCompleted[6] && saveGame.objectivesCompleted[8] && saveGame.objectivesCompleted[9] && saveGame.objectivesCompleted[10] && saveGame.objectivesCompleted[11])
+                {
+                    completeObjective(7);
+                    addObjective(12);
+                }
+            }
+            else if (saveGame.scene == 6)
+            {
+                if (saveGame.flags[flagMountainside1SaidFirstLine])
+                {
+                    completeObjective(12);
+                }
+                if (saveGame.flags[flagMountainside1MetServant])
+                {
+                    addObjective(13);
+                }
+            }
+            else if (saveGame.scene == 7)
+            {
+                // Just being in scenes 7 to 10 completes the objective from the scene before and
+                // adds the next one. Objectives that are already set are not changed or announced
+                // again.
+                completeObjective(13);
+                addObjective(14);
+            }
+            else if (saveGame.scene == 8)
+            {
+                completeObjective(14);
+                addObjective(15);
+                if (!saveGame.inventory[12])
+                {
+                    completeObjective(15);
+                    addObjective(16);
+                }
+            }
+            else if (saveGame.scene == 9)
+            {
+                completeObjective(16);
+                addObjective(17);
+                if (!saveGame.inventory[15])
+                {
+                    completeObjective(17);
+                    addObjective(18);
+                }
+            }
+            else if (saveGame.scene == 10)
+            {
+                completeObjective(18);
+                addObjective(19);
+                addObjective(20);
+                if (!saveGame.inventory[18])
+                {
+                    completeObjective(19);
+                }
+            }
+        }
+
+
+        private static void showObjectives()
+        {
+            setObjectives();
+            // The totals checked here are the ones last worked out by setTotalObjectives.
+            if (totalObjectivesComplete == 0 && totalObjectivesIncomplete == 0)
+            {
+                Message.setMessage("Objectives", "You do not have any objectives.", "OK", "", 0, true, true);
+            }
+            else
+            {
+                Audio.playSoundEffect(TitleScreen.menuSelectSoundEffect);
+                currentlyHighlightedObjective = 0;
+                setCurrentlyHighlightedObjectiveString();
+                objectiveCounter = 1;
+            }
+        }
+
+        private static void setTotalObjectives()
+        {
+            totalObjectivesComplete = 0;
+            totalObjectivesIncomplete = 0;
+            for (int i = 0; i < 21; i++)
+            {
+                objectives[i] = -1;
+            }
+            int coo = 0;
+            // Incomplete objectives are listed first, highest index first, then completed ones.
+            // setCurrentlyHighlightedObjectiveString relies on this order, since any position at
+            // or past totalObjectivesIncomplete counts as complete.
+            for (int i = 20; i >= 0; i--)
+            {
+                if (saveGame.objectivesAvailable[i] && !saveGame.objectivesCompleted[i])
+                {
+                    objectives[coo++] = i;
+                    totalObjectivesIncomplete++;
+                }
+            }
+            for (int i = 20; i >= 0; i--)
+            {
+                if (saveGame.objectivesAvailable[i] && saveGame.objectivesCompleted[i])
+                {
+                    objectives[coo++] = i;
+                    totalObjectivesComplete++;
+                }
+            }
+            totalDiscoveredObjectivesText = "Total discovered: " + (totalObjectivesComplete + totalObjectivesIncomplete) + "/" + 21;
+            // The completed total is given out of the objectives discovered so far, not out of all
+            // 21.
+            totalCompletedObjectivesText = "Total completed: " + totalObjectivesComplete + "/" + (totalObjectivesComplete + totalObjectivesIncomplete);
+            objectivesHeader = "Objectives (" + totalObjectivesIncomplete + " incomplete)";
+        }
+
+
+        private static void updateSaveGame()
+        {
+            // The save point pulses over a 120-frame loop.
+            GameModelManager.models[savePointModel].alphaForNextDrawCall = UsefulStuff.wave(60, (int)(Game1.globalAnimationLoopCounter % 120L), 0.2f, 0.9f);
+
+            // Sparks appear every 5th frame. On frames that are also multiples of 5, the smoke
+            // test is skipped, so smoke appears only on multiples of 9 that are not multiples of
+            // 5.
+            if (Game1.globalAnimationLoopCounter % 5 == 0)
+            {
+                ParticleEngine3D.addParticle(Particle3D.ParticleType.BlueSpark, savePointPositions[(int)saveGame.scene] + new Vector3(0, 0.01f, 0), 0.03f, 0.0f, 0.03f);
+            }
+            else if (Game1.globalAnimationLoopCounter % 9 == 0)
+            {
+                ParticleEngine3D.addParticle(Particle3D.ParticleType.Smoke, savePointPositions[(int)saveGame.scene] + new Vector3(0, 0.01525f, 0), 0.02f, 0.0f, 0.02f);
+            }
+
+            // The save is reported only after storage returns to idle. alreadySaved then stops a
+            // second save until Kate walks away.
+            if (waitingForSave && saveGameStorage.storageDeviceState == Storage.StorageDeviceState.Idle && !Storage.disableSaving)
+            {
+                addMessage("Game Saved", lightGreen, saveSoundEffect);
+                waitingForSave = false;
+                alreadySaved = true;
+            }
+
+            // Kate must be within 0.1 of the save point. Area 99 marks the save point and is
+            // cleared when she leaves or after saving.
+            bool kateAtSavePoint = Vector3.Distance(kateHuman.position, savePointPositions[(int)saveGame.scene]) < 0.1f;
+            if (kateAtSavePoint && !alreadySaved && !Storage.disableSaving)
+            {
+                if (sceneArea != 99)
+                {
+                    setSceneArea(99);
+                }
+            }
+            else if (sceneArea == 99)
+            {
+                clearSceneArea();
+            }
+
+            // Moving away resets alreadySaved so the next visit can save again.
+            if (!kateAtSavePoint)
+            {
+                alreadySaved = false;
+            }
+        }
+
+        public void saveGameLoaded(object o)
+        {
+            //Set saveGame
+            saveGame = (SaveGame)o;
+
+            // A save whose format code does not match this build throws an exception instead of
+            // being used.
+            if (saveGame.uniqueFileFormatCode != uniqueFileFormatCode)
+            {
+                throw new Exception("BS: File format code invalid.");
+            }
+        }
+
+        public object saveGameSaved()
+        {
+            return saveGame;
+        }
+
+
+        public static void addMessage(string message, Color colour, SoundEffect soundEffect)
+        {
+            // Starts at 1 so the entry at index 0 is never removed. Any queued copy of the same
+            // text further back is dropped, and i steps back after each removal so the shifted
+            // entry is still checked.
+            for (int i = 1; i < messages.Count; i++)
+            {
+                if (messages[i] == message)
+                {
+                    messages.RemoveAt(i);
+                    messageColours.RemoveAt(i);
+                    messageSoundEffects.RemoveAt(i);
+                    i--;
+                }
+            }
+            // The three lists are appended together and must stay the same length, because entries
+            // are matched by index.
+            messages.Add(message);
+            messageColours.Add(colour);
+            messageSoundEffects.Add(soundEffect);                
+        }
+
+
+        private static void showOptionsMenu()
+        {
+            optionsMenuCounter = 1;
+            optionsMenuOption = 0;
+            optionsChanged = false;
+        }
+        private static void hideOptionsMenu()
+        {
+            // Plays the open counter backwards from the point it had reached, so closing partway
+            // through opening stays smooth.
+            optionsMenuCounter = 61 - optionsMenuCounter;
+            // Settings are saved only if an option was changed while the menu was open.
+            if (optionsChanged)
+            {
+                saveGameStorage.save();
+            }
+        }
+
+        private static void checkForSceneChanges()
+        {
+            if (saveGame.scene == 0 && kateHuman.position.Z > 0.54f)
+            {
+                sceneChange(1);
+            }
+            else if (saveGame.scene == 1)
+            {
+                // In trial mode, walking on from scene 1 ends the trial instead of loading scene
+                // 2.
+                if (kateHuman.position.Z > 0.1f)
+                {
+                    if (Guide.IsTrialMode)
+                    {
+                        endOfTrial();
+                    }
+                    else
+                    {
+                        sceneChange(2);
+                    }
+                }
+                else if (kateHuman.position.Z < -1.41f)
+                {
+                    sceneChange(0);
+                }
+            }
+            else if (saveGame.scene == 2)
+            {
+                if (kateHuman.position.X < 0.2f && kateHuman.position.Z < -1.5f)
+                {
+                    sceneChange(1);
+                }
+                else if (kateHuman.position.X > 0.2f && kateHuman.position.Z < -1.4f)
+                {
+                    sceneChange(3);
+                }
+            }
+            else if (saveGame.scene == 4)
+            {
+                if (kateHuman.position.X > 0.99)
+                {
+                    sceneChange(5);
+                }
+            }
+            else if (saveGame.scene == 5)
+            {
+                if (kateHuman.position.X > 0.67 && kateHuman.position.Z > 0.45)
+                {
+                    sceneChange(4);
+                }
+            }
+        }
+
+
+        private static void resetSamInHisOwnVillage()
+        {
+            samHuman.activate();
+            if (saveGame.inventory[9])
+            {
+                samHuman.startAnimation(samAnimationVillageFloor, true, true);
+            }
+            else
+            {
+                samHuman.startAnimation(CutSequences.samAnimationWakeUp, true, true);
+            }
+
+            // Sam is shown examining the compass only when flag 21 is set and neither item 4 nor
+            // item 7 is held.
+            if (!saveGame.inventory[4] && !saveGame.inventory[7] && saveGame.flags[21])
+            {
+                samHuman.startAnimation(samAnimationExamineCompass, false, false);
+
+                GameModelManager.activateModel(compassModel);
+                GameModelManager.models[compassModel].rotate(-MathHelper.PiOver2, MathHelper.PiOver2, 0.0f);
+                GameModelManager.models[compassModel].position(-1.217898f, 0.07845076f, 0.1862f);
+            }
+            else
+            {
+                GameModelManager.deactivateModel(compassModel);
+            }
+
+            // Sam is paused on the first frame of the chosen animation.
+            samHuman.pauseAnimation();
+        }
+
+        private static void rotateLevers()
+        {
+            for (int i = 0; i < 4; i++){
+                // Lever state 0 to 3 sets its tilt: 0 is upright, 2 is -0.52 around Z, and 1 and 3
+                // are -0.26 around Z with -0.26 or +0.26 around X.
+                GameModelManager.models[leverModels[i]].rotate(saveGame.leverState[i] == 1 ? -0.26f : saveGame.leverState[i] == 3 ? 0.26f : 0.0f, 0.0f, saveGame.leverState[i] == 0 ? 0.0f : saveGame.leverState[i] == 2 ? -0.52f : -0.26f);
+            }
+        }
+
+        public static void mountainsideFlamesFromPlinths(int scene)
+        {
+            if (scene == 6)
+            {
+                // The two plinth flames take turns, one on frames where the counter mod 4 is 0 and
+                // the other where it is 2, so each one emits every 4th frame.
+                if (Game1.globalAnimationLoopCounter % 4 == 0)
+                {
+                    ParticleEngine3D.addParticle(Particle3D.ParticleType.Fire, new Vector3(0.04887f, 0.3166f, 0.1417f), 0.00125f, 0.0f, 0.00125f, 0.38f);
+                    ParticleEngine3D.addParticle(Particle3D.ParticleType.Smoke, new Vector3(0.04887f, 0.3466f, 0.1417f), 0.00125f, 0.0f, 0.00125f, 0.38f);
+                }
+                else if (Game1.globalAnimationLoopCounter % 4 == 2)
+                {
+                    ParticleEngine3D.addParticle(Particle3D.ParticleType.Fire, new Vector3(0.0507f, 0.3166f, -0.2042f), 0.00125f, 0.0f, 0.00125f, 0.38f);
+                    ParticleEngine3D.addParticle(Particle3D.ParticleType.Smoke, new Vector3(0.0507f, 0.3466f, -0.2042f), 0.00125f, 0.0f, 0.00125f, 0.38f);
+                }
+            }
+            else if (scene == 7)
+            {
+                if (Game1.globalAnimationLoopCounter % 4 == 0)
+                {
+                    ParticleEngine3D.addParticle(Particle3D.ParticleType.Fire, new Vector3(-0.0018f, 0.3145531f, 0.2602f), 0.00125f, 0.0f, 0.00125f, 0.38f);
+                    ParticleEngine3D.addParticle(Particle3D.ParticleType.Smoke, new Vector3(-0.0018f, 0.3445531f, 0.2602f), 0.00125f, 0.0f, 0.00125f, 0.38f);
+                }
+                else if (Game1.globalAnimationLoopCounter % 4 == 2)
+                {
+                    ParticleEngine3D.addParticle(Particle3D.ParticleType.Fire, new Vector3(0.3241f, 0.3145531f, 0.1686f), 0.00125f, 0.0f, 0.00125f, 0.38f);
+                    ParticleEngine3D.addParticle(Particle3D.ParticleType.Smoke, new Vector3(0.3241f, 0.3445531f, 0.1686f), 0.00125f, 0.0f, 0.00125f, 0.38f);
+                }
+            }
+        }
+
+
+        //Values for diffuse lighting multiplier, shadows on/off and point light things.
+        public static void setLightingAndShadows(int scene)
+        {
+            GameModelManager.diffuseLightingMultiplier = diffuseLighting[scene];
+
+            // A zero starting light position turns shadows off for that scene.
+            if (startingLightPosition[scene] == Vector3.Zero)
+            {
+                GameModelManager.turnShadowsOff();
+            }
+            else if (lightProjectionMode[scene] == Camera.ProjectionMode.Orthographic)
+            {
+                // Orthographic shadows ignore the target table and look from the light position
+                // along the sun direction.
+                GameModelManager.turnShadowsOn(startingLightPosition[scene], startingLightPosition[scene] + GameModelManager.sunDirection, Camera.ProjectionMode.Orthographic, sunOrthographicWidth[scene]);
+            }
+            else
+            {
+                GameModelManager.turnShadowsOn(startingLightPosition[scene], startingLightTarget[scene], lightProjectionMode[scene]);
+            }
+
+            // A point light range of zero turns the point light off.
+            if (pointLightRange[scene] == 0.0f)
+            {
+                GameModelManager.turnPointLightOff();
+            }
+            else
+            {
+                GameModelManager.turnPointLightOn(pointLightPosition[scene], pointLightRange[scene], pointLightColour[scene], pointLightPositionRandomness[scene], pointLightColourRandomness[scene].X, pointLightColourRandomness[scene].Y, pointLightColourRandomness[scene].Z);
+            }
+        }
+
+        private static void getMountainRoom1ConsoleVertexIndices()
+        {
+            // Takes a copy of the console's first mesh part, 8 floats per vertex. The copy is kept
+            // as the base that later changes are measured from.
+            mountainRoom1ConsoleOriginalVertexData = new float[GameModelManager.models[mountainRoom1ConsoleModel].model.Meshes[0].MeshParts[0].NumVertices * 8];
+            GameModelManager.models[mountainRoom1ConsoleModel].model.Meshes[0].MeshParts[0].VertexBuffer.GetData(mountainRoom1ConsoleOriginalVertexData);
+            // A separate working array, so edits never touch the stored base values.
+            mountainRoom1ConsoleVertexData = new float[mountainRoom1ConsoleOriginalVertexData.Length];
+
+            for (int i = 0; i < mountainRoom1ConsoleOriginalVertexData.Length; i++)
+            {
+                mountainRoom1ConsoleVertexData[i] = mountainRoom1ConsoleOriginalVertexData[i];
+            }
+        }
+
+        private static void setMountainRoom1ConsoleVertexIndicesAndLeverRotations(bool reset)
+        {
+            if (reset)
+            {
+                for (int i = 0; i < saveGame.numberPuzzleState.Length; i++)
+                {
+                    saveGame.numberPuzzleState[i] = false;
+                }
+                for (int i = 0; i < saveGame.colourPuzzleState.Length; i++)
+                {
+                    // Each dial gets a random colour from 0 to 3 that must differ from the dial
+                    // before it, so no two neighbouring dials start the same. Dial 0 has no such
+                    // limit.
+                    do
+                    {
+                        saveGame.colourPuzzleState[i] = (byte)UsefulStuff.random.Next(4);
+                    }
+                    while (i != 0 && saveGame.colourPuzzleState[i] == saveGame.colourPuzzleState[i - 1]);
+                }
+            }
+
+
+            // Once four console puzzles are solved, every number-lever vertex is lifted by a
+            // further 0.375.
+            float extraHeight = saveGame.mountainRoom1PuzzlesSolved < 4 ? 0.0f : 0.375f;
+
+            for (int leverNumber = 0; leverNumber < 6; leverNumber++)
+            {
+                // Vertices are read as 8 floats each, matching the stride used when the data was
+                // copied from the vertex buffer.
+                for (int i = 0; i < mountainRoom1ConsoleVertexData.Length / 8; i++)
+                {
+                    //Number puzzles
+                    if (mountainRoom1ConsoleOriginalVertexData[i * 8] < -0.267f)
+                    {
+                        // Console vertices with X below -0.267 belong to the number levers; the
+                        // lever index comes from the vertex Z in bands of 0.0486721 starting at
+                        // 0.1345279, so a vertex at Z 0.2318721 falls in band 2.
+                        if ((int)((mountainRoom1ConsoleOriginalVertexData[i * 8 + 2] - 0.1345279f) / 0.0486721f) == leverNumber)
+                        {
+                            // Element 7 of each 8-float vertex is shifted to move the vertex. The
+                            // offset is rebuilt from the untouched original copy every time, so
+                            // repeated calls never add up.
+                            mountainRoom1ConsoleVertexData[i * 8 + 7] = mountainRoom1ConsoleOriginalVertexData[i * 8 + 7] + extraHeight + (saveGame.numberPuzzleState[leverNumber] ? 0.5f : 0.0f);                            
+                        }
+                    }
+                    //Colour puzzles
+                    else
+                    {
+                        // The other vertices are the colour strips, in bands half as wide
+                        // (0.02433605 from 0.135). Each lever owns two bands, 2n and 2n+1; the
+                        // band picked by the lever's state is raised by 0.5 and the other goes
+                        // back to its original value.
+                        if ((int)((mountainRoom1ConsoleOriginalVertexData[i * 8 + 2] - 0.1350000f) / 0.02433605) == leverNumber * 2 + (saveGame.numberPuzzleState[leverNumber] ? 1 : 0))
+                        {
+                            mountainRoom1ConsoleVertexData[i * 8 + 7] = mountainRoom1ConsoleOriginalVertexData[i * 8 + 7] + 0.5f;                            
+                        }
+                        else if ((int)((mountainRoom1ConsoleOriginalVertexData[i * 8 + 2] - 0.1350000f) / 0.02433605) == leverNumber * 2 + (saveGame.numberPuzzleState[leverNumber] ? 0 : 1))
+                        {
+                            mountainRoom1ConsoleVertexData[i * 8 + 7] = mountainRoom1ConsoleOriginalVertexData[i * 8 + 7];                           
+                        }
+                    }
+                }
+
+                //Rotating the levers
+                GameModelManager.models[leverModels[leverNumber]].rotate((saveGame.numberPuzzleState[leverNumber] ? 1 : -1) * 0.15f, 0.0f, 0.0f);                        
+            }
+            // The whole edited array is written back to the model in one call, after all six
+            // levers are processed.
+            GameModelManager.models[mountainRoom1ConsoleModel].model.Meshes[0].MeshParts[0].VertexBuffer.SetData(mountainRoom1ConsoleVertexData);
+
+            //Rotating the dials
+            for (int i = 0; i < 6; i++)
+            {
+                if (saveGame.colourPuzzleState[i] == 0)
+                {
+                    GameModelManager.models[dialModels[i]].rotate(0.0f, 0.0f, 0.35f);
+                }
+                else if (saveGame.colourPuzzleState[i] == 1)
+                {
+                    GameModelManager.models[dialModels[i]].rotate(0.0f, MathHelper.PiOver2, 0.0f);                   
+                }
+                else if (saveGame.colourPuzzleState[i] == 2)
+                {
+                    GameModelManager.models[dialModels[i]].rotate(0.0f, (float)Math.PI, -0.35f);
+                }
+                else
+                {
+                    GameModelManager.models[dialModels[i]].rotate(0.0f, -MathHelper.PiOver2, 0.0f);
+                }
+            }
+        }
+
+        private static void addItemHighlights()
+        {
+            // Runs once every 60 frames, and only while the camera zoom counter is -1.
+            if (cameraZoomToCounter == -1 && Game1.globalAnimationLoopCounter % 60 == 0)
+            {
+                for (int i = 0; i < itemHighlight[(int)saveGame.scene].Count; i++)
+                {
+                    if (GameModelManager.models[itemHighlight[(int)saveGame.scene][i].modelIndex].active)
+                    {
+                        // A flagTest of 0 means the highlight needs no flag, so flag 0 can never
+                        // act as its condition.
+                        if (itemHighlight[(int)saveGame.scene][i].flagTest == 0 || saveGame.flags[itemHighlight[(int)saveGame.scene][i].flagTest])
+                        {
+                            // An arrow is shown only when Kate is within 0.5 of the arrow's spot.
+                            if (Vector3.Distance(kateHuman.position, GameModelManager.models[itemHighlight[(int)saveGame.scene][i].modelIndex].world.Translation + itemHighlight[(int)saveGame.scene][i].arrowOffset) < 0.5)
+                            {
+                                ParticleEngine3D.addParticle(Particle3D.ParticleType.Arrow, GameModelManager.models[itemHighlight[(int)saveGame.scene][i].modelIndex].world.Translation + itemHighlight[(int)saveGame.scene][i].arrowOffset, 0.0f, 0.0f, 0.0f);
+                            }
+                        }
+                    }
+                }
+            }
+        }
+
+        
+        private static void endOfTrial()
+        {
+            endOfTrialCounter = 1;
+            resetKateToStanding(20, true);
+        }
+
+
+        private static void setCurrentlyHighlightedObjectiveString()
+        {
+            // The position is shown counting from 1, for example "3/5 (incomplete)".
+            currentlyHighlightedObjectiveString = (currentlyHighlightedObjective + 1) + "/" + (totalObjectivesComplete + totalObjectivesIncomplete) + " (" + (currentlyHighlightedObjective >= totalObjectivesIncomplete ? "complete" : "incomplete") + ")";
+        }
+        #endregion
+    }
+}
