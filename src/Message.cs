@@ -205,7 +205,7 @@ namespace BlackstonePartI
         /// to denote line breaks. The last two parameters are booleans for if the message box will fade out after 
         /// option 1 or option 2 is selected.
         /// </summary>
-        public static void setMessage(string title, string message, string option1Text, string option2Text, int controller, bool fadeOutAfterOption1, bool fadeOutAfterOption2)
+        public static void setMessage(string title, string message, string option1Text, string option2Text, int controller, bool fadeOutAfterOption1 = true, bool fadeOutAfterOption2 = true)
         {
             // Set the message
             Message.title = title;

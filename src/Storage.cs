@@ -182,7 +182,7 @@ namespace BlackstonePartI
             // Nothing moves while the Guide is visible, because opening another selector or
             // message box then would fail.
             if (Guide.IsVisible || !active || disableSaving ||
-                Game1.gameState == Game1.GameState.TitleScreen || Game1.gameState == Game1.GameState.LoadingContent)
+                Game1.gameState == Game1.GameState.NotYetLoaded || Game1.gameState == Game1.GameState.LoadingContent)
                 return;
 
             if (storageDeviceState == StorageDeviceState.SelectStorageDevice)

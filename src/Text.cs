@@ -9,6 +9,8 @@ namespace BlackstonePartI
     sealed class Text
     {
         public static SpriteFont[] fonts;
+        public const byte fontSmall = 0;
+        public const byte fontMedium = 1;
         private static readonly Vector2 shadowOffset = new Vector2(2f, 2f);
         /// <summary>
         /// Middle of an 80 by 80 button image, used as the draw origin so icons are placed by their

@@ -1,0 +1,114 @@
+using System.Collections.Concurrent;
+using System.Diagnostics;
+using BlackstonePartI;
+using Microsoft.Xna.Framework;
+using Xunit;
+
+namespace Adventure.Tests;
+
+[CollectionDefinition("Game")]
+public class GameCollection : ICollectionFixture<GameFixture>
+{
+}
+
+/// <summary>
+/// Runs the one real game of the test run on its own thread, under the X display the tests were
+/// started with. Work is handed to the game thread and runs inside an Update; keys are pressed
+/// on the real keyboard through xdotool.
+/// </summary>
+public sealed class GameFixture : IDisposable
+{
+    private readonly BlockingCollection<Action> work = new();
+    private readonly Thread thread;
+    private Exception failure;
+    public readonly string StorageFolder = Directory.CreateTempSubdirectory("storage").FullName;
+
+    public GameFixture()
+    {
+        Environment.SetEnvironmentVariable("STORAGE_ROOT", StorageFolder);
+        thread = new Thread(() =>
+        {
+            try
+            {
+                Program.game = new Game1();
+                Program.game.Components.Add(new Runner(Program.game, work));
+                Program.game.Run();
+            }
+            catch (Exception e)
+            {
+                failure = e;
+            }
+        });
+        thread.Start();
+        WaitUntil(() => Game1.gameState != Game1.GameState.NotYetLoaded && Game1.gameState != Game1.GameState.LoadingContent, 180);
+        xdotool("search --sync --onlyvisible --name . windowfocus --sync");
+        WaitUntil(() => Program.game.IsActive, 10);
+    }
+
+    /// <summary>
+    /// Runs f on the game thread between two frames' component updates.
+    /// </summary>
+    public T Run<T>(Func<T> f)
+    {
+        TaskCompletionSource<T> done = new();
+        work.Add(() =>
+        {
+            try { done.SetResult(f()); }
+            catch (Exception e) { done.SetException(e); }
+        });
+        if (!done.Task.Wait(TimeSpan.FromSeconds(30)))
+            throw new TimeoutException("The game thread did not run the work.", failure);
+        return done.Task.Result;
+    }
+
+    public void Run(Action a) => Run(() => { a(); return 0; });
+
+    public void Frames(int count)
+    {
+        long end = Run(() => Game1.globalAnimationLoopCounter) + count;
+        WaitUntil(() => Game1.globalAnimationLoopCounter >= end, 60 + count / 30);
+    }
+
+    public void WaitUntil(Func<bool> condition, int seconds)
+    {
+        Stopwatch clock = Stopwatch.StartNew();
+        while (!condition())
+        {
+            if (failure != null || clock.Elapsed.TotalSeconds > seconds)
+                throw new TimeoutException("Condition not met within " + seconds + " s.", failure);
+            Thread.Sleep(10);
+        }
+    }
+
+    /// <summary>
+    /// Holds a key (an X key name such as Return, space, Escape, BackSpace) for a few frames.
+    /// </summary>
+    public void Press(string key)
+    {
+        xdotool("keydown " + key);
+        Frames(3);
+        xdotool("keyup " + key);
+        Frames(2);
+    }
+
+    private static void xdotool(string arguments)
+    {
+        using Process process = Process.Start(new ProcessStartInfo("xdotool", arguments) { RedirectStandardOutput = true });
+        process.WaitForExit();
+    }
+
+    public void Dispose()
+    {
+        Run(() => Program.game.Exit());
+        thread.Join(TimeSpan.FromSeconds(10));
+    }
+
+    private sealed class Runner(Game game, BlockingCollection<Action> work) : GameComponent(game)
+    {
+        public override void Update(GameTime gameTime)
+        {
+            while (work.TryTake(out Action action))
+                action();
+        }
+    }
+}
