@@ -77,6 +77,8 @@ namespace BlackstonePartI
             switch (loadingStep++)
             {
                 case 0:
+                    Components.Add(new GameModelManager(this));
+                    Components.Add(new ParticleEngine3D(this));
                     Components.Add(new Message(this));
                     break;
                 default:

@@ -61,7 +61,7 @@ namespace BlackstonePartI
         /// </summary>
         public override void Draw(GameTime gameTime)
         {
-            if (Game1.gameState == Game1.GameState.TitleScreen || Game1.gameState == Game1.GameState.LoadingContent)
+            if (Game1.gameState == Game1.GameState.NotYetLoaded || Game1.gameState == Game1.GameState.LoadingContent)
                 return;
 
             if (active && ((!renderAfterShadows && Game1.drawPass == Game1.DrawPasses._3DPass) ||
@@ -123,11 +123,11 @@ namespace BlackstonePartI
         /// <summary>
         /// A null axis keeps its current coordinate, so position(null, 5, null) changes only Y.
         /// </summary>
-        public void position(float? X, float? Y, float? Z)
+        public void position(float? x = null, float? y = null, float? z = null)
         {
-            world.Translation = new Vector3(X != null ? (float)X : world.Translation.X,
-                Y != null ? (float)Y : world.Translation.Y,
-                Z != null ? (float)Z : world.Translation.Z);
+            world.Translation = new Vector3(x != null ? (float)x : world.Translation.X,
+                y != null ? (float)y : world.Translation.Y,
+                z != null ? (float)z : world.Translation.Z);
         }
 
         public void position(Vector3 newPosition)

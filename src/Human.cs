@@ -416,7 +416,7 @@ namespace BlackstonePartI
                 // The stored count is in triangles, so three indices are read for each.
                 for (int i = 0; i < indices.Length; i++)
                     indices[i] = templateReader.ReadInt16();
-                indexBuffer = new IndexBuffer(game.GraphicsDevice, typeof(short), indices.Length, BufferUsage.WriteOnly);
+                indexBuffer = new IndexBuffer(game.GraphicsDevice, IndexElementSize.SixteenBits, indices.Length, BufferUsage.WriteOnly);
                 indexBuffer.SetData(indices);
 
                 //Load shape keys:
@@ -1640,7 +1640,7 @@ namespace BlackstonePartI
         /// Starts the animation playing.
         /// </summary>
         /// <param name="animation"></param>
-        public void startAnimation(int animation, bool resetPosition, bool resetBoneRotationsAndShapeKeys)
+        public void startAnimation(int animation, bool resetPosition = false, bool resetBoneRotationsAndShapeKeys = false)
         {
             currentAnimation = animation;
             // Frame 0 is applied here and Update starts from frame 1.
@@ -1878,7 +1878,7 @@ namespace BlackstonePartI
         /// <summary>
         /// Should only be called when drawing story transitions:
         /// </summary>
-        public void addBoneRotationTransitionRealTime(byte boneIndex, float? pitch, float? yaw, float? roll, int frameCount, bool checkForOverwrites)
+        public void addBoneRotationTransitionRealTime(byte boneIndex, float? pitch, float? yaw, float? roll, int frameCount, bool checkForOverwrites = true)
         {
             //If this bone is already set do to rotate, delete its previous setting:
             if (checkForOverwrites)
@@ -1947,14 +1947,14 @@ namespace BlackstonePartI
             }
         }
 
-        public void positionRealTime(float? X, float? Y, float? Z)
+        public void positionRealTime(float? x = null, float? y = null, float? z = null)
         {
-            if (X.HasValue)
-                position.X = X.Value;
-            if (Y.HasValue)
-                position.Y = Y.Value;
-            if (Z.HasValue)
-                position.Z = Z.Value;
+            if (x.HasValue)
+                position.X = x.Value;
+            if (y.HasValue)
+                position.Y = y.Value;
+            if (z.HasValue)
+                position.Z = z.Value;
 
             positionChildModels();
         }
