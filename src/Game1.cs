@@ -81,9 +81,22 @@ namespace BlackstonePartI
                     Components.Add(new ParticleEngine3D(this));
                     Components.Add(new Message(this));
                     break;
+                case 1:
+                    Components.Add(new InGameControl(this));
+                    break;
+                case 2:
+                    Components.Add(new CutSequences(this));
+                    break;
+                case 3:
+                    Components.Add(new TitleScreen(this));
+                    break;
+                case 4:
+                    Components.Add(new SubtitlesAndSpeech(this));
+                    break;
                 default:
-                    loadProgress = 1;
+                    // The opening sequence hands over to the title's PRESS START when it ends.
                     gameState = GameState.TitleScreen;
+                    CutSequences.playCutSequence(0, false);
                     break;
             }
         }

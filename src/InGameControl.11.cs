@@ -1,5 +1,6 @@
 #region Using Statements
 using System;
+using System.Collections.Generic;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Audio;
@@ -106,6 +107,118 @@ namespace BlackstonePartI
                 }
             }
         }
+
+        public enum InventoryItems { PowerCable = 12 }
+
+        public const int flagCount = 30;
+        public const int flagSamVillageLeverPuzzleDoorOpen = 22, flagMountainside1SaidFirstLine = 23, flagMountainside1MetServant = 24,
+            flagMountainRoom1SaidInitialLine = 25, flagMountainRoom2SaidInitialLine = 26, flagMountainRoom2PuzzleSolved = 27,
+            flagDungeonDoorUnlocked = 28, flagGameComplete = 29;
+        public const int uniqueFileFormatCode = 1;
+        // Height of Kate's root above the collision ground under her.
+        public const float kateHeightOffGround = 0.083f;
+        public static readonly Color lightGreen = new Color(128, 255, 128), lightRed = new Color(255, 128, 128);
+
+        public static SaveGame saveGame;
+        public static Storage saveGameStorage;
+
+        public static bool alreadySaved, examined, lastActionWasPuzzle, movedCharacterIntoPosition, optionsChanged, running, stepsGoingUp,
+            waitingForSave;
+        public static byte nextScene;
+        public static int animatingHuman, controlsCounter, currentlyHighlightedObjective, endOfTrialCounter, instructionsCounter, messageCounter,
+            objectiveCounter, onSteps, optionsMenuCounter, optionsMenuOption, pauseMenu, pauseMenuOption, puzzleCounter, puzzleCounter2,
+            puzzleCounter3, puzzleCounter4, quitGameCounter, sceneChangeCounter, skipSequence, totalFruit, totalInventoryItems,
+            totalObjectivesComplete, totalObjectivesIncomplete;
+        public static int cameraZoomToCounter = -1, characterMoveIntoPositionCounter = -1, collisionTriangle = -1, previousCollisionTriangle = -1,
+            inventoryCounter = -1, previousSceneArea = -1, puzzleIndex = -1, sceneArea = -1, selectedInventoryIndex = -1, selectedInventoryItem = -1,
+            stepsIndex = -1, sceneAreaChangeCounter = flagCount;
+        public static float kateAngleWhenStoppedMoving = -99, lastHumanAngle, leftStickAngleDifference;
+        public static Vector3 cameraPositionZoomTo, cameraTargetZoomTo, kateLastFrameButOnePosition, kateLastFramePosition;
+        public static string currentlyHighlightedObjectiveString = "", inventoryHeader = "", objectivesHeader = "", totalCompletedObjectivesText = "",
+            totalDiscoveredObjectivesText = "";
+        public static List<string> messages = new List<string>();
+        public static List<Color> messageColours = new List<Color>();
+        public static List<SoundEffect> messageSoundEffects = new List<SoundEffect>();
+
+        public static Human kateHuman, samHuman;
+        public static int villageModel, village2Model, village3Model, skyModel, nightSkyModel, braceletModel, matchesModel, axeModel, keyModel, coinsModel,
+            savePointModel, logModel, choppedLogsModel, singleMatchModel, samVillage1Model, samVillage1LeavesModel, samVillage2Model,
+            samVillage2LeavesModel, samVillageDoorModel1, samVillageDoorModel2, lanternModel, ropeModel, compassModel, samVillageDoorLightsModel,
+            mountainside1Model, mountainside2Model, mountainRoom1Model, mountainRoom1ConsoleModel, lanternLitModel, brokenCompassModel,
+            mountainRoom2Model, mountainRoom2WeakRopeModel, mountainRoom2StrongRopeModel, bagModel, screwdriverModel, samBagModel;
+        public static int[] fruitModels = new int[5], leverModels = new int[6], dialModels = new int[6];
+        public static int kateChildModelKey, kateChildModelBag, kateChildModelMatches, kateChildModelAxe, samChildModelScrewdriver, samChildModelBag;
+        public static int kateAnimation180FrameBlank, kateAnimation360FrameBlank, kateAnimation60FrameBlank, kateAnimationActivateDungeonSwitch,
+            kateAnimationChopWood, kateAnimationDirectionICameFrom, kateAnimationDiscoveredSam, kateAnimationDoYouKnowHowToUnlockTheDoor,
+            kateAnimationDoYouThinkYouCouldFixThis, kateAnimationFirstLine, kateAnimationFirstLineInForestClearing, kateAnimationLetHimRest,
+            kateAnimationLogTooHeavyToPickUp, kateAnimationLookAtBracelet, kateAnimationLookAtLightsOnDoor, kateAnimationLookAtWeakRope,
+            kateAnimationLookInHouse, kateAnimationLookInHouseShort, kateAnimationLookInHouseVeryShort, kateAnimationNeedCarry1,
+            kateAnimationNeedCarry2, kateAnimationOpenDoor, kateAnimationOpenShopDoor, kateAnimationPayForRucksack, kateAnimationPickUpBracelet,
+            kateAnimationPickUpChoppedWood, kateAnimationPickUpCoins, kateAnimationPickUpKey, kateAnimationPickUpMatches, kateAnimationPickedUpAxe,
+            kateAnimationReady, kateAnimationRoseHouse, kateAnimationRun, kateAnimationSamVillageFirstLine, kateAnimationStartRun,
+            kateAnimationStartWalk, kateAnimationStartWalkDownSteps, kateAnimationStartWalkUpSteps, kateAnimationSureThereAreStillSomeThings,
+            kateAnimationThrowMatchOntoFire, kateAnimationTooColdToSleep, kateAnimationTryToOpenLockedDoor, kateAnimationTryToOpenMountainDoor,
+            kateAnimationWalk, kateAnimationWalkAwayFromOwnHouse, kateAnimationWalkAwayFromOwnHouseShort, kateAnimationWalkDownSteps,
+            kateAnimationWalkUpSteps, kateAnimationWhereWouldIGo, kateAnimationWishFireWasLit;
+        public static int samAnimationExamineCompass, samAnimationFixCompass, samAnimationThanksAreThereAnyMore, samAnimationThanksKateHadEnough,
+            samAnimationVillageFloor;
+
+        public static Texture2D items, itemSelectBox, puzzle0, puzzle1, puzzle2, puzzle3, puzzle6, scrollBarTopAndBottom, controlsImage, doorLightImage,
+            consolePatternsImage;
+        public static SoundEffect summerSoundEffect, woodChopSoundEffect, fireStartSoundEffect, objectiveCompleteSoundEffect, saveSoundEffect,
+            puzzle125And6SoundEffect, puzzle0SoundEffect1, puzzle0SoundEffect2, puzzle3And4SoundEffect;
+        public static SoundEffectInstance summerSoundEffectInstance;
+        public static SoundEffect[] gravelFootstepsSoundEffect = new SoundEffect[3], stoneFootstepsSoundEffect = new SoundEffect[3],
+            grassFootstepsSoundEffect = new SoundEffect[3];
+
+        public static string[] amountOfFruitStrings, youHaveXFruitStrings, objectiveShortDescriptionsAdded, objectiveShortDescriptionsAchieved;
+        public static string[][] itemDescriptionsSplitIntoLines, objectiveDescriptionsSplitIntoLines;
+        public static float[] mountainRoom1ConsoleOriginalVertexData, mountainRoom1ConsoleVertexData;
+        public static string[] itemNames = Array.ConvertAll(new string[19], s => ""), itemDescriptions = Array.ConvertAll(new string[19], s => ""),
+            objectiveShortDescriptions = Array.ConvertAll(new string[21], s => ""), objectiveDescriptions = Array.ConvertAll(new string[21], s => "");
+        public static int[] objectives = new int[21], inventoryItems = new int[19];
+        private static List<ItemHighlight>[] itemHighlight = new List<ItemHighlight>[11];
+
+        public static Vector2[][][] collisionTriangles = Array.ConvertAll(new int[] { 40, 23, 1, 1, 1, 1, 1, 1, 1, 1, 1 },
+            n => Array.ConvertAll(new Vector2[n][], t => new Vector2[3]));
+        public static float[][] collisionHeights = Array.ConvertAll(collisionTriangles, s => new float[s.Length]);
+        public static Vector3[] savePointPositions = new Vector3[11], fruitPositions = new Vector3[10], startingLightPosition = new Vector3[11],
+            startingLightTarget = new Vector3[11], pointLightPosition = new Vector3[11], pointLightColour = new Vector3[11],
+            pointLightColourRandomness = new Vector3[11];
+        public static float[] diffuseLighting = new float[11], sunOrthographicWidth = new float[11], pointLightRange = new float[11],
+            pointLightPositionRandomness = new float[11];
+        public static Camera.ProjectionMode[] lightProjectionMode = new Camera.ProjectionMode[11];
+
+        // Number of areas in each scene 0-10; every sceneArea* table holds that many entries per scene.
+        private static readonly int[] sceneAreaCounts = { 8, 11, 7, 11, 12, 17, 4, 2, 7, 5, 8 };
+        public static float[][] sceneAreaCollisions = Array.ConvertAll(sceneAreaCounts, n => new float[n * 6]),
+            sceneAreaCharacterAngleBeforeExamination = Array.ConvertAll(sceneAreaCounts, n => new float[n]),
+            sceneAreaCharacterAngleAfterExamination = Array.ConvertAll(sceneAreaCounts, n => new float[n]);
+        public static int[][] sceneAreaInventoryOrFlagTests = Array.ConvertAll(sceneAreaCounts, n => new int[n]),
+            sceneAreaInventoryOrFlagTests2 = Array.ConvertAll(sceneAreaCounts, n => new int[n]),
+            sceneAreaInventoryOrFlagTests3 = Array.ConvertAll(sceneAreaCounts, n => new int[n]);
+        public static string[][] sceneAreaTextBeforeExamination = Array.ConvertAll(sceneAreaCounts, n => Array.ConvertAll(new string[n], s => "")),
+            sceneAreaTextAfterExamination = Array.ConvertAll(sceneAreaCounts, n => Array.ConvertAll(new string[n], s => ""));
+        public static Vector3[][] sceneAreaCameraPositionsBeforeExamination = Array.ConvertAll(sceneAreaCounts, n => new Vector3[n]),
+            sceneAreaCameraPositionsAfterExamination = Array.ConvertAll(sceneAreaCounts, n => new Vector3[n]),
+            sceneAreaCameraTargetsBeforeExamination = Array.ConvertAll(sceneAreaCounts, n => new Vector3[n]),
+            sceneAreaCameraTargetsAfterExamination = Array.ConvertAll(sceneAreaCounts, n => new Vector3[n]);
+        public static Vector2[][] sceneAreaCharacterMoveBeforeExamination = Array.ConvertAll(sceneAreaCounts, n => new Vector2[n]),
+            sceneAreaCharacterMoveAfterExamination = Array.ConvertAll(sceneAreaCounts, n => new Vector2[n]);
+        public static bool[][] sceneAreaTransitionCameraMoveBeforeExamination = Array.ConvertAll(sceneAreaCounts, n => new bool[n]),
+            sceneAreaTransitionCameraMoveAfterExamination = Array.ConvertAll(sceneAreaCounts, n => new bool[n]),
+            sceneAreaWalkIntoPositionBeforeExamination = Array.ConvertAll(sceneAreaCounts, n => new bool[n]),
+            sceneAreaWalkIntoPositionAfterExamination = Array.ConvertAll(sceneAreaCounts, n => new bool[n]);
+
+        public static Vector2[] doorLightImagePositions = new Vector2[4], numberPuzzleHighlightPositions = new Vector2[6],
+            colourPuzzleHighlightPositions = new Vector2[6];
+        public static Color[] puzzle0BallColours = new Color[7], puzzle3BallColours = new Color[7];
+        public static int[][][] puzzle1Solution = Array.ConvertAll(new int[4][][], c => Array.ConvertAll(new int[4][], r => new int[4])),
+            puzzle2Solution = Array.ConvertAll(new int[6][][], c => Array.ConvertAll(new int[6][], r => new int[4]));
+        public static int[,,] puzzle3And4SolutionGrid = new int[2, 9, 9];
+        public static int[] puzzle0BallPositions = new int[7], puzzle0BallRotations = new int[7], puzzle6TileRotation = new int[16];
+        public static bool[] puzzle0BallUpsidedown = new bool[7];
+        public static int[,] puzzle1And2TileRotations = new int[6, 6], puzzle3And4Grid = new int[9, 9], puzzle6Grid = new int[4, 4];
         #endregion
 
         #region Item highlight stuff

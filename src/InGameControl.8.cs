@@ -76,7 +76,7 @@ namespace BlackstonePartI
 		}
 
 		public static void playStepSoundEffect(int scene) {playStepSoundEffect(1f, false, scene);}
-		public static void playStepSoundEffect(float volume, bool isOnSteps, int scene) {
+		public static void playStepSoundEffect(float volume, bool isOnSteps, int scene = 0) {
 			// Being on steps gives stone footsteps in every scene. Scenes that are not listed here
 			// get gravel.
 			if (isOnSteps || scene == 4 || scene == 5 || scene == 10) {

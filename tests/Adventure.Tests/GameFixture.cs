@@ -21,6 +21,7 @@ public sealed class GameFixture : IDisposable
     private readonly BlockingCollection<Action> work = new();
     private readonly Thread thread;
     private Exception failure;
+    private readonly string window;
     public readonly string StorageFolder = Directory.CreateTempSubdirectory("storage").FullName;
 
     public GameFixture()
@@ -41,8 +42,10 @@ public sealed class GameFixture : IDisposable
         });
         thread.Start();
         WaitUntil(() => Game1.gameState != Game1.GameState.NotYetLoaded && Game1.gameState != Game1.GameState.LoadingContent, 180);
-        xdotool("search --sync --onlyvisible --name . windowfocus --sync");
-        WaitUntil(() => Program.game.IsActive, 10);
+        window = xdotool("search --sync --onlyvisible --pid " + Environment.ProcessId).Trim();
+        Press("Return");
+        // Start skips the opening sequence, which hands over to the title's PRESS START.
+        WaitUntil(() => !CutSequences.cutSequencePlaying() && Game1.gameState == Game1.GameState.TitleScreen, 10);
     }
 
     /// <summary>
@@ -85,16 +88,20 @@ public sealed class GameFixture : IDisposable
     /// </summary>
     public void Press(string key)
     {
+        xdotool("windowfocus --sync " + window);
+        WaitUntil(() => Program.game.IsActive, 10);
         xdotool("keydown " + key);
         Frames(3);
         xdotool("keyup " + key);
         Frames(2);
     }
 
-    private static void xdotool(string arguments)
+    private static string xdotool(string arguments)
     {
         using Process process = Process.Start(new ProcessStartInfo("xdotool", arguments) { RedirectStandardOutput = true });
+        string output = process.StandardOutput.ReadToEnd();
         process.WaitForExit();
+        return output;
     }
 
     public void Dispose()

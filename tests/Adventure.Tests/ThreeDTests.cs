@@ -42,7 +42,7 @@ public class ThreeDTests(GameFixture game)
             Program.game.Components.Add(r);
             return r;
         });
-        game.Frames(3);
+        game.WaitUntil(() => recorder.passes.Count >= 12, 10);
         game.Run(() =>
         {
             Program.game.Components.Remove(recorder);
@@ -74,14 +74,19 @@ public class ThreeDTests(GameFixture game)
             human.addAnimationShapeKey(animation, 2, 1, 0, 10, false, false);
             human.startAnimation(animation, true, true);
         });
-        game.Frames(4);
-        (int frame, float pitch, float x, float key) = game.Run(() => (human.animationLoopCounter, human.bones[4].localPitch, human.position.X, shapeKeys[2]));
-        Assert.InRange(frame, 1, 8);
-        Assert.Equal(0.1f * frame, pitch, 3);
-        Assert.Equal(0.02f * frame, x, 3);
-        Assert.Equal(frame / 9f, key, 3);
-
-        game.Frames(12);
+        // Sampled once a frame while it plays: frame k holds k ninths of each total.
+        for (bool playing = true; playing;)
+        {
+            (playing, int frame, float pitch, float x, float key) = game.Run(() =>
+                (human.isAnimating(), human.animationLoopCounter, human.bones[4].localPitch, human.position.X, shapeKeys[2]));
+            if (playing)
+            {
+                Assert.Equal(0.1f * frame, pitch, 3);
+                Assert.Equal(0.02f * frame, x, 3);
+                Assert.Equal(frame / 9f, key, 3);
+            }
+        }
+        game.Frames(3);
         game.Run(() =>
         {
             Assert.False(human.isAnimating());
@@ -117,7 +122,7 @@ public class ThreeDTests(GameFixture game)
         game.Frames(40);
         game.Run(() =>
         {
-            Assert.Single(pool, p => p.active);
+            Assert.Single(pool, p => p.active && p.particleType == Particle3D.ParticleType.Fire);
             Assert.Equal(risen, fire.vertices[0].centrePosition.Y, 4);
             ParticleEngine3D.unpause();
         });
