@@ -84,15 +84,20 @@ public sealed class GameFixture : IDisposable
     }
 
     /// <summary>
-    /// Holds a key (an X key name such as Return, space, Escape, BackSpace) for a few frames.
+    /// Presses a key (an X key name such as Return, space, Escape, BackSpace) for a few frames.
     /// </summary>
-    public void Press(string key)
+    public void Press(string key) => Hold(key, 3);
+
+    /// <summary>
+    /// Holds one key, or several at once ("Up shift"), for the given number of frames.
+    /// </summary>
+    public void Hold(string keys, int frames)
     {
         xdotool("windowfocus --sync " + window);
         WaitUntil(() => Program.game.IsActive, 10);
-        xdotool("keydown " + key);
-        Frames(3);
-        xdotool("keyup " + key);
+        xdotool("keydown " + keys);
+        Frames(frames);
+        xdotool("keyup " + keys);
         Frames(2);
     }
 
