@@ -28,17 +28,17 @@ public class StorageTests(GameFixture game)
     }
 
     private object loaded;
-    private Record toSave;
+    private object toSave;
 
     /// <summary>
     /// Selects the device and loads the file in one update of a new Storage component.
     /// </summary>
-    private Storage start(string file)
+    private Storage start(string file, Type type = null)
     {
         loaded = null;
         return game.Run(() =>
         {
-            Storage storage = new Storage(Program.game, null, typeof(Record), file, o => loaded = o, () => toSave);
+            Storage storage = new Storage(Program.game, null, type ?? typeof(Record), file, o => loaded = o, () => toSave);
             storage.resetStorage();
             storage.Update(new GameTime());
             return storage;
@@ -63,8 +63,18 @@ public class StorageTests(GameFixture game)
         Assert.Equal(200, back.Small);
         Assert.Equal(123456789, back.Number);
         Assert.Equal("Kate's bag", back.Name);
-        Assert.Equal(toSave.Flags, back.Flags);
-        Assert.Equal(toSave.Bytes, back.Bytes);
+        Assert.Equal(new[] { true, false, true }, back.Flags);
+        Assert.Equal(new byte[] { 255, 0, 7, 9 }, back.Bytes);
+
+        InGameControl.SaveGame saved = new InGameControl.SaveGame(true) { gameStarted = true, scene = 7, numberPuzzleTarget = 3 };
+        saved.flags[InGameControl.flagGameComplete] = true;
+        saved.leverState = [1, 2, 3, 0];
+        toSave = saved;
+        Storage games = start("game.dat", typeof(InGameControl.SaveGame));
+        game.Run(games.save);
+        start("game.dat", typeof(InGameControl.SaveGame));
+        foreach (var field in typeof(InGameControl.SaveGame).GetFields())
+            Assert.Equal(field.GetValue(saved), field.GetValue(loaded));
     }
 
     [Fact]
