@@ -210,12 +210,52 @@ namespace BlackstonePartI
             sceneAreaWalkIntoPositionBeforeExamination = Array.ConvertAll(sceneAreaCounts, n => new bool[n]),
             sceneAreaWalkIntoPositionAfterExamination = Array.ConvertAll(sceneAreaCounts, n => new bool[n]);
 
-        public static Vector2[] doorLightImagePositions = new Vector2[4], numberPuzzleHighlightPositions = new Vector2[6],
-            colourPuzzleHighlightPositions = new Vector2[6];
-        public static Color[] puzzle0BallColours = new Color[7], puzzle3BallColours = new Color[7];
-        public static int[][][] puzzle1Solution = Array.ConvertAll(new int[4][][], c => Array.ConvertAll(new int[4][], r => new int[4])),
-            puzzle2Solution = Array.ConvertAll(new int[6][][], c => Array.ConvertAll(new int[6][], r => new int[4]));
-        public static int[,,] puzzle3And4SolutionGrid = new int[2, 9, 9];
+        // Door lights shown in turn while Kate looks at the lever door (scene 4 area 10), in a row of four 64 px lights.
+        public static Vector2[] doorLightImagePositions = { new Vector2(464, 180), new Vector2(560, 180), new Vector2(656, 180), new Vector2(752, 180) },
+            // Highlight frames round the six console levers (167x67) and the six dials (159x143), left to right below the instructions.
+            numberPuzzleHighlightPositions = { new Vector2(139, 400), new Vector2(306, 400), new Vector2(473, 400), new Vector2(640, 400),
+                new Vector2(807, 400), new Vector2(974, 400) },
+            colourPuzzleHighlightPositions = { new Vector2(163, 380), new Vector2(322, 380), new Vector2(481, 380), new Vector2(640, 380),
+                new Vector2(799, 380), new Vector2(958, 380) };
+        // Marble i of puzzle 0 belongs in slot i; puzzle3BallColours is indexed by the values in puzzle3And4SolutionGrid.
+        public static Color[] puzzle0BallColours = { Color.Red, Color.Orange, Color.Yellow, Color.LimeGreen, Color.DodgerBlue, Color.MediumPurple, Color.Cyan },
+            puzzle3BallColours = { Color.Red, Color.Yellow, Color.LimeGreen, Color.DodgerBlue, Color.MediumPurple };
+        // Pipe tiles, [column][row][side]: one string per column, its tiles from the top row down, each tile's sides in the order
+        // top, right, bottom, left; 1 is a pipe end, 0 none. With every tile at rotation 0 one path runs from the left edge to the
+        // right edge, and no other turn of the tiles joins every side (tiles without pipes may face any way).
+        public static int[][][] puzzle1Solution = Array.ConvertAll(new[] { "0110 1010 1010 1001", "0101 0110 1010 1100",
+                "0101 0101 0000 0101", "0011 1001 0000 0101" },
+                c => Array.ConvertAll(c.Split(' '), t => Array.ConvertAll(t.ToCharArray(), s => s - '0'))),
+            puzzle2Solution = Array.ConvertAll(new[] { "0110 1100 0011 1100 0000 0000", "0101 0011 1100 0101 0000 0000",
+                "0011 1100 0101 0011 1010 1100", "0110 1001 0011 1010 1010 1001", "0101 0000 0110 1010 1100 0000",
+                "0011 1010 1001 0000 0101 0000" },
+                c => Array.ConvertAll(c.Split(' '), t => Array.ConvertAll(t.ToCharArray(), s => s - '0')));
+        // Target boards of puzzles 3 (three bands of colour) and 4 (five colours in columns, mirrored), [puzzle, row, column].
+        // The cells are exactly those the selectable centres turn; -1 is no cell. The turns can reach any order of the marbles.
+        public static int[,,] puzzle3And4SolutionGrid = {
+            {
+                { -1, -1, -1,  0,  0,  0, -1, -1, -1 },
+                { -1,  0, -1,  0,  0,  0, -1,  0, -1 },
+                {  0,  0,  0,  0,  0,  0,  0,  0,  0 },
+                {  1,  1,  1,  1,  1,  1,  1,  1,  1 },
+                { -1,  1,  1,  1,  1,  1,  1,  1, -1 },
+                {  2,  2,  2,  2,  2,  2,  2,  2,  2 },
+                {  2,  2,  2,  2,  2,  2,  2,  2,  2 },
+                { -1, -1, -1,  2,  2,  2, -1, -1, -1 },
+                { -1, -1, -1, -1,  2, -1, -1, -1, -1 }
+            },
+            {
+                { -1, -1, -1,  3,  4,  3, -1, -1, -1 },
+                { -1,  1, -1,  3,  4,  3, -1,  1, -1 },
+                {  0,  1,  2,  3,  4,  3,  2,  1,  0 },
+                {  0,  1,  2,  3,  4,  3,  2,  1,  0 },
+                { -1,  1,  2,  3,  4,  3,  2,  1, -1 },
+                {  0,  1,  2,  3,  4,  3,  2,  1,  0 },
+                {  0,  1,  2,  3,  4,  3,  2,  1,  0 },
+                { -1, -1, -1,  3,  4,  3, -1, -1, -1 },
+                { -1, -1, -1, -1,  4, -1, -1, -1, -1 }
+            }
+        };
         public static int[] puzzle0BallPositions = new int[7], puzzle0BallRotations = new int[7], puzzle6TileRotation = new int[16];
         public static bool[] puzzle0BallUpsidedown = new bool[7];
         public static int[,] puzzle1And2TileRotations = new int[6, 6], puzzle3And4Grid = new int[9, 9], puzzle6Grid = new int[4, 4];
