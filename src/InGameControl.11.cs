@@ -222,7 +222,7 @@ namespace BlackstonePartI
             puzzle3BallColours = { Color.Red, Color.Yellow, Color.LimeGreen, Color.DodgerBlue, Color.MediumPurple };
         // Pipe tiles, [column][row][side]: one string per column, its tiles from the top row down, each tile's sides in the order
         // top, right, bottom, left; 1 is a pipe end, 0 none. With every tile at rotation 0 one path runs from the left edge to the
-        // right edge, and no other turn of the tiles joins every side (tiles without pipes may face any way).
+        // right edge, and no other way of turning the tiles joins every side, save turns that leave a tile looking the same.
         public static int[][][] puzzle1Solution = Array.ConvertAll(new[] { "0110 1010 1010 1001", "0101 0110 1010 1100",
                 "0101 0101 0000 0101", "0011 1001 0000 0101" },
                 c => Array.ConvertAll(c.Split(' '), t => Array.ConvertAll(t.ToCharArray(), s => s - '0'))),
