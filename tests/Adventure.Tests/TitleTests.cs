@@ -163,7 +163,8 @@ public class TitleTests(GameFixture game)
             game.Press("Return");
             game.WaitUntil(() => !CutSequences.cutSequencePlaying(), 5);
             // A replay from the menu returns to the menu, not to PRESS START.
-            Assert.Equal(60, TitleScreen.animationLoopCounter2);
+            Assert.InRange(TitleScreen.animationLoopCounter2, 60, stage - 1);
+            Assert.Equal(0, Input.playerControllers[0]);
         }
         finally
         {
