@@ -174,41 +174,557 @@ namespace BlackstonePartI
         public static string[] amountOfFruitStrings, youHaveXFruitStrings, objectiveShortDescriptionsAdded, objectiveShortDescriptionsAchieved;
         public static string[][] itemDescriptionsSplitIntoLines, objectiveDescriptionsSplitIntoLines;
         public static float[] mountainRoom1ConsoleOriginalVertexData, mountainRoom1ConsoleVertexData;
-        public static string[] itemNames = Array.ConvertAll(new string[19], s => ""), itemDescriptions = Array.ConvertAll(new string[19], s => ""),
-            objectiveShortDescriptions = Array.ConvertAll(new string[21], s => ""), objectiveDescriptions = Array.ConvertAll(new string[21], s => "");
+        // Inventory items 0-18 (0 and 1, the rucksack, are never listed) and the 21 objectives.
+        public static string[] itemNames = { "", "Rucksack", "Axe", "Bracelet", "Broken Compass", "Firewood", "Coins", "Compass", "Fruit", "Medicine",
+            "Key", "Servant's Key", "Lantern", "Letter", "Matches", "Rope", "Screwdriver", "Sleeping Bag", "Healing Potion" },
+            itemDescriptions = { "", "A sturdy rucksack for carrying things.", "An axe used for chopping wood.",
+                "A bracelet someone left on a table. It looks old and precious.", "A compass that does not work. It needs fixing.",
+                "Branches chopped from a fallen tree. Dry enough to burn.", "A little loose change from home.",
+                "A working compass. It points the way to the mountain.", "Fresh fruit picked in the village.",
+                "Medicine from the doctor's house. It should help someone who is unwell.", "A key found in the village. It looks like a house key.",
+                "A key given by the servant at the hatch.", "An oil lantern. It will light up a dark place.",
+                "A letter from Rose. It says everyone is at the mountain.", "A box of matches for lighting a fire.", "A short piece of strong rope.",
+                "A small screwdriver. Good for fixing things.", "A warm sleeping bag from home.", "A healing potion from the doctor's house." },
+            objectiveShortDescriptions = { "Search the village", "Take your sleeping bag", "Gather supplies", "Leave the village", "Light a fire",
+                "Get some sleep", "Look round the village", "Prepare for the mountain", "Fix the compass", "Wake the stranger", "Find food for Sam",
+                "Find a tool", "Set off with Sam", "Find the east door", "Open the door", "Light the room", "Solve the puzzles", "Make the area safe",
+                "Open the next door", "Help Rose", "Unlock the door" },
+            objectiveDescriptions = { "Everyone in the village has gone. Search the houses and the shops for clues to what has happened.",
+                "It is a long way to the mountain. Take the sleeping bag from your own house.",
+                "Find what you need for the journey: an axe, matches, a healing potion and the bracelet from the table.",
+                "You have everything you need. Take the path out of the village.", "It is cold in the clearing. Find some firewood and light a fire.",
+                "The fire is lit. Get some sleep before going on in the morning.",
+                "This village is deserted too. Look round for someone or something that can help.",
+                "Before setting off, help the stranger and find a rope and a lantern.", "The compass you found is broken. Find a way to fix it.",
+                "A stranger lies by a rock and will not wake. Find something to help him.",
+                "Sam is hungry. Pick all the fruit you can find and give it to him.", "Sam can fix the compass, but he needs a tool to do it.",
+                "You and Sam are ready. Tell Sam it is time to go.", "The servant said to take the door that faces east. Use the compass to find it.",
+                "The door into the mountain is locked. Find a way to open it.", "It is too dark to see anything. Find a way to light the room.",
+                "Solve all the puzzles in this room to unlock the door.",
+                "A rope is holding everything in place, but it is about to snap. Make it safe.", "The area is safe. Find a way through the door.",
+                "Rose is hurt. Give her something to heal her.", "The man who wrote the letter is behind the locked door. Find a way to unlock it." };
         public static int[] objectives = new int[21], inventoryItems = new int[19];
         private static List<ItemHighlight>[] itemHighlight = new List<ItemHighlight>[11];
 
-        public static Vector2[][][] collisionTriangles = Array.ConvertAll(new int[] { 40, 23, 1, 1, 1, 1, 1, 1, 1, 1, 1 },
-            n => Array.ConvertAll(new Vector2[n][], t => new Vector2[3]));
-        public static float[][] collisionHeights = Array.ConvertAll(collisionTriangles, s => new float[s.Length]);
-        public static Vector3[] savePointPositions = new Vector3[11], fruitPositions = new Vector3[10], startingLightPosition = new Vector3[11],
-            startingLightTarget = new Vector3[11], pointLightPosition = new Vector3[11], pointLightColour = new Vector3[11],
-            pointLightColourRandomness = new Vector3[11];
-        public static float[] diffuseLighting = new float[11], sunOrthographicWidth = new float[11], pointLightRange = new float[11],
-            pointLightPositionRandomness = new float[11];
-        public static Camera.ProjectionMode[] lightProjectionMode = new Camera.ProjectionMode[11];
+        // Walkable floor of each scene 0-10 in X/Z. Five numbers are a rectangle (x1, z1, x2, z2, height) that makes the two triangles
+        // (x1, z1) (x2, z1) (x2, z2) and (x1, z1) (x2, z2) (x1, z2); seven are one triangle (three corners, height). The steps are
+        // triangles 34/35 and 38/39 in scene 0 and 21/22 in scene 1, half way between the heights of the floors they join.
+        private static readonly float[][][] collisionFloors =
+        {
+            /* 0 */ new float[][] { new[] { -0.41f, -0.305f, -0.15f, 0.14f, 0f }, new[] { -0.15f, -0.305f, 0.14f, 0.14f, 0f },
+                new[] { 0.14f, -0.305f, 0.37f, 0.14f, 0f }, new[] { 0.37f, -0.305f, 0.6f, 0.14f, 0f }, new[] { -0.41f, 0.14f, -0.15f, 0.45f, 0f },
+                new[] { -0.15f, 0.14f, 0.14f, 0.45f, 0f }, new[] { 0.14f, 0.14f, 0.37f, 0.45f, 0f }, new[] { 0.37f, 0.14f, 0.6f, 0.45f, 0f },
+                new[] { 0.36f, 0.45f, 0.58f, 0.62f, 0f }, new[] { -0.25f, -0.95f, -0.05f, -0.78f, 0.19f },
+                new[] { -0.25f, -0.78f, 0.03f, -0.61f, 0.19f }, new[] { 0.03f, -0.78f, 0.25f, -0.61f, 0.19f },
+                new[] { 0.15f, -0.95f, 0.25f, -0.78f, 0.19f }, new[] { -1.25f, -0.45f, -0.98f, -0.1f, 0.19f },
+                new[] { -0.98f, -0.45f, -0.71f, -0.1f, 0.19f }, new[] { -1.25f, -0.1f, -0.98f, 0.25f, 0.19f },
+                new[] { -0.98f, -0.1f, -0.71f, 0.25f, 0.19f }, new[] { -0.15f, -0.61f, 0.14f, -0.305f, 0.095f },
+                new[] { 0.6f, -0.12f, 0.66f, 0.14f, 0f }, new[] { -0.71f, -0.3f, -0.41f, 0.14f, 0.095f } },
+            /* 1 */ new float[][] { new[] { -0.12f, -1.14f, -0.12f, -0.98f, -0.165f, -1.06f, 0f }, new[] { -0.12f, -1.46f, 0.3f, -1.14f, 0f },
+                new[] { -0.12f, -1.14f, 0.3f, -0.98f, 0f }, new[] { -0.12f, -0.98f, 0.3f, -0.6f, 0f }, new[] { -0.12f, -0.6f, 0.3f, -0.25f, 0f },
+                new[] { -0.12f, -0.25f, 0.3f, 0.16f, 0f }, new[] { -0.33f, -0.6f, -0.12f, -0.25f, 0f }, new[] { -0.76f, -0.6f, -0.6f, -0.42f, 0.2f },
+                new[] { -0.76f, -0.42f, -0.6f, -0.25f, 0.2f }, new[] { 0.3f, -0.6f, 0.4f, -0.25f, 0f }, new[] { -0.33f, -0.25f, -0.12f, -0.05f, 0f },
+                new[] { -0.6f, -0.52f, -0.33f, -0.34f, 0.1f } },
+            /* 2 */ new float[][] { new[] { -0.55f, -1.45f, 0.22f, -0.75f, 0f }, new[] { -0.55f, -0.75f, 0.22f, -0.05f, 0f },
+                new[] { -0.48f, -1.6f, -0.3f, -1.45f, 0f }, new[] { 0.22f, -1.55f, 0.42f, -0.9f, 0f } },
+            /* 3 */ new float[][] { new[] { -0.45f, 0.09f, 0.4f, 0.5f, 0f }, new[] { -0.45f, -0.35f, 0.4f, -0.07f, 0f },
+                new[] { -0.45f, -0.07f, -0.08f, 0.09f, 0f }, new[] { 0.08f, -0.07f, 0.4f, 0.09f, 0f } },
+            /* 4 */ new float[][] { new[] { -0.45f, -0.95f, 0.55f, 0.9f, 0f }, new[] { 0.55f, -0.95f, 0.8f, 0.15f, 0f },
+                new[] { 0.55f, 0.62f, 1.05f, 0.9f, 0f } },
+            /* 5 */ new float[][] { new[] { -0.7f, -0.45f, 0.8f, 0.8f, 0.01f }, new[] { -1.18f, -0.3f, -0.7f, 0.4f, 0.01f },
+                new[] { -1.05f, -0.5f, -0.7f, -0.3f, 0.01f } },
+            /* 6 */ new float[][] { new[] { 0.06f, -0.25f, 0.75f, 0.5f, 0f } },
+            /* 7 */ new float[][] { new[] { -0.2f, -0.35f, 0.4f, 0.18f, 0f } },
+            /* 8 */ new float[][] { new[] { -0.2f, -0.25f, 0.22f, 0.5f, 0f } },
+            /* 9 */ new float[][] { new[] { -0.22f, -0.25f, 0.22f, 0.45f, 0f } },
+            /* 10 */ new float[][] { new[] { -0.22f, -0.25f, 0.26f, 0.45f, -0.185f } }
+        };
+        public static Vector2[][][] collisionTriangles = Array.ConvertAll(collisionFloors, pieces =>
+        {
+            List<Vector2[]> triangles = new List<Vector2[]>();
+            foreach (float[] p in pieces)
+            {
+                if (p.Length == 7)
+                {
+                    triangles.Add(new Vector2[] { new Vector2(p[0], p[1]), new Vector2(p[2], p[3]), new Vector2(p[4], p[5]) });
+                }
+                else
+                {
+                    triangles.Add(new Vector2[] { new Vector2(p[0], p[1]), new Vector2(p[2], p[1]), new Vector2(p[2], p[3]) });
+                    triangles.Add(new Vector2[] { new Vector2(p[0], p[1]), new Vector2(p[2], p[3]), new Vector2(p[0], p[3]) });
+                }
+            }
+            return triangles.ToArray();
+        });
+        public static float[][] collisionHeights = Array.ConvertAll(collisionFloors, pieces =>
+        {
+            List<float> heights = new List<float>();
+            foreach (float[] p in pieces)
+            {
+                heights.Add(p[p.Length - 1]);
+                if (p.Length == 5)
+                {
+                    heights.Add(p[4]);
+                }
+            }
+            return heights.ToArray();
+        });
+        // One save point per scene, on the floor.
+        public static Vector3[] savePointPositions = { new Vector3(0.4f, 0f, 0.25f), new Vector3(0.2f, 0f, -0.8f), new Vector3(-0.1f, 0f, -0.9f),
+            new Vector3(0.3f, 0f, 0.38f), new Vector3(0.2f, 0f, 0.3f), new Vector3(0f, 0.01f, 0.55f), new Vector3(0.6f, 0f, -0.15f),
+            new Vector3(0.28f, 0f, -0.25f), new Vector3(0.16f, 0f, 0.05f), new Vector3(-0.15f, 0f, -0.15f), new Vector3(0.18f, -0.185f, 0.12f) },
+            // Fruit 0-4 lie in scene 4 and fruit 5-9 in scene 5.
+            fruitPositions = { new Vector3(0.15f, 0.06f, -0.6f), new Vector3(-0.15f, 0.06f, -0.35f), new Vector3(0.25f, 0.06f, -0.05f),
+                new Vector3(-0.05f, 0.06f, 0.45f), new Vector3(0.3f, 0.06f, 0.75f), new Vector3(0.4f, 0.07f, 0.05f), new Vector3(0.1f, 0.07f, -0.3f),
+                new Vector3(-0.3f, 0.07f, 0.3f), new Vector3(-0.5f, 0.07f, -0.2f), new Vector3(0.5f, 0.07f, 0.4f) },
+            // Shadows: outdoor scenes take the sun's direction from the light position (orthographic); a zero position turns them off.
+            startingLightPosition = { new Vector3(0.7531f, 1.1472f, 1.055f), new Vector3(0.8531f, 1.1472f, 0.605f),
+                new Vector3(0.9531f, 1.1472f, 0.455f), new Vector3(0f, 0f, 0f), new Vector3(1.3031f, 1.1472f, 1.255f),
+                new Vector3(0.8531f, 1.1472f, 1.405f), new Vector3(1.4531f, 1.1472f, 1.355f), new Vector3(1.1531f, 1.1472f, 1.255f),
+                new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f) },
+            startingLightTarget = { new Vector3(-0.3f, 0f, -0.2f), new Vector3(-0.2f, 0f, -0.65f), new Vector3(-0.1f, 0f, -0.8f),
+                new Vector3(0f, 0f, 0.1f), new Vector3(0.25f, 0f, 0f), new Vector3(-0.2f, 0f, 0.15f), new Vector3(0.4f, 0f, 0.1f),
+                new Vector3(0.1f, 0f, 0f), new Vector3(0f, 0f, 0.1f), new Vector3(0f, 0f, 0.1f), new Vector3(0f, -0.185f, 0.1f) },
+            // A point light in the mountain rooms and the dungeon; a range of 0 turns it off.
+            pointLightPosition = { new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f),
+                new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f),
+                new Vector3(-0.28f, 0.09f, 0.041f), new Vector3(-0.28f, 0.09f, 0.041f), new Vector3(0f, 0.05f, 0.1f) },
+            pointLightColour = { new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f),
+                new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0.4f, 0.3f, 0.1f),
+                new Vector3(0.4f, 0.3f, 0.1f), new Vector3(0.4f, 0.2f, 0.05f) },
+            pointLightColourRandomness = { new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f),
+                new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0.03f, 0.02f, 0f),
+                new Vector3(0.03f, 0.02f, 0f), new Vector3(0.06f, 0.03f, 0f) };
+        public static float[] diffuseLighting = { 1f, 1f, 1f, 0.6f, 1f, 1f, 0.9f, 0.9f, 0.7f, 0.7f, 0.75f },
+            sunOrthographicWidth = { 2.6f, 2.2f, 2.2f, 0f, 2.4f, 2.6f, 1.4f, 1.2f, 0f, 0f, 0f },
+            pointLightRange = { 0f, 0f, 0f, 0f, 0f, 0f, 0f, 0f, 0.8f, 0.8f, 0.9f },
+            pointLightPositionRandomness = { 0f, 0f, 0f, 0f, 0f, 0f, 0f, 0f, 0.0025f, 0.0025f, 0.005f };
+        public static Camera.ProjectionMode[] lightProjectionMode = { Camera.ProjectionMode.Orthographic, Camera.ProjectionMode.Orthographic,
+            Camera.ProjectionMode.Orthographic, Camera.ProjectionMode.Normal, Camera.ProjectionMode.Orthographic, Camera.ProjectionMode.Orthographic,
+            Camera.ProjectionMode.Orthographic, Camera.ProjectionMode.Orthographic, Camera.ProjectionMode.Normal, Camera.ProjectionMode.Normal,
+            Camera.ProjectionMode.Normal };
 
-        // Number of areas in each scene 0-10; every sceneArea* table holds that many entries per scene.
-        private static readonly int[] sceneAreaCounts = { 8, 11, 7, 11, 12, 17, 4, 2, 7, 5, 8 };
-        public static float[][] sceneAreaCollisions = Array.ConvertAll(sceneAreaCounts, n => new float[n * 6]),
-            sceneAreaCharacterAngleBeforeExamination = Array.ConvertAll(sceneAreaCounts, n => new float[n]),
-            sceneAreaCharacterAngleAfterExamination = Array.ConvertAll(sceneAreaCounts, n => new float[n]);
-        public static int[][] sceneAreaInventoryOrFlagTests = Array.ConvertAll(sceneAreaCounts, n => new int[n]),
-            sceneAreaInventoryOrFlagTests2 = Array.ConvertAll(sceneAreaCounts, n => new int[n]),
-            sceneAreaInventoryOrFlagTests3 = Array.ConvertAll(sceneAreaCounts, n => new int[n]);
-        public static string[][] sceneAreaTextBeforeExamination = Array.ConvertAll(sceneAreaCounts, n => Array.ConvertAll(new string[n], s => "")),
-            sceneAreaTextAfterExamination = Array.ConvertAll(sceneAreaCounts, n => Array.ConvertAll(new string[n], s => ""));
-        public static Vector3[][] sceneAreaCameraPositionsBeforeExamination = Array.ConvertAll(sceneAreaCounts, n => new Vector3[n]),
-            sceneAreaCameraPositionsAfterExamination = Array.ConvertAll(sceneAreaCounts, n => new Vector3[n]),
-            sceneAreaCameraTargetsBeforeExamination = Array.ConvertAll(sceneAreaCounts, n => new Vector3[n]),
-            sceneAreaCameraTargetsAfterExamination = Array.ConvertAll(sceneAreaCounts, n => new Vector3[n]);
-        public static Vector2[][] sceneAreaCharacterMoveBeforeExamination = Array.ConvertAll(sceneAreaCounts, n => new Vector2[n]),
-            sceneAreaCharacterMoveAfterExamination = Array.ConvertAll(sceneAreaCounts, n => new Vector2[n]);
-        public static bool[][] sceneAreaTransitionCameraMoveBeforeExamination = Array.ConvertAll(sceneAreaCounts, n => new bool[n]),
-            sceneAreaTransitionCameraMoveAfterExamination = Array.ConvertAll(sceneAreaCounts, n => new bool[n]),
-            sceneAreaWalkIntoPositionBeforeExamination = Array.ConvertAll(sceneAreaCounts, n => new bool[n]),
-            sceneAreaWalkIntoPositionAfterExamination = Array.ConvertAll(sceneAreaCounts, n => new bool[n]);
+        // Each area's trigger box: min X, max X, min Y, max Y, min Z, max Z. Areas that only the code starts have an empty box.
+        public static float[][] sceneAreaCollisions =
+        {
+            /* 0 */ new float[] { -0.06f, 0.16f, -1f, 1f, -0.78f, -0.64f, -0.06f, 0.16f, -1f, 1f, -0.78f, -0.64f,
+                -1.25f, -1.08f, -1f, 1f, -0.45f, -0.2f, 0.48f, 0.66f, -1f, 1f, -0.12f, 0.14f, -0.15f, 0.15f, -1f, 1f, 0.32f, 0.45f,
+                -1.25f, -1.08f, -1f, 1f, -0.45f, -0.2f, -0.15f, 0.15f, -1f, 1f, 0.32f, 0.45f, 0f, 0f, 0f, 0f, 0f, 0f },
+            /* 1 */ new float[] { -0.165f, 0.06f, -1f, 1f, -1.16f, -0.96f, -0.76f, -0.62f, -1f, 1f, -0.52f, -0.32f,
+                -0.12f, 0.03f, -1f, 1f, -0.56f, -0.4f, -0.165f, 0.06f, -1f, 1f, -1.16f, -0.96f, -0.165f, 0.06f, -1f, 1f, -1.16f, -0.96f,
+                0f, 0f, 0f, 0f, 0f, 0f, -0.165f, 0.06f, -1f, 1f, -1.16f, -0.96f, 0f, 0f, 0f, 0f, 0f, 0f, -0.76f, -0.62f, -1f, 1f, -0.52f, -0.32f,
+                -0.76f, -0.62f, -1f, 1f, -0.52f, -0.32f, -0.76f, -0.62f, -1f, 1f, -0.52f, -0.32f },
+            /* 2 */ new float[] { -0.55f, -0.4f, -1f, 1f, -1.25f, -1.02f, -0.18f, 0.02f, -1f, 1f, -0.28f, -0.06f,
+                -0.55f, -0.42f, -1f, 1f, -0.56f, -0.34f, 0f, 0f, 0f, 0f, 0f, 0f, 0f, 0f, 0f, 0f, 0f, 0f, -0.55f, -0.4f, -1f, 1f, -1.25f, -1.02f,
+                -0.55f, -0.4f, -1f, 1f, -1.25f, -1.02f },
+            /* 3 */ new float[] { -0.18f, 0.18f, -1f, 1f, -0.18f, 0.24f, -0.44f, -0.19f, -1f, 1f, 0.16f, 0.46f, 0f, 0f, 0f, 0f, 0f, 0f,
+                0f, 0f, 0f, 0f, 0f, 0f, 0f, 0f, 0f, 0f, 0f, 0f, -0.44f, -0.19f, -1f, 1f, 0.16f, 0.46f, 0f, 0f, 0f, 0f, 0f, 0f, 0f, 0f, 0f, 0f, 0f, 0f,
+                -0.18f, 0.18f, -1f, 1f, -0.18f, 0.24f, 0f, 0f, 0f, 0f, 0f, 0f, 0f, 0f, 0f, 0f, 0f, 0f },
+            /* 4 */ new float[] { 0f, 0f, 0f, 0f, 0f, 0f, -0.45f, -0.26f, -1f, 1f, -0.95f, -0.72f, -0.45f, -0.26f, -1f, 1f, 0.7f, 0.9f,
+                0.07f, 0.23f, -1f, 1f, -0.68f, -0.52f, -0.23f, -0.07f, -1f, 1f, -0.43f, -0.27f, 0.17f, 0.33f, -1f, 1f, -0.13f, 0.03f,
+                -0.13f, 0.03f, -1f, 1f, 0.37f, 0.53f, 0.22f, 0.38f, -1f, 1f, 0.67f, 0.83f, 0.42f, 0.55f, -1f, 1f, 0.22f, 0.55f,
+                0f, 0f, 0f, 0f, 0f, 0f, -0.45f, -0.3f, -1f, 1f, 0.08f, 0.3f, -0.45f, -0.3f, -1f, 1f, -0.05f, 0.3f },
+            /* 5 */ new float[] { 0f, 0f, 0f, 0f, 0f, 0f, -1.18f, -0.95f, -1f, 1f, 0f, 0.4f, 0f, 0f, 0f, 0f, 0f, 0f,
+                0.64f, 0.8f, -1f, 1f, -0.3f, -0.02f, 0.64f, 0.8f, -1f, 1f, -0.3f, -0.02f, 0.64f, 0.8f, -1f, 1f, -0.3f, -0.02f,
+                0.32f, 0.48f, -1f, 1f, -0.03f, 0.13f, 0.02f, 0.18f, -1f, 1f, -0.38f, -0.22f, -0.38f, -0.22f, -1f, 1f, 0.22f, 0.38f,
+                -0.58f, -0.42f, -1f, 1f, -0.28f, -0.12f, 0.42f, 0.58f, -1f, 1f, 0.32f, 0.48f, -1.18f, -0.95f, -1f, 1f, 0f, 0.4f,
+                0f, 0f, 0f, 0f, 0f, 0f, 0.64f, 0.8f, -1f, 1f, -0.3f, -0.02f, 0f, 0f, 0f, 0f, 0f, 0f, 0f, 0f, 0f, 0f, 0f, 0f,
+                -1.05f, -0.82f, -1f, 1f, -0.5f, -0.36f },
+            /* 6 */ new float[] { 0f, 0f, 0f, 0f, 0f, 0f, 0.06f, 0.22f, -1f, 1f, -0.2f, 0.14f, 0f, 0f, 0f, 0f, 0f, 0f, 0f, 0f, 0f, 0f, 0f, 0f },
+            /* 7 */ new float[] { 0.02f, 0.32f, -1f, 1f, 0f, 0.18f, 0f, 0f, 0f, 0f, 0f, 0f },
+            /* 8 */ new float[] { -0.1f, 0.1f, -1f, 1f, -0.25f, -0.05f, 0f, 0f, 0f, 0f, 0f, 0f, 0f, 0f, 0f, 0f, 0f, 0f,
+                -0.1f, 0.1f, -1f, 1f, -0.25f, -0.05f, -0.2f, -0.1f, -1f, 1f, 0.12f, 0.45f, 0.12f, 0.22f, -1f, 1f, 0.12f, 0.45f,
+                -0.1f, 0.1f, -1f, 1f, 0.4f, 0.5f },
+            /* 9 */ new float[] { 0f, 0f, 0f, 0f, 0f, 0f, 0f, 0f, 0f, 0f, 0f, 0f, 0.1f, 0.22f, -1f, 1f, -0.05f, 0.15f, 0f, 0f, 0f, 0f, 0f, 0f,
+                -0.1f, 0.1f, -1f, 1f, 0.3f, 0.45f },
+            /* 10 */ new float[] { -0.22f, -0.08f, -1f, 1f, 0.05f, 0.22f, -0.1f, 0.2f, -1f, 1f, 0.25f, 0.45f, -0.05f, 0.2f, -1f, 1f, -0.25f, -0.09f,
+                0f, 0f, 0f, 0f, 0f, 0f, -0.22f, -0.1f, -1f, 1f, -0.08f, 0.05f, -0.22f, -0.08f, -1f, 1f, 0.05f, 0.22f,
+                -0.1f, 0.2f, -1f, 1f, 0.25f, 0.45f, 0f, 0f, 0f, 0f, 0f, 0f }
+        };
+        // The three tests an area needs before it offers its prompt: 0 none, int.MaxValue never (started by the code), 1000-10000 fruit
+        // (n - 1000) / 1000 not yet picked, 1000000 + n flag n set, -1000000 - n flag n clear, n item n held, -n item n not held.
+        public static int[][] sceneAreaInventoryOrFlagTests =
+        {
+            /* 0 */ new int[] { -3, 3, -1000003, 0, -1000008, 1000003, 1000008, int.MaxValue },
+            /* 1 */ new int[] { -1000001, -1000002, -14, 1000001, 1000007, int.MaxValue, 1000007, int.MaxValue, 1000002, 1000002, 1000002 },
+            /* 2 */ new int[] { -1000009, -10, -2, int.MaxValue, int.MaxValue, 1000009, 1000008 },
+            /* 3 */ new int[] { -1000014, -1000012, int.MaxValue, int.MaxValue, int.MaxValue, 1000012, int.MaxValue, int.MaxValue, 1000014,
+                int.MaxValue, int.MaxValue },
+            /* 4 */ new int[] { int.MaxValue, -15, -4, 1000, 2000, 3000, 4000, 5000, -1000022, int.MaxValue, -1000022, 1000022 },
+            /* 5 */ new int[] { int.MaxValue, 9, int.MaxValue, -1000017, 1000017, 1000018, 6000, 7000, 8000, 9000, 10000, -9, int.MaxValue, 1000018,
+                int.MaxValue, int.MaxValue, 0 },
+            /* 6 */ new int[] { int.MaxValue, 0, int.MaxValue, int.MaxValue },
+            /* 7 */ new int[] { 0, int.MaxValue },
+            /* 8 */ new int[] { 12, int.MaxValue, int.MaxValue, -12, -12, -12, -12 },
+            /* 9 */ new int[] { int.MaxValue, int.MaxValue, 15, int.MaxValue, -15 },
+            /* 10 */ new int[] { -1000028, 18, 18, int.MaxValue, -3, 1000028, -18, int.MaxValue }
+        };
+        public static int[][] sceneAreaInventoryOrFlagTests2 =
+        {
+            /* 0 */ new int[] { 0, 0, 0, 0, 0, 0, 0, 0 },
+            /* 1 */ new int[] { 0, 0, 0, -1000007, -1, 0, 1, 0, -1000008, 1000008, 18 },
+            /* 2 */ new int[] { 0, -1000002, 0, 0, 0, -1000008, 1000009 },
+            /* 3 */ new int[] { 0, 0, 0, 0, 0, -5, 0, 0, 0, 0, 0 },
+            /* 4 */ new int[] { 0, 0, -7, 0, 0, 0, 0, 0, 0, 0, 0, -16 },
+            /* 5 */ new int[] { 0, 0, 0, 0, -1000018, -12, 0, 0, 0, 0, 0, 0, 0, 12, 0, 0, 0 },
+            /* 6 */ new int[] { 0, 0, 0, 0 },
+            /* 7 */ new int[] { 0, 0 },
+            /* 8 */ new int[] { 0, 0, 0, 0, 0, 0, 0 },
+            /* 9 */ new int[] { 0, 0, 0, 0, 0 },
+            /* 10 */ new int[] { 0, 0, 0, 0, -1000028, 0, 3, 0 }
+        };
+        public static int[][] sceneAreaInventoryOrFlagTests3 =
+        {
+            /* 0 */ new int[] { 0, 0, 0, 0, 0, 0, 0, 0 },
+            /* 1 */ new int[] { 0, 0, 0, 0, 1000001, 0, 1000001, 0, 0, -18, 1000008 },
+            /* 2 */ new int[] { 0, 0, 0, 0, 0, 0, 0 },
+            /* 3 */ new int[] { 0, 0, 0, 0, 0, -1000013, 0, 0, 0, 0, 0 },
+            /* 4 */ new int[] { 0, 0, -1000021, 0, 0, 0, 0, 0, 0, 0, 0, -7 },
+            /* 5 */ new int[] { 0, 0, 0, 0, 0, 1000017, 0, 0, 0, 0, 0, 0, 0, 1000017, 0, 0, 0 },
+            /* 6 */ new int[] { 0, 0, 0, 0 },
+            /* 7 */ new int[] { 0, 0 },
+            /* 8 */ new int[] { 0, 0, 0, 0, 0, 0, 0 },
+            /* 9 */ new int[] { 0, 0, 0, 0, 0 },
+            /* 10 */ new int[] { 0, 0, 0, 0, 0, 0, 0, 0 }
+        };
+        // Prompts before and after examination; an area with no text before needs no examination.
+        public static string[][] sceneAreaTextBeforeExamination =
+        {
+            /* 0 */ new string[] { "Look at the bracelet", "", "", "", "", "", "", "" },
+            /* 1 */ new string[] { "", "Look at the house", "", "", "", "", "", "", "", "", "" },
+            /* 2 */ new string[] { "", "Look at the key", "", "", "", "", "" },
+            /* 3 */ new string[] { "", "", "", "", "", "", "", "", "", "", "" },
+            /* 4 */ new string[] { "", "Look at the post", "Look at the ground", "", "", "", "", "", "", "", "", "Look inside" },
+            /* 5 */ new string[] { "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "" },
+            /* 6 */ new string[] { "", "", "", "" },
+            /* 7 */ new string[] { "", "" },
+            /* 8 */ new string[] { "", "", "", "", "", "", "" },
+            /* 9 */ new string[] { "", "", "", "", "" },
+            /* 10 */ new string[] { "", "", "", "", "", "", "", "" }
+        };
+        public static string[][] sceneAreaTextAfterExamination =
+        {
+            /* 0 */ new string[] { "Pick up the bracelet", "Look at the table", "Open the door", "Try the door", "Look at your house", "Look inside",
+                "Look at your house", "" },
+            /* 1 */ new string[] { "Look at the shop door", "Try the door", "Pick up the matches", "Open the shop door", "Look in the shop", "",
+                "Look in the shop", "", "Look inside", "Look inside", "Look inside" },
+            /* 2 */ new string[] { "Look at the shop door", "Pick up the key", "Pick up the axe", "", "", "Open the shop door", "Look at the shop" },
+            /* 3 */ new string[] { "Look at the fireplace", "Look at the fallen tree", "", "", "", "Pick up the firewood", "", "", "Sit by the fire",
+                "", "" },
+            /* 4 */ new string[] { "", "Take the rope", "Pick up the compass", "Pick the fruit", "Pick the fruit", "Pick the fruit", "Pick the fruit",
+                "Pick the fruit", "Use the levers", "", "Look at the door", "Pick up the screwdriver" },
+            /* 5 */ new string[] { "", "Look at the stranger", "", "Look at the door", "Open the door", "Take the lantern", "Pick the fruit",
+                "Pick the fruit", "Pick the fruit", "Pick the fruit", "Pick the fruit", "Talk to Sam", "", "Look inside", "", "", "Try the door" },
+            /* 6 */ new string[] { "", "Try the gateway", "", "" },
+            /* 7 */ new string[] { "Try the door", "" },
+            /* 8 */ new string[] { "Look around", "", "", "Look at the console", "Use the levers", "Use the dials", "Try the door" },
+            /* 9 */ new string[] { "", "", "Look at the rope", "", "Look at the door" },
+            /* 10 */ new string[] { "Try the door", "Talk to the woman", "Look at Rose", "", "Pull the switch", "Open the door", "Talk to the woman",
+                "" }
+        };
+        // Close-up camera positions and targets.
+        public static Vector3[][] sceneAreaCameraPositionsBeforeExamination =
+        {
+            /* 0 */ new Vector3[] { new Vector3(-0.0207f, 0.358f, -0.5599f), new Vector3(-0.0207f, 0.358f, -0.5599f),
+                new Vector3(-1.01f, 0.39f, -0.258f), new Vector3(0.465f, 0.19f, -0.0599f), new Vector3(0.07f, 0.19f, 0.24f),
+                new Vector3(-1.01f, 0.39f, -0.258f), new Vector3(0.07f, 0.19f, 0.24f), new Vector3(-0.0636f, 0.18f, -0.1626f) },
+            /* 1 */ new Vector3[] { new Vector3(0.0911f, 0.19f, -0.9925f), new Vector3(-0.54f, 0.39f, -0.348f), new Vector3(0.14f, 0.12f, -0.407f),
+                new Vector3(0.0911f, 0.19f, -0.9925f), new Vector3(0.0007f, 0.15f, -0.9003f), new Vector3(0.0007f, 0.15f, -0.9003f),
+                new Vector3(0.0007f, 0.15f, -0.9003f), new Vector3(-0.54f, 0.39f, -0.348f), new Vector3(-0.54f, 0.39f, -0.348f),
+                new Vector3(-0.54f, 0.39f, -0.348f), new Vector3(-0.54f, 0.39f, -0.348f) },
+            /* 2 */ new Vector3[] { new Vector3(-0.31f, 0.19f, -1.063f), new Vector3(-0.012f, 0.1f, -0.396f), new Vector3(-0.33f, 0.1f, -0.38f),
+                new Vector3(0.37f, 0.18f, -1.38f), new Vector3(0.37f, 0.18f, -1.38f), new Vector3(-0.31f, 0.19f, -1.063f),
+                new Vector3(-0.31f, 0.19f, -1.063f) },
+            /* 3 */ new Vector3[] { new Vector3(-0.062f, 0.2f, 0.36f), new Vector3(0f, 0.15f, 0.37f), new Vector3(-0.07f, 0.18f, 0.52f),
+                new Vector3(-0.062f, 0.2f, 0.36f), new Vector3(0f, 0.15f, 0.37f), new Vector3(0f, 0.15f, 0.37f), new Vector3(-0.062f, 0.2f, 0.36f),
+                new Vector3(-0.062f, 0.2f, 0.36f), new Vector3(-0.062f, 0.2f, 0.36f), new Vector3(-0.062f, 0.2f, 0.36f),
+                new Vector3(-0.062f, 0.2f, 0.36f) },
+            /* 4 */ new Vector3[] { new Vector3(0.6001f, 0.2f, -0.8709f), new Vector3(-0.2f, 0.15f, -0.792f), new Vector3(-0.18f, 0.13f, 0.88f),
+                new Vector3(0.08f, 0.16f, -0.38f), new Vector3(-0.22f, 0.16f, -0.13f), new Vector3(0.18f, 0.16f, 0.17f),
+                new Vector3(-0.12f, 0.16f, 0.67f), new Vector3(0.23f, 0.16f, 0.97f), new Vector3(0.34f, 0.15f, 0.315f),
+                new Vector3(0.7294f, 0.2f, -0.9085f), new Vector3(-0.22f, 0.2f, 0.258f), new Vector3(-0.2469f, 0.1f, 0.2131f) },
+            /* 5 */ new Vector3[] { new Vector3(-0.95f, 0.15f, 0.2733f), new Vector3(-0.95f, 0.15f, 0.2733f), new Vector3(-0.95f, 0.15f, 0.2733f),
+                new Vector3(0.56f, 0.19f, -0.232f), new Vector3(0.56f, 0.19f, -0.232f), new Vector3(0.56f, 0.19f, -0.232f),
+                new Vector3(0.33f, 0.17f, 0.27f), new Vector3(0.03f, 0.17f, -0.08f), new Vector3(-0.37f, 0.17f, 0.52f),
+                new Vector3(-0.57f, 0.17f, 0.02f), new Vector3(0.43f, 0.17f, 0.62f), new Vector3(-0.95f, 0.15f, 0.2733f),
+                new Vector3(-0.95f, 0.15f, 0.2733f), new Vector3(0.56f, 0.19f, -0.232f), new Vector3(-0.95f, 0.15f, 0.2733f),
+                new Vector3(-0.95f, 0.15f, 0.2733f), new Vector3(-1.006f, 0.19f, -0.28f) },
+            /* 6 */ new Vector3[] { new Vector3(0.6747f, 0.2f, 0.2098f), new Vector3(0.3f, 0.25f, 0.04f), new Vector3(0.37f, 0.25f, 0.24f),
+                new Vector3(0.3f, 0.25f, 0.04f) },
+            /* 7 */ new Vector3[] { new Vector3(0.23f, 0.22f, -0.06f), new Vector3(0.23f, 0.22f, -0.06f) },
+            /* 8 */ new Vector3[] { new Vector3(0.07f, 0.2f, -0.303f), new Vector3(0.07f, 0.2f, -0.303f), new Vector3(0.07f, 0.2f, -0.303f),
+                new Vector3(0.07f, 0.2f, -0.28f), new Vector3(-0.01f, 0.13f, 0.35f), new Vector3(0.03f, 0.172f, 0.21f),
+                new Vector3(0.07f, 0.2f, 0.29f) },
+            /* 9 */ new Vector3[] { new Vector3(0.07f, 0.22f, -0.303f), new Vector3(0.07f, 0.25f, -0.11f), new Vector3(-0.01f, 0.25f, -0.02f),
+                new Vector3(-0.01f, 0.25f, -0.02f), new Vector3(0.07f, 0.22f, 0.22f) },
+            /* 10 */ new Vector3[] { new Vector3(0.01f, 0.02f, 0.2f), new Vector3(0.1326f, 0f, 0.1238f), new Vector3(-0.0193f, 0f, 0.0201f),
+                new Vector3(-0.0193f, 0f, 0.0201f), new Vector3(-0.0797f, 0.04f, 0.1214f), new Vector3(0.01f, 0.02f, 0.2f),
+                new Vector3(0.1326f, 0f, 0.1238f), new Vector3(0.1326f, 0f, 0.1238f) }
+        };
+        public static Vector3[][] sceneAreaCameraPositionsAfterExamination =
+        {
+            /* 0 */ new Vector3[] { new Vector3(-0.0207f, 0.358f, -0.5599f), new Vector3(-0.0207f, 0.358f, -0.5599f),
+                new Vector3(-1.01f, 0.39f, -0.258f), new Vector3(0.465f, 0.19f, -0.0599f), new Vector3(0.07f, 0.19f, 0.24f),
+                new Vector3(-1.01f, 0.39f, -0.258f), new Vector3(0.07f, 0.19f, 0.24f), new Vector3(-0.0636f, 0.18f, -0.1626f) },
+            /* 1 */ new Vector3[] { new Vector3(0.0911f, 0.19f, -0.9925f), new Vector3(-0.54f, 0.39f, -0.348f), new Vector3(0.14f, 0.12f, -0.407f),
+                new Vector3(0.0911f, 0.19f, -0.9925f), new Vector3(0.0007f, 0.15f, -0.9003f), new Vector3(0.0007f, 0.15f, -0.9003f),
+                new Vector3(0.0007f, 0.15f, -0.9003f), new Vector3(-0.54f, 0.39f, -0.348f), new Vector3(-0.54f, 0.39f, -0.348f),
+                new Vector3(-0.54f, 0.39f, -0.348f), new Vector3(-0.54f, 0.39f, -0.348f) },
+            /* 2 */ new Vector3[] { new Vector3(-0.31f, 0.19f, -1.063f), new Vector3(-0.012f, 0.1f, -0.396f), new Vector3(-0.33f, 0.1f, -0.38f),
+                new Vector3(0.37f, 0.18f, -1.38f), new Vector3(0.37f, 0.18f, -1.38f), new Vector3(-0.31f, 0.19f, -1.063f),
+                new Vector3(-0.31f, 0.19f, -1.063f) },
+            /* 3 */ new Vector3[] { new Vector3(-0.062f, 0.2f, 0.36f), new Vector3(0f, 0.15f, 0.37f), new Vector3(-0.07f, 0.18f, 0.52f),
+                new Vector3(-0.062f, 0.2f, 0.36f), new Vector3(0f, 0.15f, 0.37f), new Vector3(0f, 0.15f, 0.37f), new Vector3(-0.062f, 0.2f, 0.36f),
+                new Vector3(-0.062f, 0.2f, 0.36f), new Vector3(-0.062f, 0.2f, 0.36f), new Vector3(-0.062f, 0.2f, 0.36f),
+                new Vector3(-0.062f, 0.2f, 0.36f) },
+            /* 4 */ new Vector3[] { new Vector3(0.6001f, 0.2f, -0.8709f), new Vector3(-0.2f, 0.15f, -0.792f), new Vector3(-0.18f, 0.13f, 0.88f),
+                new Vector3(0.08f, 0.16f, -0.38f), new Vector3(-0.22f, 0.16f, -0.13f), new Vector3(0.18f, 0.16f, 0.17f),
+                new Vector3(-0.12f, 0.16f, 0.67f), new Vector3(0.23f, 0.16f, 0.97f), new Vector3(0.34f, 0.15f, 0.315f),
+                new Vector3(0.7294f, 0.2f, -0.9085f), new Vector3(-0.22f, 0.2f, 0.258f), new Vector3(-0.2469f, 0.1f, 0.2131f) },
+            /* 5 */ new Vector3[] { new Vector3(-0.95f, 0.15f, 0.2733f), new Vector3(-0.95f, 0.15f, 0.2733f), new Vector3(-0.95f, 0.15f, 0.2733f),
+                new Vector3(0.56f, 0.19f, -0.232f), new Vector3(0.56f, 0.19f, -0.232f), new Vector3(0.56f, 0.19f, -0.232f),
+                new Vector3(0.33f, 0.17f, 0.27f), new Vector3(0.03f, 0.17f, -0.08f), new Vector3(-0.37f, 0.17f, 0.52f),
+                new Vector3(-0.57f, 0.17f, 0.02f), new Vector3(0.43f, 0.17f, 0.62f), new Vector3(-0.95f, 0.15f, 0.2733f),
+                new Vector3(-0.95f, 0.15f, 0.2733f), new Vector3(0.56f, 0.19f, -0.232f), new Vector3(-0.95f, 0.15f, 0.2733f),
+                new Vector3(-0.95f, 0.15f, 0.2733f), new Vector3(-1.006f, 0.19f, -0.28f) },
+            /* 6 */ new Vector3[] { new Vector3(0.6747f, 0.2f, 0.2098f), new Vector3(0.3f, 0.25f, 0.04f), new Vector3(0.37f, 0.25f, 0.24f),
+                new Vector3(0.3f, 0.25f, 0.04f) },
+            /* 7 */ new Vector3[] { new Vector3(0.23f, 0.22f, -0.06f), new Vector3(0.23f, 0.22f, -0.06f) },
+            /* 8 */ new Vector3[] { new Vector3(0.07f, 0.2f, -0.303f), new Vector3(0.07f, 0.2f, -0.303f), new Vector3(0.07f, 0.2f, -0.303f),
+                new Vector3(0.07f, 0.2f, -0.28f), new Vector3(-0.01f, 0.13f, 0.35f), new Vector3(0.03f, 0.172f, 0.21f),
+                new Vector3(0.07f, 0.2f, 0.29f) },
+            /* 9 */ new Vector3[] { new Vector3(0.07f, 0.22f, -0.303f), new Vector3(0.07f, 0.25f, -0.11f), new Vector3(-0.01f, 0.25f, -0.02f),
+                new Vector3(-0.01f, 0.25f, -0.02f), new Vector3(0.07f, 0.22f, 0.22f) },
+            /* 10 */ new Vector3[] { new Vector3(0.01f, 0.02f, 0.2f), new Vector3(0.1326f, 0f, 0.1238f), new Vector3(-0.0193f, 0f, 0.0201f),
+                new Vector3(-0.0193f, 0f, 0.0201f), new Vector3(-0.0797f, 0.04f, 0.1214f), new Vector3(0.01f, 0.02f, 0.2f),
+                new Vector3(0.1326f, 0f, 0.1238f), new Vector3(0.1326f, 0f, 0.1238f) }
+        };
+        public static Vector3[][] sceneAreaCameraTargetsBeforeExamination =
+        {
+            /* 0 */ new Vector3[] { new Vector3(0.0488f, 0.258f, -0.8354f), new Vector3(0.0488f, 0.258f, -0.8354f),
+                new Vector3(-1.31f, 0.29f, -0.328f), new Vector3(0.693f, 0.09f, 0.0101f), new Vector3(0f, 0.09f, 0.508f),
+                new Vector3(-1.31f, 0.29f, -0.328f), new Vector3(0f, 0.09f, 0.508f), new Vector3(0.1f, 0.08f, 0.1f) },
+            /* 1 */ new Vector3[] { new Vector3(-0.135f, 0.09f, -1.059f), new Vector3(-0.79f, 0.29f, -0.418f), new Vector3(-0.061f, 0.02f, -0.477f),
+                new Vector3(-0.135f, 0.09f, -1.059f), new Vector3(-0.219f, 0.05f, -1.1965f), new Vector3(-0.219f, 0.05f, -1.1965f),
+                new Vector3(-0.219f, 0.05f, -1.1965f), new Vector3(-0.79f, 0.29f, -0.418f), new Vector3(-0.85f, 0.29f, -0.418f),
+                new Vector3(-0.85f, 0.29f, -0.418f), new Vector3(-0.85f, 0.29f, -0.418f) },
+            /* 2 */ new Vector3[] { new Vector3(-0.608f, 0.09f, -1.133f), new Vector3(-0.082f, 0f, -0.166f), new Vector3(-0.56f, 0f, -0.45f),
+                new Vector3(0.3f, 0.08f, -0.9f), new Vector3(0.3f, 0.08f, -0.9f), new Vector3(-0.608f, 0.09f, -1.133f),
+                new Vector3(-0.608f, 0.09f, -1.133f) },
+            /* 3 */ new Vector3[] { new Vector3(0.008f, 0.1f, 0.013f), new Vector3(-0.3f, 0.05f, 0.3f), new Vector3(0f, 0.08f, 0.2f),
+                new Vector3(0.008f, 0.1f, 0.013f), new Vector3(-0.3f, 0.05f, 0.3f), new Vector3(-0.3f, 0.05f, 0.3f),
+                new Vector3(0.008f, 0.1f, 0.013f), new Vector3(0.008f, 0.1f, 0.013f), new Vector3(0.008f, 0.1f, 0.013f),
+                new Vector3(0.008f, 0.1f, 0.013f), new Vector3(0.008f, 0.1f, 0.013f) },
+            /* 4 */ new Vector3[] { new Vector3(0.85f, 0.1f, -0.4f), new Vector3(-0.4255f, 0.05f, -0.862f), new Vector3(-0.3997f, 0.03f, 0.81f),
+                new Vector3(0.15f, 0.06f, -0.6f), new Vector3(-0.15f, 0.06f, -0.35f), new Vector3(0.25f, 0.06f, -0.05f),
+                new Vector3(-0.05f, 0.06f, 0.45f), new Vector3(0.3f, 0.06f, 0.75f), new Vector3(0.576f, 0.05f, 0.385f),
+                new Vector3(0.55f, 0.1f, -0.2f), new Vector3(-0.54f, 0.1f, 0.188f), new Vector3(-0.4618f, 0f, 0.0754f) },
+            /* 5 */ new Vector3[] { new Vector3(-1.25f, 0.05f, 0.19f), new Vector3(-1.25f, 0.05f, 0.19f), new Vector3(-1.25f, 0.05f, 0.19f),
+                new Vector3(0.8536f, 0.09f, -0.162f), new Vector3(0.8536f, 0.09f, -0.162f), new Vector3(0.8536f, 0.09f, -0.162f),
+                new Vector3(0.4f, 0.07f, 0.05f), new Vector3(0.1f, 0.07f, -0.3f), new Vector3(-0.3f, 0.07f, 0.3f), new Vector3(-0.5f, 0.07f, -0.2f),
+                new Vector3(0.5f, 0.07f, 0.4f), new Vector3(-1.25f, 0.05f, 0.19f), new Vector3(-1.25f, 0.05f, 0.19f),
+                new Vector3(0.8536f, 0.09f, -0.162f), new Vector3(-1.25f, 0.05f, 0.19f), new Vector3(-1.25f, 0.05f, 0.19f),
+                new Vector3(-0.936f, 0.09f, -0.517f) },
+            /* 6 */ new Vector3[] { new Vector3(0.35f, 0.1f, 0f), new Vector3(0f, 0.15f, -0.03f), new Vector3(0.3f, 0.15f, 0.55f),
+                new Vector3(0f, 0.15f, -0.03f) },
+            /* 7 */ new Vector3[] { new Vector3(0.16f, 0.12f, 0.22f), new Vector3(0.16f, 0.12f, 0.22f) },
+            /* 8 */ new Vector3[] { new Vector3(0f, 0.1f, 0.1f), new Vector3(0f, 0.1f, 0.1f), new Vector3(0f, 0.1f, 0.1f),
+                new Vector3(0f, 0.1f, 0.05f), new Vector3(-0.2407f, 0.03f, 0.28f), new Vector3(0.2624f, 0.072f, 0.28f),
+                new Vector3(0f, 0.1f, 0.55f) },
+            /* 9 */ new Vector3[] { new Vector3(0f, 0.12f, 0.2f), new Vector3(0f, 0.15f, 0.45f), new Vector3(0.25f, 0.15f, 0.05f),
+                new Vector3(0.25f, 0.15f, 0.05f), new Vector3(0f, 0.12f, 0.48f) },
+            /* 10 */ new Vector3[] { new Vector3(-0.26f, -0.08f, 0.13f), new Vector3(0.05f, -0.1f, 0.45f), new Vector3(0.08f, -0.1f, -0.21f),
+                new Vector3(0.08f, -0.1f, -0.21f), new Vector3(-0.26f, -0.06f, -0.05f), new Vector3(-0.26f, -0.08f, 0.13f),
+                new Vector3(0.05f, -0.1f, 0.45f), new Vector3(0.05f, -0.1f, 0.45f) }
+        };
+        public static Vector3[][] sceneAreaCameraTargetsAfterExamination =
+        {
+            /* 0 */ new Vector3[] { new Vector3(0.0488f, 0.258f, -0.8354f), new Vector3(0.0488f, 0.258f, -0.8354f),
+                new Vector3(-1.31f, 0.29f, -0.328f), new Vector3(0.693f, 0.09f, 0.0101f), new Vector3(0f, 0.09f, 0.508f),
+                new Vector3(-1.31f, 0.29f, -0.328f), new Vector3(0f, 0.09f, 0.508f), new Vector3(0.1f, 0.08f, 0.1f) },
+            /* 1 */ new Vector3[] { new Vector3(-0.135f, 0.09f, -1.059f), new Vector3(-0.79f, 0.29f, -0.418f), new Vector3(-0.061f, 0.02f, -0.477f),
+                new Vector3(-0.135f, 0.09f, -1.059f), new Vector3(-0.219f, 0.05f, -1.1965f), new Vector3(-0.219f, 0.05f, -1.1965f),
+                new Vector3(-0.219f, 0.05f, -1.1965f), new Vector3(-0.79f, 0.29f, -0.418f), new Vector3(-0.85f, 0.29f, -0.418f),
+                new Vector3(-0.85f, 0.29f, -0.418f), new Vector3(-0.85f, 0.29f, -0.418f) },
+            /* 2 */ new Vector3[] { new Vector3(-0.608f, 0.09f, -1.133f), new Vector3(-0.082f, 0f, -0.166f), new Vector3(-0.56f, 0f, -0.45f),
+                new Vector3(0.3f, 0.08f, -0.9f), new Vector3(0.3f, 0.08f, -0.9f), new Vector3(-0.608f, 0.09f, -1.133f),
+                new Vector3(-0.608f, 0.09f, -1.133f) },
+            /* 3 */ new Vector3[] { new Vector3(0.008f, 0.1f, 0.013f), new Vector3(-0.3f, 0.05f, 0.3f), new Vector3(0f, 0.08f, 0.2f),
+                new Vector3(0.008f, 0.1f, 0.013f), new Vector3(-0.3f, 0.05f, 0.3f), new Vector3(-0.3f, 0.05f, 0.3f),
+                new Vector3(0.008f, 0.1f, 0.013f), new Vector3(0.008f, 0.1f, 0.013f), new Vector3(0.008f, 0.1f, 0.013f),
+                new Vector3(0.008f, 0.1f, 0.013f), new Vector3(0.008f, 0.1f, 0.013f) },
+            /* 4 */ new Vector3[] { new Vector3(0.85f, 0.1f, -0.4f), new Vector3(-0.4255f, 0.05f, -0.862f), new Vector3(-0.3997f, 0.03f, 0.81f),
+                new Vector3(0.15f, 0.06f, -0.6f), new Vector3(-0.15f, 0.06f, -0.35f), new Vector3(0.25f, 0.06f, -0.05f),
+                new Vector3(-0.05f, 0.06f, 0.45f), new Vector3(0.3f, 0.06f, 0.75f), new Vector3(0.576f, 0.05f, 0.385f),
+                new Vector3(0.55f, 0.1f, -0.2f), new Vector3(-0.54f, 0.1f, 0.188f), new Vector3(-0.4618f, 0f, 0.0754f) },
+            /* 5 */ new Vector3[] { new Vector3(-1.25f, 0.05f, 0.19f), new Vector3(-1.25f, 0.05f, 0.19f), new Vector3(-1.25f, 0.05f, 0.19f),
+                new Vector3(0.8536f, 0.09f, -0.162f), new Vector3(0.8536f, 0.09f, -0.162f), new Vector3(0.8536f, 0.09f, -0.162f),
+                new Vector3(0.4f, 0.07f, 0.05f), new Vector3(0.1f, 0.07f, -0.3f), new Vector3(-0.3f, 0.07f, 0.3f), new Vector3(-0.5f, 0.07f, -0.2f),
+                new Vector3(0.5f, 0.07f, 0.4f), new Vector3(-1.25f, 0.05f, 0.19f), new Vector3(-1.25f, 0.05f, 0.19f),
+                new Vector3(0.8536f, 0.09f, -0.162f), new Vector3(-1.25f, 0.05f, 0.19f), new Vector3(-1.25f, 0.05f, 0.19f),
+                new Vector3(-0.936f, 0.09f, -0.517f) },
+            /* 6 */ new Vector3[] { new Vector3(0.35f, 0.1f, 0f), new Vector3(0f, 0.15f, -0.03f), new Vector3(0.3f, 0.15f, 0.55f),
+                new Vector3(0f, 0.15f, -0.03f) },
+            /* 7 */ new Vector3[] { new Vector3(0.16f, 0.12f, 0.22f), new Vector3(0.16f, 0.12f, 0.22f) },
+            /* 8 */ new Vector3[] { new Vector3(0f, 0.1f, 0.1f), new Vector3(0f, 0.1f, 0.1f), new Vector3(0f, 0.1f, 0.1f),
+                new Vector3(0f, 0.1f, 0.05f), new Vector3(-0.2407f, 0.03f, 0.28f), new Vector3(0.2624f, 0.072f, 0.28f),
+                new Vector3(0f, 0.1f, 0.55f) },
+            /* 9 */ new Vector3[] { new Vector3(0f, 0.12f, 0.2f), new Vector3(0f, 0.15f, 0.45f), new Vector3(0.25f, 0.15f, 0.05f),
+                new Vector3(0.25f, 0.15f, 0.05f), new Vector3(0f, 0.12f, 0.48f) },
+            /* 10 */ new Vector3[] { new Vector3(-0.26f, -0.08f, 0.13f), new Vector3(0.05f, -0.1f, 0.45f), new Vector3(0.08f, -0.1f, -0.21f),
+                new Vector3(0.08f, -0.1f, -0.21f), new Vector3(-0.26f, -0.06f, -0.05f), new Vector3(-0.26f, -0.08f, 0.13f),
+                new Vector3(0.05f, -0.1f, 0.45f), new Vector3(0.05f, -0.1f, 0.45f) }
+        };
+        // Where Kate stands (X, Z) and faces for each area; an angle below -50 leaves her where she is.
+        public static Vector2[][] sceneAreaCharacterMoveBeforeExamination =
+        {
+            /* 0 */ new Vector2[] { new Vector2(0.049f, -0.72f), new Vector2(0.049f, -0.72f), new Vector2(-1.17f, -0.328f),
+                new Vector2(0.625f, 0.0101f), new Vector2(0f, 0.4f), new Vector2(-1.17f, -0.328f), new Vector2(0f, 0.4f), new Vector2(0f, 0f) },
+            /* 1 */ new Vector2[] { new Vector2(-0.07f, -1.06f), new Vector2(-0.7f, -0.418f), new Vector2(-0.02f, -0.477f),
+                new Vector2(-0.07f, -1.06f), new Vector2(-0.07f, -1.06f), new Vector2(-0.07f, -1.06f), new Vector2(-0.07f, -1.06f),
+                new Vector2(-0.7f, -0.418f), new Vector2(-0.7f, -0.418f), new Vector2(-0.7f, -0.418f), new Vector2(-0.7f, -0.418f) },
+            /* 2 */ new Vector2[] { new Vector2(-0.47f, -1.133f), new Vector2(-0.082f, -0.236f), new Vector2(-0.49f, -0.45f),
+                new Vector2(0.3f, -1.22f), new Vector2(0.3f, -1.22f), new Vector2(-0.47f, -1.133f), new Vector2(-0.47f, -1.133f) },
+            /* 3 */ new Vector2[] { new Vector2(0.008f, 0.2f), new Vector2(-0.16f, 0.3f), new Vector2(0f, 0.36f), new Vector2(0.008f, 0.2f),
+                new Vector2(-0.16f, 0.3f), new Vector2(-0.16f, 0.3f), new Vector2(0.008f, 0.2f), new Vector2(0.008f, 0.2f), new Vector2(0.008f, 0.2f),
+                new Vector2(0.008f, 0.2f), new Vector2(0.008f, 0.2f) },
+            /* 4 */ new Vector2[] { new Vector2(0.636f, -0.7f), new Vector2(-0.36f, -0.862f), new Vector2(-0.34f, 0.81f), new Vector2(0.15f, -0.54f),
+                new Vector2(-0.15f, -0.29f), new Vector2(0.25f, 0.01f), new Vector2(-0.05f, 0.51f), new Vector2(0.3f, 0.81f),
+                new Vector2(0.5f, 0.385f), new Vector2(0.636f, -0.761f), new Vector2(-0.38f, 0.188f), new Vector2(-0.38f, 0.1f) },
+            /* 5 */ new Vector2[] { new Vector2(-1.1068f, 0.1963f), new Vector2(-1.1068f, 0.1963f), new Vector2(-1.1068f, 0.1963f),
+                new Vector2(0.72f, -0.162f), new Vector2(0.72f, -0.162f), new Vector2(0.72f, -0.162f), new Vector2(0.4f, 0.11f),
+                new Vector2(0.1f, -0.24f), new Vector2(-0.3f, 0.36f), new Vector2(-0.5f, -0.14f), new Vector2(0.5f, 0.46f),
+                new Vector2(-1.1068f, 0.1963f), new Vector2(-1.1068f, 0.1963f), new Vector2(0.72f, -0.162f), new Vector2(-1.1068f, 0.1963f),
+                new Vector2(-1.1068f, 0.1963f), new Vector2(-0.936f, -0.44f) },
+            /* 6 */ new Vector2[] { new Vector2(0.5535f, 0.084f), new Vector2(0.14f, -0.03f), new Vector2(0.3f, 0.4f), new Vector2(0.14f, -0.03f) },
+            /* 7 */ new Vector2[] { new Vector2(0.16f, 0.1f), new Vector2(0.16f, 0.1f) },
+            /* 8 */ new Vector2[] { new Vector2(0f, -0.143f), new Vector2(0f, -0.143f), new Vector2(0f, -0.143f), new Vector2(0f, -0.12f),
+                new Vector2(-0.17f, 0.28f), new Vector2(0.19f, 0.28f), new Vector2(0f, 0.45f) },
+            /* 9 */ new Vector2[] { new Vector2(0f, -0.143f), new Vector2(0f, 0.05f), new Vector2(0.15f, 0.05f), new Vector2(0.15f, 0.05f),
+                new Vector2(0f, 0.38f) },
+            /* 10 */ new Vector2[] { new Vector2(-0.15f, 0.13f), new Vector2(0.0565f, 0.281f), new Vector2(0.07f, -0.13f), new Vector2(0.07f, -0.13f),
+                new Vector2(-0.19f, -0.014f), new Vector2(-0.15f, 0.13f), new Vector2(0.0565f, 0.281f), new Vector2(0.0565f, 0.281f) }
+        };
+        public static Vector2[][] sceneAreaCharacterMoveAfterExamination =
+        {
+            /* 0 */ new Vector2[] { new Vector2(0.049f, -0.72f), new Vector2(0.049f, -0.72f), new Vector2(-1.17f, -0.328f),
+                new Vector2(0.625f, 0.0101f), new Vector2(0f, 0.4f), new Vector2(-1.17f, -0.328f), new Vector2(0f, 0.4f), new Vector2(0f, 0f) },
+            /* 1 */ new Vector2[] { new Vector2(-0.07f, -1.06f), new Vector2(-0.7f, -0.418f), new Vector2(-0.02f, -0.477f),
+                new Vector2(-0.07f, -1.06f), new Vector2(-0.07f, -1.06f), new Vector2(-0.07f, -1.06f), new Vector2(-0.07f, -1.06f),
+                new Vector2(-0.7f, -0.418f), new Vector2(-0.7f, -0.418f), new Vector2(-0.7f, -0.418f), new Vector2(-0.7f, -0.418f) },
+            /* 2 */ new Vector2[] { new Vector2(-0.47f, -1.133f), new Vector2(-0.082f, -0.236f), new Vector2(-0.49f, -0.45f),
+                new Vector2(0.3f, -1.22f), new Vector2(0.3f, -1.22f), new Vector2(-0.47f, -1.133f), new Vector2(-0.47f, -1.133f) },
+            /* 3 */ new Vector2[] { new Vector2(0.008f, 0.2f), new Vector2(-0.16f, 0.3f), new Vector2(0f, 0.36f), new Vector2(0.008f, 0.2f),
+                new Vector2(-0.16f, 0.3f), new Vector2(-0.16f, 0.3f), new Vector2(0.008f, 0.2f), new Vector2(0.008f, 0.2f), new Vector2(0.008f, 0.2f),
+                new Vector2(0.008f, 0.2f), new Vector2(0.008f, 0.2f) },
+            /* 4 */ new Vector2[] { new Vector2(0.636f, -0.7f), new Vector2(-0.36f, -0.862f), new Vector2(-0.34f, 0.81f), new Vector2(0.15f, -0.54f),
+                new Vector2(-0.15f, -0.29f), new Vector2(0.25f, 0.01f), new Vector2(-0.05f, 0.51f), new Vector2(0.3f, 0.81f),
+                new Vector2(0.5f, 0.385f), new Vector2(0.636f, -0.761f), new Vector2(-0.38f, 0.188f), new Vector2(-0.38f, 0.1f) },
+            /* 5 */ new Vector2[] { new Vector2(-1.1068f, 0.1963f), new Vector2(-1.1068f, 0.1963f), new Vector2(-1.1068f, 0.1963f),
+                new Vector2(0.72f, -0.162f), new Vector2(0.72f, -0.162f), new Vector2(0.72f, -0.162f), new Vector2(0.4f, 0.11f),
+                new Vector2(0.1f, -0.24f), new Vector2(-0.3f, 0.36f), new Vector2(-0.5f, -0.14f), new Vector2(0.5f, 0.46f),
+                new Vector2(-1.1068f, 0.1963f), new Vector2(-1.1068f, 0.1963f), new Vector2(0.72f, -0.162f), new Vector2(-1.1068f, 0.1963f),
+                new Vector2(-1.1068f, 0.1963f), new Vector2(-0.936f, -0.44f) },
+            /* 6 */ new Vector2[] { new Vector2(0.5535f, 0.084f), new Vector2(0.14f, -0.03f), new Vector2(0.3f, 0.4f), new Vector2(0.14f, -0.03f) },
+            /* 7 */ new Vector2[] { new Vector2(0.16f, 0.1f), new Vector2(0.16f, 0.1f) },
+            /* 8 */ new Vector2[] { new Vector2(0f, -0.143f), new Vector2(0f, -0.143f), new Vector2(0f, -0.143f), new Vector2(0f, -0.12f),
+                new Vector2(-0.17f, 0.28f), new Vector2(0.19f, 0.28f), new Vector2(0f, 0.45f) },
+            /* 9 */ new Vector2[] { new Vector2(0f, -0.143f), new Vector2(0f, 0.05f), new Vector2(0.15f, 0.05f), new Vector2(0.15f, 0.05f),
+                new Vector2(0f, 0.38f) },
+            /* 10 */ new Vector2[] { new Vector2(-0.15f, 0.13f), new Vector2(0.0565f, 0.281f), new Vector2(0.07f, -0.13f), new Vector2(0.07f, -0.13f),
+                new Vector2(-0.19f, -0.014f), new Vector2(-0.15f, 0.13f), new Vector2(0.0565f, 0.281f), new Vector2(0.0565f, 0.281f) }
+        };
+        public static float[][] sceneAreaCharacterAngleBeforeExamination =
+        {
+            /* 0 */ new float[] { -3.1399f, -3.1399f, -1.5708f, 1.5708f, 0f, -1.5708f, 0f, -99f },
+            /* 1 */ new float[] { -1.5554f, -1.5708f, -1.5708f, -1.5554f, -2.3124f, -2.3124f, -2.3124f, -1.5708f, -1.5708f, -1.5708f, -1.5708f },
+            /* 2 */ new float[] { -1.5708f, 0f, -1.5708f, 0f, 0f, -1.5708f, -1.5708f },
+            /* 3 */ new float[] { 3.1416f, -1.5708f, -99f, 3.1416f, -1.5708f, -1.5708f, 3.1416f, 3.1416f, 3.1416f, 3.1416f, 3.1416f },
+            /* 4 */ new float[] { 0.576f, -1.5708f, -1.5708f, 3.1416f, 3.1416f, 3.1416f, 3.1416f, 3.1416f, 1.5708f, -99f, -1.5708f, -1.8629f },
+            /* 5 */ new float[] { -99f, -1.54f, -1.54f, 1.5708f, 1.5708f, 1.5708f, 3.1416f, 3.1416f, 3.1416f, 3.1416f, 3.1416f, -1.54f, -1.54f,
+                1.5708f, -1.54f, -1.54f, 3.1416f },
+            /* 6 */ new float[] { -99f, -1.5708f, 0f, -1.5708f },
+            /* 7 */ new float[] { 0f, 0f },
+            /* 8 */ new float[] { -99f, -99f, -99f, 0f, -1.5708f, 1.5708f, 0f },
+            /* 9 */ new float[] { -99f, 3.14159f, 1.5708f, 1.5708f, 0f },
+            /* 10 */ new float[] { -1.5708f, -0.0384f, 3.0172f, 3.0172f, -2.09f, -1.5708f, -0.0384f, -0.0384f }
+        };
+        public static float[][] sceneAreaCharacterAngleAfterExamination =
+        {
+            /* 0 */ new float[] { -3.1399f, -3.1399f, -1.5708f, 1.5708f, 0f, -1.5708f, 0f, -99f },
+            /* 1 */ new float[] { -1.5554f, -1.5708f, -1.5708f, -1.5554f, -2.3124f, -2.3124f, -2.3124f, -1.5708f, -1.5708f, -1.5708f, -1.5708f },
+            /* 2 */ new float[] { -1.5708f, 0f, -1.5708f, 0f, 0f, -1.5708f, -1.5708f },
+            /* 3 */ new float[] { 3.1416f, -1.5708f, -99f, 3.1416f, -1.5708f, -1.5708f, 3.1416f, 3.1416f, 3.1416f, 3.1416f, 3.1416f },
+            /* 4 */ new float[] { 0.576f, -1.5708f, -1.5708f, 3.1416f, 3.1416f, 3.1416f, 3.1416f, 3.1416f, 1.5708f, -99f, -1.5708f, -1.8629f },
+            /* 5 */ new float[] { -99f, -1.54f, -1.54f, 1.5708f, 1.5708f, 1.5708f, 3.1416f, 3.1416f, 3.1416f, 3.1416f, 3.1416f, -1.54f, -1.54f,
+                1.5708f, -1.54f, -1.54f, 3.1416f },
+            /* 6 */ new float[] { -99f, -1.5708f, 0f, -1.5708f },
+            /* 7 */ new float[] { 0f, 0f },
+            /* 8 */ new float[] { -99f, -99f, -99f, 0f, -1.5708f, 1.5708f, 0f },
+            /* 9 */ new float[] { -99f, 3.14159f, 1.5708f, 1.5708f, 0f },
+            /* 10 */ new float[] { -1.5708f, -0.0384f, 3.0172f, 3.0172f, -2.09f, -1.5708f, -0.0384f, -0.0384f }
+        };
+        // true: the camera glides to the close-up instead of fading; true: Kate walks to her spot instead of being placed there.
+        public static bool[][] sceneAreaTransitionCameraMoveBeforeExamination =
+        {
+            /* 0 */ new bool[] { false, true, false, true, false, false, false, false },
+            /* 1 */ new bool[] { false, false, false, false, false, false, false, false, false, false, false },
+            /* 2 */ new bool[] { false, false, false, false, false, false, false },
+            /* 3 */ new bool[] { false, false, false, false, false, false, false, false, false, false, false },
+            /* 4 */ new bool[] { false, false, false, false, false, false, false, false, false, false, false, false },
+            /* 5 */ new bool[] { false, false, false, false, false, false, false, false, false, false, false, false, false, false, false, false,
+                false },
+            /* 6 */ new bool[] { false, false, false, false },
+            /* 7 */ new bool[] { false, false },
+            /* 8 */ new bool[] { false, false, false, false, false, false, false },
+            /* 9 */ new bool[] { false, false, false, false, false },
+            /* 10 */ new bool[] { false, false, false, false, false, false, false, false }
+        };
+        public static bool[][] sceneAreaTransitionCameraMoveAfterExamination =
+        {
+            /* 0 */ new bool[] { false, true, false, true, false, false, false, false },
+            /* 1 */ new bool[] { false, false, false, false, false, false, false, false, false, false, false },
+            /* 2 */ new bool[] { false, false, false, false, false, false, false },
+            /* 3 */ new bool[] { false, false, false, false, false, false, false, false, false, false, false },
+            /* 4 */ new bool[] { false, false, false, false, false, false, false, false, false, false, false, false },
+            /* 5 */ new bool[] { false, false, false, false, false, false, false, false, false, false, false, false, false, false, false, false,
+                false },
+            /* 6 */ new bool[] { false, false, false, false },
+            /* 7 */ new bool[] { false, false },
+            /* 8 */ new bool[] { false, false, false, false, false, false, false },
+            /* 9 */ new bool[] { false, false, false, false, false },
+            /* 10 */ new bool[] { false, false, false, false, false, false, false, false }
+        };
+        public static bool[][] sceneAreaWalkIntoPositionBeforeExamination =
+        {
+            /* 0 */ new bool[] { false, true, false, true, false, false, false, true },
+            /* 1 */ new bool[] { false, false, false, false, false, false, false, false, false, false, false },
+            /* 2 */ new bool[] { false, false, false, false, false, false, false },
+            /* 3 */ new bool[] { false, false, true, false, false, false, false, false, false, false, false },
+            /* 4 */ new bool[] { false, false, false, false, false, false, false, false, false, true, false, false },
+            /* 5 */ new bool[] { true, false, false, false, false, false, false, false, false, false, false, false, false, false, false, false,
+                false },
+            /* 6 */ new bool[] { true, false, false, false },
+            /* 7 */ new bool[] { false, false },
+            /* 8 */ new bool[] { true, true, true, false, false, false, false },
+            /* 9 */ new bool[] { true, false, false, false, false },
+            /* 10 */ new bool[] { false, false, false, false, false, false, false, false }
+        };
+        public static bool[][] sceneAreaWalkIntoPositionAfterExamination =
+        {
+            /* 0 */ new bool[] { false, true, false, true, false, false, false, true },
+            /* 1 */ new bool[] { false, false, false, false, false, false, false, false, false, false, false },
+            /* 2 */ new bool[] { false, false, false, false, false, false, false },
+            /* 3 */ new bool[] { false, false, true, false, false, false, false, false, false, false, false },
+            /* 4 */ new bool[] { false, false, false, false, false, false, false, false, false, true, false, false },
+            /* 5 */ new bool[] { true, false, false, false, false, false, false, false, false, false, false, false, false, false, false, false,
+                false },
+            /* 6 */ new bool[] { true, false, false, false },
+            /* 7 */ new bool[] { false, false },
+            /* 8 */ new bool[] { true, true, true, false, false, false, false },
+            /* 9 */ new bool[] { true, false, false, false, false },
+            /* 10 */ new bool[] { false, false, false, false, false, false, false, false }
+        };
 
         public static Vector2[] doorLightImagePositions = new Vector2[4], numberPuzzleHighlightPositions = new Vector2[6],
             colourPuzzleHighlightPositions = new Vector2[6];
