@@ -659,7 +659,7 @@ namespace BlackstonePartI
             // when all three signs agree, so triangles of either winding order pass. A zero sign
             // means the point is on that edge's line and is treated as matching its neighbour, so
             // points on edges and corners count as inside.
-            return (Math.Sign(d1) == (Math.Sign(d2) == 0 ? Math.Sign(d1) : Math.Sign(d2))) && (Math.Sign(d3) == (Math.Sign(d2) == 0 ? Math.Sign(d3) : Math.Sign(d2)));
+            return !((d1 < 0 || d2 < 0 || d3 < 0) && (d1 > 0 || d2 > 0 || d3 > 0));
         }
 
     }
