@@ -277,18 +277,17 @@ namespace BlackstonePartI
             fruitPositions = { new Vector3(0.15f, 0.06f, -0.6f), new Vector3(-0.15f, 0.06f, -0.35f), new Vector3(0.25f, 0.06f, -0.05f),
                 new Vector3(-0.05f, 0.06f, 0.45f), new Vector3(0.3f, 0.06f, 0.75f), new Vector3(0.4f, 0.07f, 0.05f), new Vector3(0.1f, 0.07f, -0.3f),
                 new Vector3(-0.3f, 0.07f, 0.3f), new Vector3(-0.5f, 0.07f, -0.2f), new Vector3(0.5f, 0.07f, 0.4f) },
-            // Shadows: outdoor scenes take the sun's direction from the light position (orthographic); a zero position turns them off.
-            startingLightPosition = { new Vector3(0.7531f, 1.1472f, 1.055f), new Vector3(0.8531f, 1.1472f, 0.605f),
-                new Vector3(0.9531f, 1.1472f, 0.455f), new Vector3(0f, 0f, 0f), new Vector3(1.3031f, 1.1472f, 1.255f),
-                new Vector3(0.8531f, 1.1472f, 1.405f), new Vector3(1.4531f, 1.1472f, 1.355f), new Vector3(1.1531f, 1.1472f, 1.255f),
-                new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f) },
-            startingLightTarget = { new Vector3(-0.3f, 0f, -0.2f), new Vector3(-0.2f, 0f, -0.65f), new Vector3(-0.1f, 0f, -0.8f),
-                new Vector3(0f, 0f, 0.1f), new Vector3(0.25f, 0f, 0f), new Vector3(-0.2f, 0f, 0.15f), new Vector3(0.4f, 0f, 0.1f),
-                new Vector3(0.1f, 0f, 0f), new Vector3(0f, 0f, 0.1f), new Vector3(0f, 0f, 0.1f), new Vector3(0f, -0.185f, 0.1f) },
-            // A point light in the mountain rooms and the dungeon; a range of 0 turns it off.
+            // Shadows are cast from the lamp in the lit rooms; a zero light position turns them off.
+            startingLightPosition = { new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f),
+                new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f),
+                new Vector3(-0.28f, 0.12f, 0.041f), new Vector3(-0.28f, 0.12f, 0.041f), new Vector3(0f, 0.12f, 0.1f) },
+            startingLightTarget = { new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f),
+                new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0.1f, 0f, 0.15f),
+                new Vector3(0.1f, 0f, 0.15f), new Vector3(0.1f, -0.185f, 0.25f) },
+            // The lamp's point light; a range of 0 turns it off.
             pointLightPosition = { new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f),
                 new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f),
-                new Vector3(-0.28f, 0.09f, 0.041f), new Vector3(-0.28f, 0.09f, 0.041f), new Vector3(0f, 0.05f, 0.1f) },
+                new Vector3(-0.28f, 0.12f, 0.041f), new Vector3(-0.28f, 0.12f, 0.041f), new Vector3(0f, 0.12f, 0.1f) },
             pointLightColour = { new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f),
                 new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0.4f, 0.3f, 0.1f),
                 new Vector3(0.4f, 0.3f, 0.1f), new Vector3(0.4f, 0.2f, 0.05f) },
@@ -296,13 +295,13 @@ namespace BlackstonePartI
                 new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0.03f, 0.02f, 0f),
                 new Vector3(0.03f, 0.02f, 0f), new Vector3(0.06f, 0.03f, 0f) };
         public static float[] diffuseLighting = { 1f, 1f, 1f, 0.6f, 1f, 1f, 0.9f, 0.9f, 0.7f, 0.7f, 0.75f },
-            sunOrthographicWidth = { 2.6f, 2.2f, 2.2f, 0f, 2.4f, 2.6f, 1.4f, 1.2f, 0f, 0f, 0f },
+            sunOrthographicWidth = { 0f, 0f, 0f, 0f, 0f, 0f, 0f, 0f, 0f, 0f, 0f },
             pointLightRange = { 0f, 0f, 0f, 0f, 0f, 0f, 0f, 0f, 0.8f, 0.8f, 0.9f },
             pointLightPositionRandomness = { 0f, 0f, 0f, 0f, 0f, 0f, 0f, 0f, 0.0025f, 0.0025f, 0.005f };
-        public static Camera.ProjectionMode[] lightProjectionMode = { Camera.ProjectionMode.Orthographic, Camera.ProjectionMode.Orthographic,
-            Camera.ProjectionMode.Orthographic, Camera.ProjectionMode.Normal, Camera.ProjectionMode.Orthographic, Camera.ProjectionMode.Orthographic,
-            Camera.ProjectionMode.Orthographic, Camera.ProjectionMode.Orthographic, Camera.ProjectionMode.Normal, Camera.ProjectionMode.Normal,
-            Camera.ProjectionMode.Normal };
+        public static Camera.ProjectionMode[] lightProjectionMode = { Camera.ProjectionMode.Normal, Camera.ProjectionMode.Normal,
+            Camera.ProjectionMode.Normal, Camera.ProjectionMode.Normal, Camera.ProjectionMode.Normal, Camera.ProjectionMode.Normal,
+            Camera.ProjectionMode.Normal, Camera.ProjectionMode.Normal, Camera.ProjectionMode.WideFieldOfView, Camera.ProjectionMode.WideFieldOfView,
+            Camera.ProjectionMode.WideFieldOfView };
 
         // Each area's trigger box: min X, max X, min Y, max Y, min Z, max Z. Areas that only the code starts have an empty box.
         public static float[][] sceneAreaCollisions =
