@@ -100,7 +100,7 @@ public class SceneTests(GameFixture game) : IDisposable
     }
 
     /// <summary>
-    /// Walks Kate into the area and waits for its prompt.
+    /// Puts Kate in the area and waits for its prompt.
     /// </summary>
     private void enter(int area)
     {
