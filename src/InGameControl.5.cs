@@ -657,8 +657,8 @@ namespace BlackstonePartI
             d3 = (x3 - xPos) * (y1 - yPos) - (x1 - xPos) * (y3 - yPos);
             // Each cross product gives the side of one edge the point lies on; the point is inside
             // when all three signs agree, so triangles of either winding order pass. A zero sign
-            // means the point is on that edge's line and is treated as matching its neighbour, so
-            // points on edges and corners count as inside.
+            // means the point is on that edge's line and agrees with any sign, so points on edges
+            // and corners count as inside.
             return !((d1 < 0 || d2 < 0 || d3 < 0) && (d1 > 0 || d2 > 0 || d3 > 0));
         }
 

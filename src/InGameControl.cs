@@ -429,10 +429,6 @@ public partial class InGameControl : Microsoft.Xna.Framework.DrawableGameCompone
 		// The whole room model is used as a highlight here, with an offset of its own.
 		itemHighlight[8].Add(new ItemHighlight(mountainRoom1Model,new Vector3(-0.002f,0.0143f,0.0423f),0));
 
-		// The four door lights of scene 4 sit in a row across the middle of the screen, 80 pixels
-		// apart. They are set here as their declaration is shared with the puzzle tables.
-		for (int i1 = 0; i1 < doorLightImagePositions.Length; i1++) { doorLightImagePositions[i1] = new Vector2(488 + (i1 * 80),232); }
-
 		Game1.loadProgress = 0.354f;
 
 		/**
