@@ -371,14 +371,15 @@ public class SceneTests(GameFixture game) : IDisposable
         game.WaitUntil(() => G.inventoryCounter == G.flagCount, 5);
         game.Press("Escape");
         game.WaitUntil(() => G.inventoryCounter == 60, 5);
-        // Options: turn the subtitles off, then back out, which saves the changed options.
+        // Options: toggle the subtitles, then back out, which saves the changed options.
         game.Press("Down");
         game.Press("space");
         game.WaitUntil(() => G.optionsMenuCounter == G.flagCount, 5);
+        bool subtitles = game.Run(() => G.saveGame.subtitlesTurnedOn);
         game.Press("Down");
         game.Press("Down");
         game.Press("space");
-        Assert.False(game.Run(() => G.saveGame.subtitlesTurnedOn));
+        Assert.NotEqual(subtitles, game.Run(() => G.saveGame.subtitlesTurnedOn));
         game.Press("Escape");
         game.WaitUntil(() => G.optionsMenuCounter == 0 && File.Exists(saveFile), 5);
         game.Run(() => G.saveGame.subtitlesTurnedOn = true);
