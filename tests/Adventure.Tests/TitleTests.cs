@@ -173,6 +173,39 @@ public class TitleTests(GameFixture game)
     }
 
     [Fact]
+    public void ResumeWhenPaidLoadsTheGameSavedBefore()
+    {
+        joinAtMenu();
+        game.WaitUntil(() => InGameControl.saveGameStorage.storageDeviceState == Storage.StorageDeviceState.Idle, 5);
+        game.Run(() =>
+        {
+            InGameControl.saveGame = new InGameControl.SaveGame(true) { gameStarted = true, scene = 2 };
+            InGameControl.saveGameStorage.save();
+            InGameControl.saveGame = new InGameControl.SaveGame(true);
+        });
+        Guide.IsTrialMode = false;
+        try
+        {
+            // Joining again selects the storage and loads the saved game.
+            joinAtMenu();
+            game.WaitUntil(() => InGameControl.saveGame.gameStarted, 5);
+            choose(1);
+            game.WaitUntil(() => Game1.gameState == Game1.GameState.InGame, 5);
+            game.Run(() =>
+            {
+                Assert.Equal(2, InGameControl.saveGame.scene);
+                Assert.Equal(InGameControl.savePointPositions[2].X, InGameControl.kateHuman.position.X);
+                Assert.Equal(InGameControl.savePointPositions[2].Z, InGameControl.kateHuman.position.Z);
+            });
+        }
+        finally
+        {
+            Guide.IsTrialMode = true;
+            game.Run(() => TitleScreen.returnToTitleScreen(true, false));
+        }
+    }
+
+    [Fact]
     public void LastOptionQuitsTheGameStartedByItsStartCommand()
     {
         ProcessStartInfo start = new("dotnet", typeof(Game1).Assembly.Location) { RedirectStandardOutput = true, RedirectStandardError = true };
