@@ -96,7 +96,11 @@ public sealed class GameFixture : IDisposable
         xdotool("windowfocus --sync " + window);
         WaitUntil(() => Program.game.IsActive, 10);
         xdotool("keydown " + keys);
+        Stopwatch held = Stopwatch.StartNew();
         Frames(frames);
+        // A slow frame can take in the press and the release together, and so miss the press.
+        while (held.ElapsedMilliseconds < 150)
+            Thread.Sleep(10);
         xdotool("keyup " + keys);
         Frames(2);
     }

@@ -220,7 +220,7 @@ public class TitleTests(GameFixture game)
             {
                 run("xdotool", "windowfocus --sync " + window);
                 run("xdotool", "keydown " + key);
-                Thread.Sleep(150);
+                Thread.Sleep(400);
                 run("xdotool", "keyup " + key);
                 Thread.Sleep(wait);
             }
