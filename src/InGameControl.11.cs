@@ -460,44 +460,7 @@ namespace BlackstonePartI
                 new Vector3(-0.0193f, 0f, 0.0201f), new Vector3(-0.0797f, 0.04f, 0.1214f), new Vector3(0.01f, 0.02f, 0.2f),
                 new Vector3(0.1326f, 0f, 0.1238f), new Vector3(0.1326f, 0f, 0.1238f) }
         };
-        public static Vector3[][] sceneAreaCameraPositionsAfterExamination =
-        {
-            /* 0 */ new Vector3[] { new Vector3(-0.0207f, 0.358f, -0.5599f), new Vector3(-0.0207f, 0.358f, -0.5599f),
-                new Vector3(-1.01f, 0.39f, -0.258f), new Vector3(0.465f, 0.19f, -0.0599f), new Vector3(0.07f, 0.19f, 0.24f),
-                new Vector3(-1.01f, 0.39f, -0.258f), new Vector3(0.07f, 0.19f, 0.24f), new Vector3(-0.0636f, 0.18f, -0.1626f) },
-            /* 1 */ new Vector3[] { new Vector3(0.0911f, 0.19f, -0.9925f), new Vector3(-0.54f, 0.39f, -0.348f), new Vector3(0.14f, 0.12f, -0.407f),
-                new Vector3(0.0911f, 0.19f, -0.9925f), new Vector3(0.0007f, 0.15f, -0.9003f), new Vector3(0.0007f, 0.15f, -0.9003f),
-                new Vector3(0.0007f, 0.15f, -0.9003f), new Vector3(-0.54f, 0.39f, -0.348f), new Vector3(-0.54f, 0.39f, -0.348f),
-                new Vector3(-0.54f, 0.39f, -0.348f), new Vector3(-0.54f, 0.39f, -0.348f) },
-            /* 2 */ new Vector3[] { new Vector3(-0.31f, 0.19f, -1.063f), new Vector3(-0.012f, 0.1f, -0.396f), new Vector3(-0.33f, 0.1f, -0.38f),
-                new Vector3(0.37f, 0.18f, -1.38f), new Vector3(0.37f, 0.18f, -1.38f), new Vector3(-0.31f, 0.19f, -1.063f),
-                new Vector3(-0.31f, 0.19f, -1.063f) },
-            /* 3 */ new Vector3[] { new Vector3(-0.062f, 0.2f, 0.36f), new Vector3(0f, 0.15f, 0.37f), new Vector3(-0.07f, 0.18f, 0.52f),
-                new Vector3(-0.062f, 0.2f, 0.36f), new Vector3(0f, 0.15f, 0.37f), new Vector3(0f, 0.15f, 0.37f), new Vector3(-0.062f, 0.2f, 0.36f),
-                new Vector3(-0.062f, 0.2f, 0.36f), new Vector3(-0.062f, 0.2f, 0.36f), new Vector3(-0.062f, 0.2f, 0.36f),
-                new Vector3(-0.062f, 0.2f, 0.36f) },
-            /* 4 */ new Vector3[] { new Vector3(0.6001f, 0.2f, -0.8709f), new Vector3(-0.2f, 0.15f, -0.792f), new Vector3(-0.18f, 0.13f, 0.88f),
-                new Vector3(0.08f, 0.16f, -0.38f), new Vector3(-0.22f, 0.16f, -0.13f), new Vector3(0.18f, 0.16f, 0.17f),
-                new Vector3(-0.12f, 0.16f, 0.67f), new Vector3(0.23f, 0.16f, 0.97f), new Vector3(0.34f, 0.15f, 0.315f),
-                new Vector3(0.7294f, 0.2f, -0.9085f), new Vector3(-0.22f, 0.2f, 0.258f), new Vector3(-0.2469f, 0.1f, 0.2131f) },
-            /* 5 */ new Vector3[] { new Vector3(-0.95f, 0.15f, 0.2733f), new Vector3(-0.95f, 0.15f, 0.2733f), new Vector3(-0.95f, 0.15f, 0.2733f),
-                new Vector3(0.56f, 0.19f, -0.232f), new Vector3(0.56f, 0.19f, -0.232f), new Vector3(0.56f, 0.19f, -0.232f),
-                new Vector3(0.33f, 0.17f, 0.27f), new Vector3(0.03f, 0.17f, -0.08f), new Vector3(-0.37f, 0.17f, 0.52f),
-                new Vector3(-0.57f, 0.17f, 0.02f), new Vector3(0.43f, 0.17f, 0.62f), new Vector3(-0.95f, 0.15f, 0.2733f),
-                new Vector3(-0.95f, 0.15f, 0.2733f), new Vector3(0.56f, 0.19f, -0.232f), new Vector3(-0.95f, 0.15f, 0.2733f),
-                new Vector3(-0.95f, 0.15f, 0.2733f), new Vector3(-1.006f, 0.19f, -0.28f) },
-            /* 6 */ new Vector3[] { new Vector3(0.6747f, 0.2f, 0.2098f), new Vector3(0.3f, 0.25f, 0.04f), new Vector3(0.37f, 0.25f, 0.24f),
-                new Vector3(0.3f, 0.25f, 0.04f) },
-            /* 7 */ new Vector3[] { new Vector3(0.23f, 0.22f, -0.06f), new Vector3(0.23f, 0.22f, -0.06f) },
-            /* 8 */ new Vector3[] { new Vector3(0.07f, 0.2f, -0.303f), new Vector3(0.07f, 0.2f, -0.303f), new Vector3(0.07f, 0.2f, -0.303f),
-                new Vector3(0.07f, 0.2f, -0.28f), new Vector3(-0.01f, 0.13f, 0.35f), new Vector3(0.03f, 0.172f, 0.21f),
-                new Vector3(0.07f, 0.2f, 0.29f) },
-            /* 9 */ new Vector3[] { new Vector3(0.07f, 0.22f, -0.303f), new Vector3(0.07f, 0.25f, -0.11f), new Vector3(-0.01f, 0.25f, -0.02f),
-                new Vector3(-0.01f, 0.25f, -0.02f), new Vector3(0.07f, 0.22f, 0.22f) },
-            /* 10 */ new Vector3[] { new Vector3(0.01f, 0.02f, 0.2f), new Vector3(0.1326f, 0f, 0.1238f), new Vector3(-0.0193f, 0f, 0.0201f),
-                new Vector3(-0.0193f, 0f, 0.0201f), new Vector3(-0.0797f, 0.04f, 0.1214f), new Vector3(0.01f, 0.02f, 0.2f),
-                new Vector3(0.1326f, 0f, 0.1238f), new Vector3(0.1326f, 0f, 0.1238f) }
-        };
+        public static Vector3[][] sceneAreaCameraPositionsAfterExamination = sceneAreaCameraPositionsBeforeExamination;
         public static Vector3[][] sceneAreaCameraTargetsBeforeExamination =
         {
             /* 0 */ new Vector3[] { new Vector3(0.0488f, 0.258f, -0.8354f), new Vector3(0.0488f, 0.258f, -0.8354f),
@@ -536,44 +499,7 @@ namespace BlackstonePartI
                 new Vector3(0.08f, -0.1f, -0.21f), new Vector3(-0.26f, -0.06f, -0.05f), new Vector3(-0.26f, -0.08f, 0.13f),
                 new Vector3(0.05f, -0.1f, 0.45f), new Vector3(0.05f, -0.1f, 0.45f) }
         };
-        public static Vector3[][] sceneAreaCameraTargetsAfterExamination =
-        {
-            /* 0 */ new Vector3[] { new Vector3(0.0488f, 0.258f, -0.8354f), new Vector3(0.0488f, 0.258f, -0.8354f),
-                new Vector3(-1.31f, 0.29f, -0.328f), new Vector3(0.693f, 0.09f, 0.0101f), new Vector3(0f, 0.09f, 0.508f),
-                new Vector3(-1.31f, 0.29f, -0.328f), new Vector3(0f, 0.09f, 0.508f), new Vector3(0.1f, 0.08f, 0.1f) },
-            /* 1 */ new Vector3[] { new Vector3(-0.135f, 0.09f, -1.059f), new Vector3(-0.79f, 0.29f, -0.418f), new Vector3(-0.061f, 0.02f, -0.477f),
-                new Vector3(-0.135f, 0.09f, -1.059f), new Vector3(-0.219f, 0.05f, -1.1965f), new Vector3(-0.219f, 0.05f, -1.1965f),
-                new Vector3(-0.219f, 0.05f, -1.1965f), new Vector3(-0.79f, 0.29f, -0.418f), new Vector3(-0.85f, 0.29f, -0.418f),
-                new Vector3(-0.85f, 0.29f, -0.418f), new Vector3(-0.85f, 0.29f, -0.418f) },
-            /* 2 */ new Vector3[] { new Vector3(-0.608f, 0.09f, -1.133f), new Vector3(-0.082f, 0f, -0.166f), new Vector3(-0.56f, 0f, -0.45f),
-                new Vector3(0.3f, 0.08f, -0.9f), new Vector3(0.3f, 0.08f, -0.9f), new Vector3(-0.608f, 0.09f, -1.133f),
-                new Vector3(-0.608f, 0.09f, -1.133f) },
-            /* 3 */ new Vector3[] { new Vector3(0.008f, 0.1f, 0.013f), new Vector3(-0.3f, 0.05f, 0.3f), new Vector3(0f, 0.08f, 0.2f),
-                new Vector3(0.008f, 0.1f, 0.013f), new Vector3(-0.3f, 0.05f, 0.3f), new Vector3(-0.3f, 0.05f, 0.3f),
-                new Vector3(0.008f, 0.1f, 0.013f), new Vector3(0.008f, 0.1f, 0.013f), new Vector3(0.008f, 0.1f, 0.013f),
-                new Vector3(0.008f, 0.1f, 0.013f), new Vector3(0.008f, 0.1f, 0.013f) },
-            /* 4 */ new Vector3[] { new Vector3(0.85f, 0.1f, -0.4f), new Vector3(-0.4255f, 0.05f, -0.862f), new Vector3(-0.3997f, 0.03f, 0.81f),
-                new Vector3(0.15f, 0.06f, -0.6f), new Vector3(-0.15f, 0.06f, -0.35f), new Vector3(0.25f, 0.06f, -0.05f),
-                new Vector3(-0.05f, 0.06f, 0.45f), new Vector3(0.3f, 0.06f, 0.75f), new Vector3(0.576f, 0.05f, 0.385f),
-                new Vector3(0.55f, 0.1f, -0.2f), new Vector3(-0.54f, 0.1f, 0.188f), new Vector3(-0.4618f, 0f, 0.0754f) },
-            /* 5 */ new Vector3[] { new Vector3(-1.25f, 0.05f, 0.19f), new Vector3(-1.25f, 0.05f, 0.19f), new Vector3(-1.25f, 0.05f, 0.19f),
-                new Vector3(0.8536f, 0.09f, -0.162f), new Vector3(0.8536f, 0.09f, -0.162f), new Vector3(0.8536f, 0.09f, -0.162f),
-                new Vector3(0.4f, 0.07f, 0.05f), new Vector3(0.1f, 0.07f, -0.3f), new Vector3(-0.3f, 0.07f, 0.3f), new Vector3(-0.5f, 0.07f, -0.2f),
-                new Vector3(0.5f, 0.07f, 0.4f), new Vector3(-1.25f, 0.05f, 0.19f), new Vector3(-1.25f, 0.05f, 0.19f),
-                new Vector3(0.8536f, 0.09f, -0.162f), new Vector3(-1.25f, 0.05f, 0.19f), new Vector3(-1.25f, 0.05f, 0.19f),
-                new Vector3(-0.936f, 0.09f, -0.517f) },
-            /* 6 */ new Vector3[] { new Vector3(0.35f, 0.1f, 0f), new Vector3(0f, 0.15f, -0.03f), new Vector3(0.3f, 0.15f, 0.55f),
-                new Vector3(0f, 0.15f, -0.03f) },
-            /* 7 */ new Vector3[] { new Vector3(0.16f, 0.12f, 0.22f), new Vector3(0.16f, 0.12f, 0.22f) },
-            /* 8 */ new Vector3[] { new Vector3(0f, 0.1f, 0.1f), new Vector3(0f, 0.1f, 0.1f), new Vector3(0f, 0.1f, 0.1f),
-                new Vector3(0f, 0.1f, 0.05f), new Vector3(-0.2407f, 0.03f, 0.28f), new Vector3(0.2624f, 0.072f, 0.28f),
-                new Vector3(0f, 0.1f, 0.55f) },
-            /* 9 */ new Vector3[] { new Vector3(0f, 0.12f, 0.2f), new Vector3(0f, 0.15f, 0.45f), new Vector3(0.25f, 0.15f, 0.05f),
-                new Vector3(0.25f, 0.15f, 0.05f), new Vector3(0f, 0.12f, 0.48f) },
-            /* 10 */ new Vector3[] { new Vector3(-0.26f, -0.08f, 0.13f), new Vector3(0.05f, -0.1f, 0.45f), new Vector3(0.08f, -0.1f, -0.21f),
-                new Vector3(0.08f, -0.1f, -0.21f), new Vector3(-0.26f, -0.06f, -0.05f), new Vector3(-0.26f, -0.08f, 0.13f),
-                new Vector3(0.05f, -0.1f, 0.45f), new Vector3(0.05f, -0.1f, 0.45f) }
-        };
+        public static Vector3[][] sceneAreaCameraTargetsAfterExamination = sceneAreaCameraTargetsBeforeExamination;
         // Where Kate stands (X, Z) and faces for each area; an angle below -50 leaves her where she is.
         public static Vector2[][] sceneAreaCharacterMoveBeforeExamination =
         {
@@ -604,35 +530,7 @@ namespace BlackstonePartI
             /* 10 */ new Vector2[] { new Vector2(-0.15f, 0.13f), new Vector2(0.0565f, 0.281f), new Vector2(0.07f, -0.13f), new Vector2(0.07f, -0.13f),
                 new Vector2(-0.19f, -0.014f), new Vector2(-0.15f, 0.13f), new Vector2(0.0565f, 0.281f), new Vector2(0.0565f, 0.281f) }
         };
-        public static Vector2[][] sceneAreaCharacterMoveAfterExamination =
-        {
-            /* 0 */ new Vector2[] { new Vector2(0.049f, -0.72f), new Vector2(0.049f, -0.72f), new Vector2(-1.17f, -0.328f),
-                new Vector2(0.625f, 0.0101f), new Vector2(0f, 0.4f), new Vector2(-1.17f, -0.328f), new Vector2(0f, 0.4f), new Vector2(0f, 0f) },
-            /* 1 */ new Vector2[] { new Vector2(-0.07f, -1.06f), new Vector2(-0.7f, -0.418f), new Vector2(-0.02f, -0.477f),
-                new Vector2(-0.07f, -1.06f), new Vector2(-0.07f, -1.06f), new Vector2(-0.07f, -1.06f), new Vector2(-0.07f, -1.06f),
-                new Vector2(-0.7f, -0.418f), new Vector2(-0.7f, -0.418f), new Vector2(-0.7f, -0.418f), new Vector2(-0.7f, -0.418f) },
-            /* 2 */ new Vector2[] { new Vector2(-0.47f, -1.133f), new Vector2(-0.082f, -0.236f), new Vector2(-0.49f, -0.45f),
-                new Vector2(0.3f, -1.22f), new Vector2(0.3f, -1.22f), new Vector2(-0.47f, -1.133f), new Vector2(-0.47f, -1.133f) },
-            /* 3 */ new Vector2[] { new Vector2(0.008f, 0.2f), new Vector2(-0.16f, 0.3f), new Vector2(0f, 0.36f), new Vector2(0.008f, 0.2f),
-                new Vector2(-0.16f, 0.3f), new Vector2(-0.16f, 0.3f), new Vector2(0.008f, 0.2f), new Vector2(0.008f, 0.2f), new Vector2(0.008f, 0.2f),
-                new Vector2(0.008f, 0.2f), new Vector2(0.008f, 0.2f) },
-            /* 4 */ new Vector2[] { new Vector2(0.636f, -0.7f), new Vector2(-0.36f, -0.862f), new Vector2(-0.34f, 0.81f), new Vector2(0.15f, -0.54f),
-                new Vector2(-0.15f, -0.29f), new Vector2(0.25f, 0.01f), new Vector2(-0.05f, 0.51f), new Vector2(0.3f, 0.81f),
-                new Vector2(0.5f, 0.385f), new Vector2(0.636f, -0.761f), new Vector2(-0.38f, 0.188f), new Vector2(-0.38f, 0.1f) },
-            /* 5 */ new Vector2[] { new Vector2(-1.1068f, 0.1963f), new Vector2(-1.1068f, 0.1963f), new Vector2(-1.1068f, 0.1963f),
-                new Vector2(0.72f, -0.162f), new Vector2(0.72f, -0.162f), new Vector2(0.72f, -0.162f), new Vector2(0.4f, 0.11f),
-                new Vector2(0.1f, -0.24f), new Vector2(-0.3f, 0.36f), new Vector2(-0.5f, -0.14f), new Vector2(0.5f, 0.46f),
-                new Vector2(-1.1068f, 0.1963f), new Vector2(-1.1068f, 0.1963f), new Vector2(0.72f, -0.162f), new Vector2(-1.1068f, 0.1963f),
-                new Vector2(-1.1068f, 0.1963f), new Vector2(-0.936f, -0.44f) },
-            /* 6 */ new Vector2[] { new Vector2(0.5535f, 0.084f), new Vector2(0.14f, -0.03f), new Vector2(0.3f, 0.4f), new Vector2(0.14f, -0.03f) },
-            /* 7 */ new Vector2[] { new Vector2(0.16f, 0.1f), new Vector2(0.16f, 0.1f) },
-            /* 8 */ new Vector2[] { new Vector2(0f, -0.143f), new Vector2(0f, -0.143f), new Vector2(0f, -0.143f), new Vector2(0f, -0.12f),
-                new Vector2(-0.17f, 0.28f), new Vector2(0.19f, 0.28f), new Vector2(0f, 0.45f) },
-            /* 9 */ new Vector2[] { new Vector2(0f, -0.143f), new Vector2(0f, 0.05f), new Vector2(0.15f, 0.05f), new Vector2(0.15f, 0.05f),
-                new Vector2(0f, 0.38f) },
-            /* 10 */ new Vector2[] { new Vector2(-0.15f, 0.13f), new Vector2(0.0565f, 0.281f), new Vector2(0.07f, -0.13f), new Vector2(0.07f, -0.13f),
-                new Vector2(-0.19f, -0.014f), new Vector2(-0.15f, 0.13f), new Vector2(0.0565f, 0.281f), new Vector2(0.0565f, 0.281f) }
-        };
+        public static Vector2[][] sceneAreaCharacterMoveAfterExamination = sceneAreaCharacterMoveBeforeExamination;
         public static float[][] sceneAreaCharacterAngleBeforeExamination =
         {
             /* 0 */ new float[] { -3.1399f, -3.1399f, -1.5708f, 1.5708f, 0f, -1.5708f, 0f, -99f },
@@ -648,21 +546,7 @@ namespace BlackstonePartI
             /* 9 */ new float[] { -99f, 3.14159f, 1.5708f, 1.5708f, 0f },
             /* 10 */ new float[] { -1.5708f, -0.0384f, 3.0172f, 3.0172f, -2.09f, -1.5708f, -0.0384f, -0.0384f }
         };
-        public static float[][] sceneAreaCharacterAngleAfterExamination =
-        {
-            /* 0 */ new float[] { -3.1399f, -3.1399f, -1.5708f, 1.5708f, 0f, -1.5708f, 0f, -99f },
-            /* 1 */ new float[] { -1.5554f, -1.5708f, -1.5708f, -1.5554f, -2.3124f, -2.3124f, -2.3124f, -1.5708f, -1.5708f, -1.5708f, -1.5708f },
-            /* 2 */ new float[] { -1.5708f, 0f, -1.5708f, 0f, 0f, -1.5708f, -1.5708f },
-            /* 3 */ new float[] { 3.1416f, -1.5708f, -99f, 3.1416f, -1.5708f, -1.5708f, 3.1416f, 3.1416f, 3.1416f, 3.1416f, 3.1416f },
-            /* 4 */ new float[] { 0.576f, -1.5708f, -1.5708f, 3.1416f, 3.1416f, 3.1416f, 3.1416f, 3.1416f, 1.5708f, -99f, -1.5708f, -1.8629f },
-            /* 5 */ new float[] { -99f, -1.54f, -1.54f, 1.5708f, 1.5708f, 1.5708f, 3.1416f, 3.1416f, 3.1416f, 3.1416f, 3.1416f, -1.54f, -1.54f,
-                1.5708f, -1.54f, -1.54f, 3.1416f },
-            /* 6 */ new float[] { -99f, -1.5708f, 0f, -1.5708f },
-            /* 7 */ new float[] { 0f, 0f },
-            /* 8 */ new float[] { -99f, -99f, -99f, 0f, -1.5708f, 1.5708f, 0f },
-            /* 9 */ new float[] { -99f, 3.14159f, 1.5708f, 1.5708f, 0f },
-            /* 10 */ new float[] { -1.5708f, -0.0384f, 3.0172f, 3.0172f, -2.09f, -1.5708f, -0.0384f, -0.0384f }
-        };
+        public static float[][] sceneAreaCharacterAngleAfterExamination = sceneAreaCharacterAngleBeforeExamination;
         // true: the camera glides to the close-up instead of fading; true: Kate walks to her spot instead of being placed there.
         public static bool[][] sceneAreaTransitionCameraMoveBeforeExamination =
         {
@@ -679,21 +563,7 @@ namespace BlackstonePartI
             /* 9 */ new bool[] { false, false, false, false, false },
             /* 10 */ new bool[] { false, false, false, false, false, false, false, false }
         };
-        public static bool[][] sceneAreaTransitionCameraMoveAfterExamination =
-        {
-            /* 0 */ new bool[] { false, true, false, true, false, false, false, false },
-            /* 1 */ new bool[] { false, false, false, false, false, false, false, false, false, false, false },
-            /* 2 */ new bool[] { false, false, false, false, false, false, false },
-            /* 3 */ new bool[] { false, false, false, false, false, false, false, false, false, false, false },
-            /* 4 */ new bool[] { false, false, false, false, false, false, false, false, false, false, false, false },
-            /* 5 */ new bool[] { false, false, false, false, false, false, false, false, false, false, false, false, false, false, false, false,
-                false },
-            /* 6 */ new bool[] { false, false, false, false },
-            /* 7 */ new bool[] { false, false },
-            /* 8 */ new bool[] { false, false, false, false, false, false, false },
-            /* 9 */ new bool[] { false, false, false, false, false },
-            /* 10 */ new bool[] { false, false, false, false, false, false, false, false }
-        };
+        public static bool[][] sceneAreaTransitionCameraMoveAfterExamination = sceneAreaTransitionCameraMoveBeforeExamination;
         public static bool[][] sceneAreaWalkIntoPositionBeforeExamination =
         {
             /* 0 */ new bool[] { false, true, false, true, false, false, false, true },
@@ -709,21 +579,7 @@ namespace BlackstonePartI
             /* 9 */ new bool[] { true, false, false, false, false },
             /* 10 */ new bool[] { false, false, false, false, false, false, false, false }
         };
-        public static bool[][] sceneAreaWalkIntoPositionAfterExamination =
-        {
-            /* 0 */ new bool[] { false, true, false, true, false, false, false, true },
-            /* 1 */ new bool[] { false, false, false, false, false, false, false, false, false, false, false },
-            /* 2 */ new bool[] { false, false, false, false, false, false, false },
-            /* 3 */ new bool[] { false, false, true, false, false, false, false, false, false, false, false },
-            /* 4 */ new bool[] { false, false, false, false, false, false, false, false, false, true, false, false },
-            /* 5 */ new bool[] { true, false, false, false, false, false, false, false, false, false, false, false, false, false, false, false,
-                false },
-            /* 6 */ new bool[] { true, false, false, false },
-            /* 7 */ new bool[] { false, false },
-            /* 8 */ new bool[] { true, true, true, false, false, false, false },
-            /* 9 */ new bool[] { true, false, false, false, false },
-            /* 10 */ new bool[] { false, false, false, false, false, false, false, false }
-        };
+        public static bool[][] sceneAreaWalkIntoPositionAfterExamination = sceneAreaWalkIntoPositionBeforeExamination;
 
         // Door lights shown in turn while Kate looks at the lever door (scene 4 area 10), in a row of four 64 px lights.
         public static Vector2[] doorLightImagePositions = { new Vector2(464, 180), new Vector2(560, 180), new Vector2(656, 180), new Vector2(752, 180) },

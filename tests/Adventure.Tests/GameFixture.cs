@@ -105,7 +105,7 @@ public sealed class GameFixture : IDisposable
         Frames(2);
     }
 
-    private static string xdotool(string arguments)
+    public static string xdotool(string arguments)
     {
         using Process process = Process.Start(new ProcessStartInfo("xdotool", arguments) { RedirectStandardOutput = true });
         string output = process.StandardOutput.ReadToEnd();

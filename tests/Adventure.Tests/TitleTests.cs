@@ -208,20 +208,20 @@ public class TitleTests(GameFixture game)
     [Fact]
     public void LastOptionQuitsTheGameStartedByItsStartCommand()
     {
-        ProcessStartInfo start = new("dotnet", typeof(Game1).Assembly.Location) { RedirectStandardOutput = true, RedirectStandardError = true };
+        ProcessStartInfo start = new("dotnet", typeof(Game1).Assembly.Location);
         start.Environment["STORAGE_ROOT"] = Directory.CreateTempSubdirectory("quit").FullName;
         using Process other = Process.Start(start);
         try
         {
-            string window = run("xdotool", "search --sync --onlyvisible --pid " + other.Id).Trim();
+            string window = GameFixture.xdotool("search --sync --onlyvisible --pid " + other.Id).Trim();
             // The keys are timed: loading, the skip fade and the menu fade-in each take a few seconds.
             Thread.Sleep(15000);
             foreach ((string key, int wait) in new[] { ("Return", 4000), ("Return", 4000), ("Up", 500), ("Return", 0) })
             {
-                run("xdotool", "windowfocus --sync " + window);
-                run("xdotool", "keydown " + key);
+                GameFixture.xdotool("windowfocus --sync " + window);
+                GameFixture.xdotool("keydown " + key);
                 Thread.Sleep(400);
-                run("xdotool", "keyup " + key);
+                GameFixture.xdotool("keyup " + key);
                 Thread.Sleep(wait);
             }
             Assert.True(other.WaitForExit(30000));
@@ -232,13 +232,5 @@ public class TitleTests(GameFixture game)
             if (!other.HasExited)
                 other.Kill();
         }
-    }
-
-    private static string run(string file, string arguments)
-    {
-        using Process process = Process.Start(new ProcessStartInfo(file, arguments) { RedirectStandardOutput = true });
-        string output = process.StandardOutput.ReadToEnd();
-        process.WaitForExit();
-        return output;
     }
 }
