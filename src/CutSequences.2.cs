@@ -21,9 +21,7 @@ namespace BlackstonePartI
         public static bool cutSequencePlayedFromMainMenu;
         public static string subtitlesMessage = "", queuedSubtitlesMessage = "";
         // Credit lines of sequence 13: "" blank, "-d" or "-dd" faces, otherwise a colour code ("W" white) and the text.
-        public static string[] credits = { "BThe End", "", "-0", "", "BStory and Design", "WThe Village Workshop", "", "BProgramming",
-            "WThe Village Workshop", "", "BModels and Animation", "WThe Village Workshop", "", "BMusic and Sound", "WThe Village Workshop", "",
-            "BVoices", "WThe Village Players", "", "", "WThank you for playing" };
+        public static string[] credits = { "BThe End", "", "-0", "", "WThank you for playing" };
         public static int[] cutSequenceLengths = { 11000, 5150, 1900, 5050, 2150, 1000, 3250, 5260, 1860, 2000, 135, 4500, 10000,
             900 + 33 * credits.Length, 1050 };
         public static string[] cutSequenceNames = { "Introduction", "Leaving the Village", "The Mystery House", "The Honey Pot", "The Campfire",
