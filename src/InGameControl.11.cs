@@ -594,13 +594,15 @@ namespace BlackstonePartI
         // Pipe tiles, [column][row][side]: one string per column, its tiles from the top row down, each tile's sides in the order
         // top, right, bottom, left; 1 is a pipe end, 0 none. With every tile at rotation 0 one path runs from the left edge to the
         // right edge, and no other way of turning the tiles joins every side, save turns that leave a tile looking the same.
-        public static int[][][] puzzle1Solution = Array.ConvertAll(new[] { "0110 1010 1010 1001", "0101 0110 1010 1100",
-                "0101 0101 0000 0101", "0011 1001 0000 0101" },
-                c => Array.ConvertAll(c.Split(' '), t => Array.ConvertAll(t.ToCharArray(), s => s - '0'))),
-            puzzle2Solution = Array.ConvertAll(new[] { "0110 1100 0011 1100 0000 0000", "0101 0011 1100 0101 0000 0000",
+        public static int[][][] puzzle1Solution = pipeTiles("0110 1010 1010 1001", "0101 0110 1010 1100",
+                "0101 0101 0000 0101", "0011 1001 0000 0101"),
+            puzzle2Solution = pipeTiles("0110 1100 0011 1100 0000 0000", "0101 0011 1100 0101 0000 0000",
                 "0011 1100 0101 0011 1010 1100", "0110 1001 0011 1010 1010 1001", "0101 0000 0110 1010 1100 0000",
-                "0011 1010 1001 0000 0101 0000" },
-                c => Array.ConvertAll(c.Split(' '), t => Array.ConvertAll(t.ToCharArray(), s => s - '0')));
+                "0011 1010 1001 0000 0101 0000");
+        private static int[][][] pipeTiles(params string[] columns)
+        {
+            return Array.ConvertAll(columns, c => Array.ConvertAll(c.Split(' '), t => Array.ConvertAll(t.ToCharArray(), s => s - '0')));
+        }
         // Target boards of puzzles 3 (three bands of colour) and 4 (five colours in columns, mirrored), [puzzle, row, column].
         // The cells are exactly those the selectable centres turn; -1 is no cell. The turns can reach any order of the marbles.
         public static int[,,] puzzle3And4SolutionGrid = {
