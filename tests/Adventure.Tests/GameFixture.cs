@@ -75,11 +75,13 @@ public sealed class GameFixture : IDisposable
     public void WaitUntil(Func<bool> condition, int seconds)
     {
         Stopwatch clock = Stopwatch.StartNew();
-        while (!condition())
+        // The condition is read once a frame, between frames, never halfway through an Update.
+        while (true)
         {
             if (failure != null || clock.Elapsed.TotalSeconds > seconds)
                 throw new TimeoutException("Condition not met within " + seconds + " s.", failure);
-            Thread.Sleep(10);
+            if (Run(condition))
+                return;
         }
     }
 
