@@ -117,11 +117,16 @@ namespace BlackstonePartI
             int controller = player < 0 ? -1 : playerControllers[player];
             for (int i = 0; i < pads.Length; i++)
             {
-                if ((controller == -1 || controller == i) && isDown(pads[i], keyboard, i, button, key) &&
-                    !(newPressOnly && isDown(previousPads[i], previousKeyboard, i, button, key)))
+                if ((controller == -1 || controller == i) && pressed(i, newPressOnly, button, key))
                     return true;
             }
             return false;
+        }
+
+        private static bool pressed(int controller, bool newPressOnly, Buttons button, Keys key)
+        {
+            return isDown(pads[controller], keyboard, controller, button, key) &&
+                !(newPressOnly && isDown(previousPads[controller], previousKeyboard, controller, button, key));
         }
 
         private static bool isDown(GamePadState pad, KeyboardState keys, int controller, Buttons button, Keys key)
@@ -173,7 +178,7 @@ namespace BlackstonePartI
         {
             for (int i = 0; i < pads.Length; i++)
             {
-                if (isDown(pads[i], keyboard, i, Buttons.Start, Keys.Enter) && !isDown(previousPads[i], previousKeyboard, i, Buttons.Start, Keys.Enter))
+                if (pressed(i, true, Buttons.Start, Keys.Enter))
                 {
                     playerControllers[0] = i;
                     return true;
