@@ -13,7 +13,7 @@ namespace Adventure.Tests;
 /// it reaches the area, and leaves for the title once the puzzle has closed.
 /// </summary>
 [Collection("Game")]
-public class PuzzleTests(GameFixture game)
+public class PuzzleTests(GameFixture game) : IDisposable
 {
     private const BindingFlags hidden = BindingFlags.NonPublic | BindingFlags.Static;
     private const long menus = 1000000000000L, playing = 8 * menus + 61;
@@ -50,7 +50,7 @@ public class PuzzleTests(GameFixture game)
     /// <summary>
     /// Back at the title's PRESS START with no box left open and no answer left to read.
     /// </summary>
-    private void finish()
+    public void Dispose()
     {
         game.Run(leave);
         if (Message.isActive()) game.Press("space");
@@ -193,303 +193,233 @@ public class PuzzleTests(GameFixture game)
     public void ExtrasPlayerOpensEachListedPuzzleUnsolvedAndBLeavesItThroughItsBox()
     {
         int[] opens = { 1, 2, 3, 4, 6, 0 };
-        try
+        for (int entry = 0; entry < opens.Length; entry++)
         {
-            for (int entry = 0; entry < opens.Length; entry++)
+            openFromExtras(entry);
+            int puzzle = opens[entry];
+            Assert.Equal(puzzle, G.puzzleIndex);
+            game.Run(() =>
             {
-                openFromExtras(entry);
-                int puzzle = opens[entry];
-                Assert.Equal(puzzle, G.puzzleIndex);
-                game.Run(() =>
+                if (puzzle == 0)
+                    for (int i = 0; i < 6; i++) Assert.NotEqual(G.puzzle0BallPositions[i] + 1, G.puzzle0BallPositions[i + 1]);
+                else if (puzzle <= 2)
+                    Assert.All(G.puzzle1And2TileRotations.Cast<int>(), r => Assert.InRange(r, 1, 3));
+                else if (puzzle <= 4)
                 {
-                    if (puzzle == 0)
-                        for (int i = 0; i < 6; i++) Assert.NotEqual(G.puzzle0BallPositions[i] + 1, G.puzzle0BallPositions[i + 1]);
-                    else if (puzzle <= 2)
-                        Assert.All(G.puzzle1And2TileRotations.Cast<int>(), r => Assert.InRange(r, 1, 3));
-                    else if (puzzle <= 4)
-                    {
-                        int[] now = grid(), aim = target(puzzle - 3);
-                        Assert.Equal(aim.Select(v => v == -1), now.Select(v => v == -1));
-                        Assert.Equal(aim.Order(), now.Order());
-                        Assert.NotEqual(aim, now);
-                    }
-                    else
-                        for (int i = 0; i < 16; i++) Assert.NotEqual(i, G.puzzle6Grid[i % 4, i / 4]);
-                });
-                game.Press("Escape");
-                game.WaitUntil(Message.isActive, 5);
-                Assert.Equal("Exit Puzzle: Are you sure you want to exit this puzzle?", shown());
-                game.Press("space");
-                game.WaitUntil(() => G.puzzleIndex == -1 && TitleScreen.animationLoopCounter2 < menus, 10);
-            }
-        }
-        finally
-        {
-            finish();
+                    int[] now = grid(), aim = target(puzzle - 3);
+                    Assert.Equal(aim.Select(v => v == -1), now.Select(v => v == -1));
+                    Assert.Equal(aim.Order(), now.Order());
+                    Assert.NotEqual(aim, now);
+                }
+                else
+                    for (int i = 0; i < 16; i++) Assert.NotEqual(i, G.puzzle6Grid[i % 4, i / 4]);
+            });
+            game.Press("Escape");
+            game.WaitUntil(Message.isActive, 5);
+            Assert.Equal("Exit Puzzle: Are you sure you want to exit this puzzle?", shown());
+            game.Press("space");
+            game.WaitUntil(() => G.puzzleIndex == -1 && TitleScreen.animationLoopCounter2 < menus, 10);
         }
     }
 
     [Fact]
     public void ColouredMarblesChosenOfThreeLineUpAndOpenTheDoorToTheCutSequence()
     {
-        try
-        {
-            play(9, true, null, 4);
-            Assert.Equal(10, G.puzzleIndex);
-            game.Press("Escape");
-            game.WaitUntil(() => Game1.gameState == Game1.GameState.TitleScreen, 5);
-            Assert.False(Message.isActive());
+        play(9, true, null, 4);
+        Assert.Equal(10, G.puzzleIndex);
+        game.Press("Escape");
+        game.WaitUntil(() => Game1.gameState == Game1.GameState.TitleScreen, 5);
+        Assert.False(Message.isActive());
 
-            play(9, true, null, 4);
-            // Left from the first of the three wraps round to the third, the coloured marbles.
-            keys("Left", "space");
-            Assert.Equal(0, G.puzzleIndex);
-            game.WaitUntil(() => G.puzzleCounter == G.flagCount, 5);
-            int[] p = (int[])G.puzzle0BallPositions.Clone();
-            foreach (string key in fewestMoves(p))
-            {
-                bool[] turned = game.Run(() => (bool[])G.puzzle0BallUpsidedown.Clone());
-                for (int slot = 2; key == "space" && slot <= 4; slot++) turned[p[slot]] = !turned[p[slot]];
-                keys(key);
-                p = move(p, key);
-                Assert.Equal(p, G.puzzle0BallPositions);
-                Assert.Equal(turned, G.puzzle0BallUpsidedown);
-            }
-            solvedWith("The door is open.");
-            Assert.True(G.saveGame.flags[G.flagMountainRoom2PuzzleSolved]);
-            game.Run(() => Watcher.waitForCutSequence = true);
-            game.Press("space");
-            game.WaitUntil(() => CutSequences.cutSequence == 11, 5);
-        }
-        finally
+        play(9, true, null, 4);
+        // Left from the first of the three wraps round to the third, the coloured marbles.
+        keys("Left", "space");
+        Assert.Equal(0, G.puzzleIndex);
+        game.WaitUntil(() => G.puzzleCounter == G.flagCount, 5);
+        int[] p = (int[])G.puzzle0BallPositions.Clone();
+        foreach (string key in fewestMoves(p))
         {
-            finish();
+            bool[] turned = game.Run(() => (bool[])G.puzzle0BallUpsidedown.Clone());
+            for (int slot = 2; key == "space" && slot <= 4; slot++) turned[p[slot]] = !turned[p[slot]];
+            keys(key);
+            p = move(p, key);
+            Assert.Equal(p, G.puzzle0BallPositions);
+            Assert.Equal(turned, G.puzzle0BallUpsidedown);
         }
+        solvedWith("The door is open.");
+        Assert.True(G.saveGame.flags[G.flagMountainRoom2PuzzleSolved]);
+        game.Run(() => Watcher.waitForCutSequence = true);
+        game.Press("space");
+        game.WaitUntil(() => CutSequences.cutSequence == 11, 5);
     }
 
     [Fact]
     public void PipesEasyInTheTrialJoinUpAndUnlockTheShop()
     {
-        try
-        {
-            play(1, false, null, 0);
-            Assert.Equal(1, G.puzzleIndex);
-            turnPipes(G.puzzle1Solution, 4);
-            solvedWith("The shop door is unlocked.");
-            Assert.True(G.saveGame.flags[1]);
-            Assert.True(Guide.IsTrialMode);
-        }
-        finally
-        {
-            finish();
-        }
+        play(1, false, null, 0);
+        Assert.Equal(1, G.puzzleIndex);
+        turnPipes(G.puzzle1Solution, 4);
+        solvedWith("The shop door is unlocked.");
+        Assert.True(G.saveGame.flags[1]);
+        Assert.True(Guide.IsTrialMode);
     }
 
     [Fact]
     public void PipesHardAskBeforeLeavingAndUnlockTheDoorWhenJoined()
     {
-        try
-        {
-            play(5, true, null, 3);
-            Assert.Equal(2, G.puzzleIndex);
-            game.Press("Escape");
-            game.WaitUntil(Message.isActive, 5);
-            Assert.Equal("Exit Puzzle: You will have to start this puzzle again if you exit now. Are you sure you want to exit?", shown());
-            game.Press("Escape");
-            game.WaitUntil(() => !Message.isActive(), 5);
-            game.Frames(5);
-            Assert.Equal((2, G.flagCount), (G.puzzleIndex, G.puzzleCounter));
-            game.Press("Escape");
-            game.WaitUntil(Message.isActive, 5);
-            game.Press("space");
-            game.WaitUntil(() => Game1.gameState == Game1.GameState.TitleScreen, 5);
-            Assert.False(G.saveGame.flags[17]);
+        play(5, true, null, 3);
+        Assert.Equal(2, G.puzzleIndex);
+        game.Press("Escape");
+        game.WaitUntil(Message.isActive, 5);
+        Assert.Equal("Exit Puzzle: You will have to start this puzzle again if you exit now. Are you sure you want to exit?", shown());
+        game.Press("Escape");
+        game.WaitUntil(() => !Message.isActive(), 5);
+        game.Frames(5);
+        Assert.Equal((2, G.flagCount), (G.puzzleIndex, G.puzzleCounter));
+        game.Press("Escape");
+        game.WaitUntil(Message.isActive, 5);
+        game.Press("space");
+        game.WaitUntil(() => Game1.gameState == Game1.GameState.TitleScreen, 5);
+        Assert.False(G.saveGame.flags[17]);
 
-            // Back again with all but three tiles turned right: one a quarter clockwise, one a half, one a quarter back.
-            play(5, true, null, 3);
-            game.Run(() =>
-            {
-                Array.Clear(G.puzzle1And2TileRotations);
-                (G.puzzle1And2TileRotations[0, 0], G.puzzle1And2TileRotations[1, 1], G.puzzle1And2TileRotations[4, 4]) = (1, 2, 3);
-            });
-            turnPipes(G.puzzle2Solution, 6);
-            solvedWith("The door is unlocked.");
-            Assert.True(G.saveGame.flags[17]);
-        }
-        finally
+        // Back again with all but three tiles turned right: one a quarter clockwise, one a half, one a quarter back.
+        play(5, true, null, 3);
+        game.Run(() =>
         {
-            finish();
-        }
+            Array.Clear(G.puzzle1And2TileRotations);
+            (G.puzzle1And2TileRotations[0, 0], G.puzzle1And2TileRotations[1, 1], G.puzzle1And2TileRotations[4, 4]) = (1, 2, 3);
+        });
+        turnPipes(G.puzzle2Solution, 6);
+        solvedWith("The door is unlocked.");
+        Assert.True(G.saveGame.flags[17]);
     }
 
     [Fact]
     public void MarblesEasyTurnRoundTheirCentreAndUnlockTheDoor()
     {
-        try
-        {
-            play(2, true, null, 0);
-            Assert.Equal((3, 40), (G.puzzleIndex, G.puzzleCounter2));
-            game.Run(() => Buffer.BlockCopy(target(0), 0, G.puzzle3And4Grid, 0, 81 * sizeof(int)));
-            int[] before = grid();
-            keys("x");
-            int[] after = (int[])before.Clone(), around = ring(40);
-            for (int k = 0; k < 6; k++) after[around[k]] = before[around[(k + 1) % 6]];
-            Assert.Equal(after, grid());
-            keys("Up", "x", "space", "Down");
-            Assert.Equal(after, grid());
-            Assert.False(Message.isActive());
-            keys("space");
-            solvedWith("The door is unlocked.");
-            Assert.True(G.saveGame.flags[9]);
-        }
-        finally
-        {
-            finish();
-        }
+        play(2, true, null, 0);
+        Assert.Equal((3, 40), (G.puzzleIndex, G.puzzleCounter2));
+        game.Run(() => Buffer.BlockCopy(target(0), 0, G.puzzle3And4Grid, 0, 81 * sizeof(int)));
+        int[] before = grid();
+        keys("x");
+        int[] after = (int[])before.Clone(), around = ring(40);
+        for (int k = 0; k < 6; k++) after[around[k]] = before[around[(k + 1) % 6]];
+        Assert.Equal(after, grid());
+        keys("Up", "x", "space", "Down");
+        Assert.Equal(after, grid());
+        Assert.False(Message.isActive());
+        keys("space");
+        solvedWith("The door is unlocked.");
+        Assert.True(G.saveGame.flags[9]);
     }
 
     [Fact]
     public void MarblesHardFromTheExtrasComeRoundAfterSixTurns()
     {
-        try
+        openFromExtras(3);
+        Assert.Equal(4, G.puzzleIndex);
+        game.Run(() => Buffer.BlockCopy(target(1), 0, G.puzzle3And4Grid, 0, 81 * sizeof(int)));
+        keys("Left");
+        for (int turn = 1; turn <= 6; turn++)
         {
-            openFromExtras(3);
-            Assert.Equal(4, G.puzzleIndex);
-            game.Run(() => Buffer.BlockCopy(target(1), 0, G.puzzle3And4Grid, 0, 81 * sizeof(int)));
-            keys("Left");
-            for (int turn = 1; turn <= 6; turn++)
-            {
-                keys("space");
-                Assert.Equal(turn == 6, Message.isActive());
-            }
-            solvedWith("Puzzle solved!");
-            game.Press("space");
-            game.WaitUntil(() => G.puzzleIndex == -1 && TitleScreen.animationLoopCounter2 < menus, 5);
+            keys("space");
+            Assert.Equal(turn == 6, Message.isActive());
         }
-        finally
-        {
-            finish();
-        }
+        solvedWith("Puzzle solved!");
+        game.Press("space");
+        game.WaitUntil(() => G.puzzleIndex == -1 && TitleScreen.animationLoopCounter2 < menus, 5);
     }
 
     [Fact]
     public void NumberTilesFromTheExtrasSlideBackIntoOrder()
     {
-        try
+        openFromExtras(4);
+        Assert.Equal(6, G.puzzleIndex);
+        game.Run(() =>
         {
-            openFromExtras(4);
-            Assert.Equal(6, G.puzzleIndex);
-            game.Run(() =>
-            {
-                for (int i = 0; i < 16; i++) G.puzzle6Grid[i % 4, i / 4] = i;
-            });
-            int[,] order = (int[,])G.puzzle6Grid.Clone();
-            // A moves column 1 up one place and then row 2 right one place; X moves them back.
-            keys("Right", "space");
-            int[,] moved = (int[,])G.puzzle6Grid.Clone();
-            for (int row = 0; row < 4; row++) Assert.Equal(order[1, (row + 1) % 4], moved[1, row]);
-            keys("Left", "Left", "Left", "space");
-            for (int column = 0; column < 4; column++) Assert.Equal(moved[(column + 3) % 4, 2], G.puzzle6Grid[column, 2]);
-            keys("x", "Right", "Right", "Right");
-            Assert.False(Message.isActive());
-            keys("x");
-            solvedWith("Puzzle solved!");
-        }
-        finally
-        {
-            finish();
-        }
+            for (int i = 0; i < 16; i++) G.puzzle6Grid[i % 4, i / 4] = i;
+        });
+        int[,] order = (int[,])G.puzzle6Grid.Clone();
+        // A moves column 1 up one place and then row 2 right one place; X moves them back.
+        keys("Right", "space");
+        int[,] moved = (int[,])G.puzzle6Grid.Clone();
+        for (int row = 0; row < 4; row++) Assert.Equal(order[1, (row + 1) % 4], moved[1, row]);
+        keys("Left", "Left", "Left", "space");
+        for (int column = 0; column < 4; column++) Assert.Equal(moved[(column + 3) % 4, 2], G.puzzle6Grid[column, 2]);
+        keys("x", "Right", "Right", "Right");
+        Assert.False(Message.isActive());
+        keys("x");
+        solvedWith("Puzzle solved!");
     }
 
     [Fact]
     public void LeversFollowTheDoorLightsAndOpenTheDoor()
     {
-        try
+        play(4, true, null, 10, 8);
+        byte[] code = G.saveGame.leverPuzzleSolution, levers = G.saveGame.leverState;
+        Assert.All(code, c => Assert.InRange(c, (byte)0, (byte)3));
+        Assert.Contains(code, c => c != code[0]);
+        Assert.All(Enumerable.Range(0, 4), i => Assert.NotEqual(code[i], levers[i]));
+        Assert.Equal(7, G.puzzleIndex);
+        string[] stick = { "i", "l", "k", "j" };
+        for (int lever = 0; lever < 4; lever++)
         {
-            play(4, true, null, 10, 8);
-            byte[] code = G.saveGame.leverPuzzleSolution, levers = G.saveGame.leverState;
-            Assert.All(code, c => Assert.InRange(c, (byte)0, (byte)3));
-            Assert.Contains(code, c => c != code[0]);
-            Assert.All(Enumerable.Range(0, 4), i => Assert.NotEqual(code[i], levers[i]));
-            Assert.Equal(7, G.puzzleIndex);
-            string[] stick = { "i", "l", "k", "j" };
-            for (int lever = 0; lever < 4; lever++)
-            {
-                if (lever > 0) keys("Right");
-                keys(stick[code[lever]]);
-                Assert.Equal(code[lever], G.saveGame.leverState[lever]);
-            }
-            solvedWith("The door is open.");
-            Assert.True(G.saveGame.flags[G.flagSamVillageLeverPuzzleDoorOpen]);
-            Assert.True(GameModelManager.models[G.screwdriverModel].active);
-            Assert.Equal(1, GameModelManager.models[G.samVillageDoorLightsModel].yaw);
+            if (lever > 0) keys("Right");
+            keys(stick[code[lever]]);
+            Assert.Equal(code[lever], G.saveGame.leverState[lever]);
         }
-        finally
-        {
-            finish();
-        }
+        solvedWith("The door is open.");
+        Assert.True(G.saveGame.flags[G.flagSamVillageLeverPuzzleDoorOpen]);
+        Assert.True(GameModelManager.models[G.screwdriverModel].active);
+        Assert.Equal(1, GameModelManager.models[G.samVillageDoorLightsModel].yaw);
     }
 
     [Fact]
     public void BinaryLeversSpellTheConsoleNumber()
     {
-        try
+        play(8, true, null, 1, 4);
+        int number = G.saveGame.numberPuzzleTarget;
+        Assert.InRange(number, 10, 31);
+        Assert.Equal(8, G.puzzleIndex);
+        // The leftmost lever is worth 1, the next 2, and so on.
+        for (int lever = 0; number >> lever > 0; lever++)
         {
-            play(8, true, null, 1, 4);
-            int number = G.saveGame.numberPuzzleTarget;
-            Assert.InRange(number, 10, 31);
-            Assert.Equal(8, G.puzzleIndex);
-            // The leftmost lever is worth 1, the next 2, and so on.
-            for (int lever = 0; number >> lever > 0; lever++)
-            {
-                if (lever > 0) keys("Right");
-                if ((number >> lever & 1) == 0) continue;
-                keys("space");
-                Assert.True(G.saveGame.numberPuzzleState[5 - lever]);
-            }
-            solvedWith("1/8 puzzles solved.");
-            Assert.Equal((1, 255), (G.saveGame.mountainRoom1PuzzlesSolved, G.saveGame.numberPuzzleTarget));
+            if (lever > 0) keys("Right");
+            if ((number >> lever & 1) == 0) continue;
+            keys("space");
+            Assert.True(G.saveGame.numberPuzzleState[5 - lever]);
         }
-        finally
-        {
-            finish();
-        }
+        solvedWith("1/8 puzzles solved.");
+        Assert.Equal((1, 255), (G.saveGame.mountainRoom1PuzzlesSolved, G.saveGame.numberPuzzleTarget));
     }
 
     [Fact]
     public void ColourDialsMakeThreeAndThreeForTheLastConsolePuzzle()
     {
-        try
-        {
-            play(8, true, () => G.saveGame.mountainRoom1PuzzlesSolved = 7, 1, 5);
-            Assert.Equal((9, 254), (G.puzzleIndex, G.saveGame.numberPuzzleTarget));
-            int[] dial = G.saveGame.colourPuzzleState.Select(d => (int)d).ToArray();
-            Assert.All(Enumerable.Range(1, 5), i => Assert.NotEqual(dial[i - 1], dial[i]));
-            // After four console puzzles A on a dial turns only its two neighbours, one colour back. Fewest turns to three
-            // of one colour and then three of another:
-            int[] turns = Enumerable.Range(0, 4096).Select(m => Enumerable.Range(0, 6).Select(s => m >> 2 * s & 3).ToArray())
-                .Where(n =>
-                {
-                    int[] end = Enumerable.Range(0, 6).Select(i => (dial[i] - (i > 0 ? n[i - 1] : 0) - (i < 5 ? n[i + 1] : 0) + 8) % 4).ToArray();
-                    return end[0] == end[1] && end[1] == end[2] && end[2] != end[3] && end[3] == end[4] && end[4] == end[5];
-                }).OrderBy(n => n.Sum()).First();
-            for (int selected = 0; turns.Skip(selected).Sum() > 0; selected++)
+        play(8, true, () => G.saveGame.mountainRoom1PuzzlesSolved = 7, 1, 5);
+        Assert.Equal((9, 254), (G.puzzleIndex, G.saveGame.numberPuzzleTarget));
+        int[] dial = G.saveGame.colourPuzzleState.Select(d => (int)d).ToArray();
+        Assert.All(Enumerable.Range(1, 5), i => Assert.NotEqual(dial[i - 1], dial[i]));
+        // After four console puzzles A on a dial turns only its two neighbours, one colour back. Fewest turns to three
+        // of one colour and then three of another:
+        int[] turns = Enumerable.Range(0, 4096).Select(m => Enumerable.Range(0, 6).Select(s => m >> 2 * s & 3).ToArray())
+            .Where(n =>
             {
-                if (selected > 0) keys("Right");
-                for (int t = 0; t < turns[selected]; t++)
-                {
-                    byte[] was = (byte[])G.saveGame.colourPuzzleState.Clone();
-                    keys("space");
-                    for (int i = 0; i < 6; i++)
-                        Assert.Equal(Math.Abs(i - selected) == 1 ? (was[i] + 3) % 4 : was[i], G.saveGame.colourPuzzleState[i]);
-                }
-            }
-            solvedWith("All puzzles solved. The door to the next room is unlocked.");
-            Assert.Equal(8, G.saveGame.mountainRoom1PuzzlesSolved);
-        }
-        finally
+                int[] end = Enumerable.Range(0, 6).Select(i => (dial[i] - (i > 0 ? n[i - 1] : 0) - (i < 5 ? n[i + 1] : 0) + 8) % 4).ToArray();
+                return end[0] == end[1] && end[1] == end[2] && end[2] != end[3] && end[3] == end[4] && end[4] == end[5];
+            }).OrderBy(n => n.Sum()).First();
+        for (int selected = 0; turns.Skip(selected).Sum() > 0; selected++)
         {
-            finish();
+            if (selected > 0) keys("Right");
+            for (int t = 0; t < turns[selected]; t++)
+            {
+                byte[] was = (byte[])G.saveGame.colourPuzzleState.Clone();
+                keys("space");
+                for (int i = 0; i < 6; i++)
+                    Assert.Equal(Math.Abs(i - selected) == 1 ? (was[i] + 3) % 4 : was[i], G.saveGame.colourPuzzleState[i]);
+            }
         }
+        solvedWith("All puzzles solved. The door to the next room is unlocked.");
+        Assert.Equal(8, G.saveGame.mountainRoom1PuzzlesSolved);
     }
 }
