@@ -65,7 +65,12 @@ namespace BlackstonePartI
             Input.setKeyboardAndGamePadStates();
             globalAnimationLoopCounter++;
             if (gameState == GameState.LoadingContent)
+            {
                 loadNextComponents();
+                // A step longer than a frame would otherwise run the next steps at once, with no
+                // loading screen drawn between them.
+                ResetElapsedTime();
+            }
             base.Update(gameTime);
         }
 

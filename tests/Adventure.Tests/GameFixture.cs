@@ -23,6 +23,10 @@ public sealed class GameFixture : IDisposable
     private Exception failure;
     private readonly string window;
     public readonly string StorageFolder = Directory.CreateTempSubdirectory("storage").FullName;
+    /// <summary>
+    /// The loadProgress of each frame drawn while the game loaded its components.
+    /// </summary>
+    public readonly List<float> LoadingFramesDrawn = new();
 
     public GameFixture()
     {
@@ -32,7 +36,7 @@ public sealed class GameFixture : IDisposable
             try
             {
                 Program.game = new Game1();
-                Program.game.Components.Add(new Runner(Program.game, work));
+                Program.game.Components.Add(new Runner(Program.game, work, LoadingFramesDrawn));
                 Program.game.Run();
             }
             catch (Exception e)
@@ -121,12 +125,18 @@ public sealed class GameFixture : IDisposable
         thread.Join(TimeSpan.FromSeconds(10));
     }
 
-    private sealed class Runner(Game game, BlockingCollection<Action> work) : GameComponent(game)
+    private sealed class Runner(Game game, BlockingCollection<Action> work, List<float> loadingFramesDrawn) : DrawableGameComponent(game)
     {
         public override void Update(GameTime gameTime)
         {
             while (work.TryTake(out Action action))
                 action();
+        }
+
+        public override void Draw(GameTime gameTime)
+        {
+            if (Game1.gameState == Game1.GameState.LoadingContent)
+                loadingFramesDrawn.Add(Game1.loadProgress);
         }
     }
 }

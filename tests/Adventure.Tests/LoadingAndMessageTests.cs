@@ -7,8 +7,12 @@ namespace Adventure.Tests;
 public class LoadingAndMessageTests(GameFixture game)
 {
     [Fact]
-    public void LoadingEndsWithEveryStepDone()
+    public void LoadingScreenIsDrawnAfterEveryStepAndLoadingEnds()
     {
+        // The first step runs in the update before the first frame; each of the other four is
+        // followed by a frame of the loading screen with the progress it reached.
+        Assert.Equal(4, game.LoadingFramesDrawn.Distinct().Count());
+        Assert.Equal(1f, game.LoadingFramesDrawn.Last());
         Assert.Equal(1f, Game1.loadProgress);
         Assert.NotEqual(Game1.GameState.LoadingContent, Game1.gameState);
     }
