@@ -150,8 +150,11 @@ public class SceneTests(GameFixture game) : IDisposable
 
     // ------------------------------------------------------------------------------ jobs
 
-    [Fact]
-    public void StartCommandInTrialLeadsIntoTheVillageWithItsFirstObjective()
+    /// <summary>
+    /// Joins at PRESS START, waits for the storage, chooses Start New Game and skips the
+    /// introduction.
+    /// </summary>
+    private void startNewGame()
     {
         game.Press("Return");
         game.WaitUntil(() => TitleScreen.animationLoopCounter2 >= 60 && G.saveGameStorage.storageDeviceState == Storage.StorageDeviceState.Idle, 10);
@@ -162,6 +165,12 @@ public class SceneTests(GameFixture game) : IDisposable
         game.WaitUntil(() => CutSequences.cutSequence == 3, 10);
         game.Press("Return");
         game.WaitUntil(() => Game1.gameState == Game1.GameState.InGame && !CutSequences.cutSequencePlaying(), 10);
+    }
+
+    [Fact]
+    public void StartCommandInTrialLeadsIntoTheVillageWithItsFirstObjective()
+    {
+        startNewGame();
         Assert.Equal(0, game.Run(() => (int)G.saveGame.scene));
         // The village greets Kate with her first line, which adds the first objective.
         game.WaitUntil(() => G.sceneArea == 7 && G.cameraZoomToCounter > 0, 5);
@@ -171,6 +180,30 @@ public class SceneTests(GameFixture game) : IDisposable
         game.WaitUntil(() => !Message.isActive(), 5);
         Assert.True(Guide.IsTrialMode);
         Assert.True(game.Run(() => G.saveGame.flags[10] && G.collisionTriangle >= 0 && G.sceneArea == -1));
+    }
+
+    [Fact]
+    public void DisableSavingAtTheLoadErrorBoxOfACorruptSaveLetsANewGameStartAndPlay()
+    {
+        Directory.CreateDirectory(Path.GetDirectoryName(saveFile));
+        File.WriteAllBytes(saveFile, [1, 2]);
+        TextReader input = Console.In;
+        // The answer to the box, typed on standard input: its second button, Disable Saving.
+        Console.SetIn(new StringReader("2\n"));
+        try
+        {
+            startNewGame();
+            Assert.True(Storage.disableSaving);
+            game.WaitUntil(() => G.messages.Contains("Game objective added: Search the village"), 15);
+            Assert.True(game.Run(() => G.saveGame.gameStarted));
+            Assert.Equal(2, new FileInfo(saveFile).Length);
+        }
+        finally
+        {
+            Console.SetIn(input);
+            Storage.disableSaving = false;
+            File.Delete(saveFile);
+        }
     }
 
     [Fact]

@@ -1,12 +1,25 @@
 using BlackstonePartI;
 using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.GamerServices;
 using Xunit;
 
 namespace Adventure.Tests;
 
 [Collection("Game")]
-public class StorageTests(GameFixture game)
+public class StorageTests(GameFixture game) : IDisposable
 {
+    private string saveFile => Path.Combine(game.StorageFolder, "Blackstone Part I", "data.dat");
+    private readonly TextReader input = Console.In;
+
+    public void Dispose()
+    {
+        Console.SetIn(input);
+        Storage.disableSaving = false;
+        if (Directory.Exists(saveFile))
+            Directory.Delete(saveFile);
+        File.Delete(saveFile);
+    }
+
     public struct Record
     {
         public bool Flag;
@@ -91,15 +104,43 @@ public class StorageTests(GameFixture game)
     public void DisabledSavingWritesNothing()
     {
         Storage storage = start("disabled.dat");
-        try
-        {
-            Storage.disableSaving = true;
-            game.Run(storage.save);
-            Assert.False(File.Exists(Path.Combine(game.StorageFolder, "Blackstone Part I", "disabled.dat")));
-        }
-        finally
-        {
-            Storage.disableSaving = false;
-        }
+        Storage.disableSaving = true;
+        game.Run(storage.save);
+        Assert.False(File.Exists(Path.Combine(game.StorageFolder, "Blackstone Part I", "disabled.dat")));
+    }
+
+    /// <summary>
+    /// The game's own storage selects the device and loads the saved game; a message box that
+    /// follows is answered with the line typed on standard input.
+    /// </summary>
+    private void loadSavedGameAnswering(string line)
+    {
+        Console.SetIn(new StringReader(line + "\n"));
+        game.Run(InGameControl.saveGameStorage.resetStorage);
+        game.WaitUntil(() => !Guide.IsVisible && InGameControl.saveGameStorage.storageDeviceState == Storage.StorageDeviceState.Idle, 10);
+    }
+
+    [Fact]
+    public void CancelLoadAtTheLoadErrorBoxKeepsNewGameDataAndSaving()
+    {
+        Directory.CreateDirectory(Path.GetDirectoryName(saveFile));
+        File.WriteAllBytes(saveFile, [1, 2]);
+        game.Run(() => InGameControl.saveGame.gameStarted = true);
+        loadSavedGameAnswering("3");
+        game.Frames(10);
+        Assert.Equal(Storage.StorageDeviceState.Idle, InGameControl.saveGameStorage.storageDeviceState);
+        Assert.False(Storage.disableSaving);
+        Assert.False(InGameControl.saveGame.gameStarted);
+    }
+
+    [Fact]
+    public void DisableSavingAtTheSaveErrorBoxEndsTheRetries()
+    {
+        // A folder in the save's place loads as no save, and cannot be written.
+        Directory.CreateDirectory(saveFile);
+        loadSavedGameAnswering("2");
+        game.Run(InGameControl.saveGameStorage.save);
+        game.WaitUntil(() => Storage.disableSaving, 10);
+        Assert.Equal(Storage.StorageDeviceState.Idle, InGameControl.saveGameStorage.storageDeviceState);
     }
 }
