@@ -360,7 +360,7 @@ namespace BlackstonePartI
         {
             // A range of 0 turns the light off in the shader. The stored position and colour are
             // kept, but Update's flicker still sets them while the randomness values are non-zero.
-            shadowEffect.Parameters["pointLightRange"].SetValue(0);
+            shadowEffect.Parameters["pointLightRange"].SetValue(0f);
         }
     }
 }

@@ -1681,7 +1681,10 @@ namespace BlackstonePartI
 
             //Shape Keys:
             for (int i = 0; i < animations[currentAnimation].animationShapeKeyMovements[0].Count; i++)
+            {
                 shapeKeyAmounts[animations[currentAnimation].animationShapeKeyMovements[0][i].shapeKeyIndex] = animations[currentAnimation].animationShapeKeyMovements[0][i].amount;
+                shapeKeyChanged[animations[currentAnimation].animationShapeKeyMovements[0][i].shapeKeyIndex] = true;
+            }
 
             //Set up humans's position:
             if (resetPosition)
@@ -1925,9 +1928,9 @@ namespace BlackstonePartI
         public void addMeshPositionTransitionRealTime(float? X, float? Y, float? Z, int frameCount)
         {
             float previousX = 0, previousY = 0, previousZ = 0;
-            // Frames 1 to frameCount - 1 are queued, each as a delta. The target is measured from
+            // Frames 1 to frameCount are queued, each as a delta. The target is measured from
             // position at the time of the call, and the motion eases out only.
-            for (int i = 1; i < frameCount; i++)
+            for (int i = 1; i <= frameCount; i++)
             {
                 //Calculate x,y,z movement averages based on this and last frame:
                 AnimationMeshMovement animationMeshMovement = new AnimationMeshMovement();
@@ -1978,7 +1981,7 @@ namespace BlackstonePartI
 
         public void rotateRealTime(float? pitch, float? yaw, float? roll)
         {
-            RotateBone(rootBone, pitch == null ? bones[rootBone].localPitch : pitch.Value - bones[rootBone].localPitch, yaw == null ? bones[rootBone].localYaw : yaw.Value - bones[rootBone].localYaw, roll == null ? bones[rootBone].localRoll : roll.Value - bones[rootBone].localRoll);
+            RotateBone(rootBone, pitch == null ? 0 : pitch.Value - bones[rootBone].localPitch, yaw == null ? 0 : yaw.Value - bones[rootBone].localYaw, roll == null ? 0 : roll.Value - bones[rootBone].localRoll);
 
             positionChildModels();
         }

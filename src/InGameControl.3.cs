@@ -347,9 +347,9 @@ namespace BlackstonePartI
                             {
                                 // Above the top row, the index jumps far past the end and steps
                                 // back up to the lowest item in that column. For example, with 10
-                                // items, index 1 becomes -7, then 73, and stepping down by 8 stops
+                                // items, index 1 becomes -7, then 81, and stepping down by 8 stops
                                 // at 9.
-                                selectedInventoryIndex += totalInventoryItems * 8;
+                                selectedInventoryIndex += (totalInventoryItems + 1) * 8;
 
                                 do
                                 {
@@ -514,7 +514,7 @@ namespace BlackstonePartI
 
                                 TitleScreen.setMusicAndSoundEffectsOnOrOff(true);
 
-                                if (saveGame.gameMusicTurnedOn)
+                                if (saveGame.gameSoundEffectsTurnedOn)
                                     Audio.playSoundEffect(TitleScreen.menuSelectSoundEffect);
 
 

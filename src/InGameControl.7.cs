@@ -96,7 +96,7 @@ namespace BlackstonePartI
 				else if (kateHuman.animationLoopCounter == 158)
 				{
 					kateHuman.startAnimation(kateAnimationPickedUpAxe, false, false);
-					SubtitlesAndSpeech.startSpeech(flagMountainRoom2PuzzleSolved);
+					SubtitlesAndSpeech.startSpeech(27);
 				}
 			}
 			else if (saveGame.scene == 2 && sceneArea == 5)

@@ -226,14 +226,14 @@ namespace BlackstonePartI
                                             // its neighbour, which is side (k+2) after that
                                             // neighbour's rotation. Sides on the edge of the board
                                             // are not checked.
-                                            if ((puzzleIndex == 1 && ((k == 0 && j > 0 && puzzle1Solution[i][j][gridValue] != puzzle1Solution[i][j - 1][(k + 2 + puzzle1And2TileRotations[i, j - 1]) % 4]) ||
-                                                (k == 1 && i < gridDimensions - 1 && puzzle1Solution[i][j][gridValue] != puzzle1Solution[i + 1][j][(k + 2 + puzzle1And2TileRotations[i + 1, j]) % 4]) ||
-                                                (k == 2 && j < gridDimensions - 1 && puzzle1Solution[i][j][gridValue] != puzzle1Solution[i][j + 1][(k + 2 + puzzle1And2TileRotations[i, j + 1]) % 4]) ||
-                                                (k == 3 && i > 0 && puzzle1Solution[i][j][gridValue] != puzzle1Solution[i - 1][j][(k + 2 + puzzle1And2TileRotations[i - 1, j]) % 4]))) ||
-                                                (puzzleIndex == 2 && ((k == 0 && j > 0 && puzzle2Solution[i][j][gridValue] != puzzle2Solution[i][j - 1][(k + 2 + puzzle1And2TileRotations[i, j - 1]) % 4]) ||
-                                                (k == 1 && i < gridDimensions - 1 && puzzle2Solution[i][j][gridValue] != puzzle2Solution[i + 1][j][(k + 2 + puzzle1And2TileRotations[i + 1, j]) % 4]) ||
-                                                (k == 2 && j < gridDimensions - 1 && puzzle2Solution[i][j][gridValue] != puzzle2Solution[i][j + 1][(k + 2 + puzzle1And2TileRotations[i, j + 1]) % 4]) ||
-                                                (k == 3 && i > 0 && puzzle2Solution[i][j][gridValue] != puzzle2Solution[i - 1][j][(k + 2 + puzzle1And2TileRotations[i - 1, j]) % 4]))))
+                                            if ((puzzleIndex == 1 && ((k == 0 && j > 0 && puzzle1Solution[i][j][gridValue] != puzzle1Solution[i][j - 1][(k + 6 - puzzle1And2TileRotations[i, j - 1]) % 4]) ||
+                                                (k == 1 && i < gridDimensions - 1 && puzzle1Solution[i][j][gridValue] != puzzle1Solution[i + 1][j][(k + 6 - puzzle1And2TileRotations[i + 1, j]) % 4]) ||
+                                                (k == 2 && j < gridDimensions - 1 && puzzle1Solution[i][j][gridValue] != puzzle1Solution[i][j + 1][(k + 6 - puzzle1And2TileRotations[i, j + 1]) % 4]) ||
+                                                (k == 3 && i > 0 && puzzle1Solution[i][j][gridValue] != puzzle1Solution[i - 1][j][(k + 6 - puzzle1And2TileRotations[i - 1, j]) % 4]))) ||
+                                                (puzzleIndex == 2 && ((k == 0 && j > 0 && puzzle2Solution[i][j][gridValue] != puzzle2Solution[i][j - 1][(k + 6 - puzzle1And2TileRotations[i, j - 1]) % 4]) ||
+                                                (k == 1 && i < gridDimensions - 1 && puzzle2Solution[i][j][gridValue] != puzzle2Solution[i + 1][j][(k + 6 - puzzle1And2TileRotations[i + 1, j]) % 4]) ||
+                                                (k == 2 && j < gridDimensions - 1 && puzzle2Solution[i][j][gridValue] != puzzle2Solution[i][j + 1][(k + 6 - puzzle1And2TileRotations[i, j + 1]) % 4]) ||
+                                                (k == 3 && i > 0 && puzzle2Solution[i][j][gridValue] != puzzle2Solution[i - 1][j][(k + 6 - puzzle1And2TileRotations[i - 1, j]) % 4]))))
                                             {
                                                 solved = false;
                                                 break;

@@ -91,15 +91,14 @@ namespace BlackstonePartI
             if (vertexCount == 0)
                 return;
 
-            particleEffect.CurrentTechnique.Passes[0].Apply();
-
             // The same vertex batch is drawn once for each active camera, with that camera's view
-            // and position set before each draw.
+            // and position set and applied before each draw.
             for (int i = 0; i < Camera.activeCameras; i++)
             {
                 particleEffect.Parameters["xViewProjection"].SetValue(Game1.cameras[i].view * Camera.getProjection(Camera.ProjectionMode.Normal));
                 particleEffect.Parameters["diffuseMultiplier"].SetValue(GameModelManager.diffuseLightingMultiplier);
                 particleEffect.Parameters["cameraPosition"].SetValue(Game1.cameras[i].position);
+                particleEffect.CurrentTechnique.Passes[0].Apply();
                 game.GraphicsDevice.DrawUserPrimitives(PrimitiveType.TriangleList, particleData, 0, vertexCount / 3, Particle3D.particleVertexDeclaration);
             }
             

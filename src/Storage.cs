@@ -106,10 +106,10 @@ namespace BlackstonePartI
             try
             {
                 // Open the file
-                putDataStructureInByteArray();
-                // The data is serialized before the container opens, so an unsupported field type
-                // fails while nothing is yet open.
+                // The container is ended before the data is serialized, so a failure there still
+                // disposes it below.
                 container = storageDevice.EndOpenContainer(result);
+                putDataStructureInByteArray();
                 stream = container.OpenFile(filename, FileMode.Create);
 
                 stream.Write(dataAsByteArray, 0, dataAsByteArray.Length);
@@ -399,7 +399,7 @@ namespace BlackstonePartI
                     for (int j = 0; j < 4; j++)
                     {
                         byteList.Add((byte)(intValue % 256));
-                        intValue /= 256;
+                        intValue >>= 8;
                     }
                 }
                 else if (structureFields[i].FieldType == typeof(string))

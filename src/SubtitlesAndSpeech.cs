@@ -456,7 +456,6 @@ namespace BlackstonePartI
 
         /// <summary>
         /// Stops both the current and the waiting clip and hides the caption at once with no fade.
-        /// Any queued index is left as it was.
         /// </summary>
         public static void stopSpeech()
         {
@@ -470,6 +469,7 @@ namespace BlackstonePartI
                 speechSoundEffectInstances[subtitlesIndex].Stop();
             }
 
+            nextSubtitlesIndex = -1;
             subtitlesFade = 30;
         }
 

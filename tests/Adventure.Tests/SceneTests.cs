@@ -402,6 +402,9 @@ public class SceneTests(GameFixture game) : IDisposable
         game.Press("Down");
         game.Press("space");
         game.WaitUntil(() => G.inventoryCounter == G.flagCount, 5);
+        // With one item, up stays on it.
+        game.Press("Up");
+        Assert.Equal(7, game.Run(() => G.selectedInventoryItem));
         game.Press("Escape");
         game.WaitUntil(() => G.inventoryCounter == 60, 5);
         // Options: toggle the subtitles, then back out, which saves the changed options.

@@ -79,6 +79,11 @@ public class StorageTests(GameFixture game) : IDisposable
         Assert.Equal(new[] { true, false, true }, back.Flags);
         Assert.Equal(new byte[] { 255, 0, 7, 9 }, back.Bytes);
 
+        toSave = new Record(true) { Number = -300 };
+        game.Run(first.save);
+        start("record.dat");
+        Assert.Equal(-300, ((Record)loaded).Number);
+
         InGameControl.SaveGame saved = new InGameControl.SaveGame(true) { gameStarted = true, scene = 7, numberPuzzleTarget = 3 };
         saved.flags[InGameControl.flagGameComplete] = true;
         saved.leverState = [1, 2, 3, 0];

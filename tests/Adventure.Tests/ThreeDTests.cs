@@ -15,6 +15,24 @@ public class ThreeDTests(GameFixture game)
         public override void Draw(GameTime gameTime) => passes.Add(Game1.drawPass);
     }
 
+    /// <summary>
+    /// Reads the pixel at the centre of the screen once, in the Final3D pass, drawn after the particles.
+    /// </summary>
+    private sealed class CentreReader(Game game) : DrawableGameComponent(game)
+    {
+        public Color? centre;
+
+        public override void Draw(GameTime gameTime)
+        {
+            if (Game1.drawPass != Game1.DrawPasses.Final3D || centre != null)
+                return;
+            Color[] pixel = new Color[1];
+            PresentationParameters screen = GraphicsDevice.PresentationParameters;
+            GraphicsDevice.GetBackBufferData(new Rectangle(screen.BackBufferWidth / 2, screen.BackBufferHeight / 2, 1, 1), pixel, 0, 1);
+            centre = pixel[0];
+        }
+    }
+
     private Human newHuman()
     {
         return game.Run(() =>
@@ -102,6 +120,27 @@ public class ThreeDTests(GameFixture game)
     }
 
     [Fact]
+    public void RealTimeTurnsKeepTheAxesLeftNullAndMovesReachTheirTarget()
+    {
+        Human human = newHuman();
+        float target = game.Run(() =>
+        {
+            // Bone 3 is the root bone.
+            human.turnRealTime(0.2f, 0, 0);
+            human.rotateRealTime(null, 1, null);
+            Assert.Equal((0.2f, 1f), (human.bones[3].localPitch, human.bones[3].localYaw));
+            human.addMeshPositionTransitionRealTime(human.position.X + 0.5f, null, null, 10);
+            return human.position.X + 0.5f;
+        });
+        game.WaitUntil(() => !human.ongoingRealTimeTransitions(), 5);
+        game.Run(() =>
+        {
+            Assert.Equal(target, human.position.X, 4);
+            human.deactivate();
+        });
+    }
+
+    [Fact]
     public void ParticlesRiseAndExpireAndPauseHoldsThem()
     {
         Particle3D[] pool = (Particle3D[])typeof(ParticleEngine3D).GetField("particles", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
@@ -128,5 +167,28 @@ public class ThreeDTests(GameFixture game)
         });
         game.Frames(40);
         Assert.False(fire.active);
+
+        // A particle is drawn with the camera of the frame it is drawn in, even just after a cut.
+        game.Run(() =>
+        {
+            GameModelManager.deactivateAllModels();
+            Game1.cameras[0].setView(new Vector3(0, 0, 1), new Vector3(0, 0, 2));
+            ParticleEngine3D.addParticle(Particle3D.ParticleType.Smoke, Vector3.Zero, 0, 0, 0);
+        });
+        game.Frames(3);
+        CentreReader reader = game.Run(() =>
+        {
+            Game1.cameras[0].setView(new Vector3(0, 0, 0.5f), Vector3.Zero);
+            CentreReader r = new CentreReader(Program.game) { DrawOrder = 1000 };
+            Program.game.Components.Add(r);
+            return r;
+        });
+        game.WaitUntil(() => reader.centre != null, 5);
+        game.Run(() =>
+        {
+            Program.game.Components.Remove(reader);
+            ParticleEngine3D.deactivateAllParticles();
+        });
+        Assert.NotEqual(Color.Black, reader.centre.Value);
     }
 }
