@@ -54,21 +54,21 @@ namespace BlackstonePartI
                         float rotation = puzzle0BallUpsidedown[puzzle0BallPositions[actualI]] ? MathHelper.Pi : 0;
 
                         //check position 2, 3, or 4 for flag and move it there if in flag state
-                        if (puzzleCounter2 != 0 && puzzleCounter2 != flagCount && i >= 2 && i <= 4)
+                        if (puzzleCounter2 != 0 && puzzleCounter2 != 30 && i >= 2 && i <= 4)
                         {
                             //only move x,y if not on 3
                             if (i != 3)
                             {
                                 // Swings marbles 2 and 4 around the screen centre (640, 360) with
                                 // their current distance as the radius; 30 ticks of puzzleCounter2
-                                // % flagCount make half a turn (Pi), so the pair trade places.
+                                // % 30 make half a turn (Pi), so the pair trade places.
                                 // Slot 3 sits on the centre and only spins.
-                                y = 360 - (float)(Math.Sin(puzzleCounter2 % flagCount / 30f * MathHelper.Pi) * (640 - x));
-                                x = 640 - (float)(Math.Cos(puzzleCounter2 % flagCount / 30f * MathHelper.Pi) * (640 - x));
+                                y = 360 - (float)(Math.Sin(puzzleCounter2 % 30 / 30f * MathHelper.Pi) * (640 - x));
+                                x = 640 - (float)(Math.Cos(puzzleCounter2 % 30 / 30f * MathHelper.Pi) * (640 - x));
                             }
                             // The marbles also spin with the swing, so an upside-down flag turns
                             // over as the three rotate.
-                            rotation += puzzleCounter2 % flagCount / 30f * MathHelper.Pi;
+                            rotation += puzzleCounter2 % 30 / 30f * MathHelper.Pi;
                         }
                         // The source x picks the frame puzzle0BallRotations gives, 52 px per
                         // frame, from the strip at y = 502. Tint and flip follow the marble held
@@ -321,13 +321,13 @@ namespace BlackstonePartI
                     float lerpNum = UsefulStuff.wave(100, (int)Game1.globalAnimationLoopCounter, 0.2f, 1f);
                     for (int i = 0; i < gridSize; i++)
                     {
-                        // The width of the arrow source rectangle comes from
-                        // flagMountainRoom2SaidInitialLine. The selected arrow pulses in scale
+                        // The arrow source rectangle is 26 wide. The selected
+                        // arrow pulses in scale
                         // between 0.2 and 1 over 100 ticks, and the others are greyed.
-                        Game1.spriteBatch.Draw(puzzle6, new Vector2(i * tilePuzzleSize + tilePuzzleBaseX + tileSizeHalf.X, 118), new Rectangle(500, 460, flagMountainRoom2SaidInitialLine, 40), (puzzleCounter2 == i) ? white : gray, 0f, new Vector2(13, 20), (puzzleCounter2 == i) ? lerpNum : 1f, SpriteEffects.None, 0f);
+                        Game1.spriteBatch.Draw(puzzle6, new Vector2(i * tilePuzzleSize + tilePuzzleBaseX + tileSizeHalf.X, 118), new Rectangle(500, 460, 26, 40), (puzzleCounter2 == i) ? white : gray, 0f, new Vector2(13, 20), (puzzleCounter2 == i) ? lerpNum : 1f, SpriteEffects.None, 0f);
                         // Row arrows sit on the right edge, turned a quarter turn; their selection
                         // values are offset by gridSize.
-                        Game1.spriteBatch.Draw(puzzle6, new Vector2(1098, i * tilePuzzleSize + tilePuzzleBaseY + tileSizeHalf.Y), new Rectangle(500, 460, flagMountainRoom2SaidInitialLine, 40), (puzzleCounter2 == i + gridSize) ? white : gray, MathHelper.PiOver2, new Vector2(13, 20), (puzzleCounter2 == i + gridSize) ? lerpNum : 1f, SpriteEffects.None, 0f);
+                        Game1.spriteBatch.Draw(puzzle6, new Vector2(1098, i * tilePuzzleSize + tilePuzzleBaseY + tileSizeHalf.Y), new Rectangle(500, 460, 26, 40), (puzzleCounter2 == i + gridSize) ? white : gray, MathHelper.PiOver2, new Vector2(13, 20), (puzzleCounter2 == i + gridSize) ? lerpNum : 1f, SpriteEffects.None, 0f);
                     }
 
                     break;

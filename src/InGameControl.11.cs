@@ -131,7 +131,7 @@ namespace BlackstonePartI
             totalObjectivesComplete, totalObjectivesIncomplete;
         public static int cameraZoomToCounter = -1, characterMoveIntoPositionCounter = -1, collisionTriangle = -1, previousCollisionTriangle = -1,
             inventoryCounter = -1, previousSceneArea = -1, puzzleIndex = -1, sceneArea = -1, selectedInventoryIndex = -1, selectedInventoryItem = -1,
-            stepsIndex = -1, sceneAreaChangeCounter = flagCount;
+            stepsIndex = -1, sceneAreaChangeCounter = 30;
         public static float kateAngleWhenStoppedMoving = -99, lastHumanAngle, leftStickAngleDifference;
         public static Vector3 cameraPositionZoomTo, cameraTargetZoomTo, kateLastFrameButOnePosition, kateLastFramePosition;
         public static string currentlyHighlightedObjectiveString = "", inventoryHeader = "", objectivesHeader = "", totalCompletedObjectivesText = "",

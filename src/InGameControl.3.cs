@@ -20,11 +20,11 @@ namespace BlackstonePartI
             if (Game1.gameState == Game1.GameState.TitleScreen && TitleScreen.animationLoopCounter2 >= 8000000000061L &&
                 TitleScreen.animationLoopCounter2 < 9000000000000L)
             {
-                // puzzleCounter holds at flagCount while the puzzle is active. Something else must
-                // push it past flagCount so that it counts on to 60 and resets.
-                if (puzzleCounter != flagCount) puzzleCounter++;
+                // puzzleCounter holds at 30 while the puzzle is active. Something else must
+                // push it past 30 so that it counts on to 60 and resets.
+                if (puzzleCounter != 30) puzzleCounter++;
 
-                if (puzzleCounter <= flagCount) updatePuzzle();
+                if (puzzleCounter <= 30) updatePuzzle();
 
                 if (puzzleCounter >= 60)
                 {
@@ -159,13 +159,13 @@ namespace BlackstonePartI
                 if (pauseMenu > 0)
                 {
                     // Every screen counter here follows the same rule: it rises from 1 to
-                    // flagCount while opening, holds at flagCount while open, then counts on to 60
+                    // 30 while opening, holds at 30 while open, then counts on to 60
                     // and resets to 0.
-                    if (pauseMenu != flagCount) pauseMenu++;
+                    if (pauseMenu != 30) pauseMenu++;
 
                     if (pauseMenu == 60) pauseMenu = 0;
 
-                    if (pauseMenu > 0 && pauseMenu <= flagCount)
+                    if (pauseMenu > 0 && pauseMenu <= 30)
                     {
                         // The pause menu accepts input only when no sub-screen is open. An
                         // inventory value of -1 or 60 counts as closed.
@@ -195,7 +195,7 @@ namespace BlackstonePartI
 
 
                                     // Mirrors the opening progress into the closing half. A menu
-                                    // fully open at flagCount closes over the same number of
+                                    // fully open at 30 closes over the same number of
                                     // frames, and one still opening at frame 10 jumps to 51.
                                     pauseMenu = 61 - pauseMenu;
 
@@ -271,16 +271,16 @@ namespace BlackstonePartI
                 if ((inventoryCounter > 0 && inventoryCounter < 60) || inventoryCounter >= 1000000)
                 {
                     // Inventory values of 1000000 and above mark the details view. It holds at
-                    // 1000015 while open and at 1000030 returns to flagCount, the open inventory.
-                    if (inventoryCounter != flagCount && inventoryCounter != 1000015)
+                    // 1000015 while open and at 1000030 returns to 30, the open inventory.
+                    if (inventoryCounter != 30 && inventoryCounter != 1000015)
                         inventoryCounter++;
 
                     if (inventoryCounter == 1000030)
-                        inventoryCounter = flagCount;
+                        inventoryCounter = 30;
 
                     // Input is read while the inventory is open, or after the details view has
                     // passed 1000015.
-                    if (inventoryCounter <= flagCount || inventoryCounter > 1000015)
+                    if (inventoryCounter <= 30 || inventoryCounter > 1000015)
                     {
                         bool changed = false;
                         int previousSelectedInventoryIndex;
@@ -407,7 +407,7 @@ namespace BlackstonePartI
 
                     // The inventory blocks movement while it is open or showing details, but not
                     // while its closing frames run.
-                    if (inventoryCounter <= flagCount || inventoryCounter >= 1000000)
+                    if (inventoryCounter <= 30 || inventoryCounter >= 1000000)
                         doNotUpdateKateOrCamera = true;
                 }
 
@@ -418,13 +418,13 @@ namespace BlackstonePartI
 
                 if (objectiveCounter > 0)
                 {
-                    if (objectiveCounter != flagCount)
+                    if (objectiveCounter != 30)
                         objectiveCounter++;
 
                     if (objectiveCounter == 60) objectiveCounter = 0;
 
 
-                    if (objectiveCounter > 0 && objectiveCounter <= flagCount)
+                    if (objectiveCounter > 0 && objectiveCounter <= 30)
                     {
                         if (Input.stateBack() || Input.stateB())
                         {
@@ -468,12 +468,12 @@ namespace BlackstonePartI
 
                 if (optionsMenuCounter > 0)
                 {
-                    if (optionsMenuCounter != flagCount) optionsMenuCounter++;
+                    if (optionsMenuCounter != 30) optionsMenuCounter++;
 
                     if (optionsMenuCounter == 60) optionsMenuCounter = 0;
 
 
-                    if (optionsMenuCounter > 0 && optionsMenuCounter <= flagCount)
+                    if (optionsMenuCounter > 0 && optionsMenuCounter <= 30)
                     {
                         // Change selection
                         if (Input.movingDown())
@@ -560,12 +560,12 @@ namespace BlackstonePartI
 
                 if (controlsCounter > 0)
                 {
-                    if (controlsCounter != flagCount) controlsCounter++;
+                    if (controlsCounter != 30) controlsCounter++;
 
                     if (controlsCounter == 60) controlsCounter = 0;
 
 
-                    if (controlsCounter > 0 && controlsCounter <= flagCount)
+                    if (controlsCounter > 0 && controlsCounter <= 30)
                     {
                         if (Input.stateBack() || Input.stateB())
                         {
@@ -588,19 +588,19 @@ namespace BlackstonePartI
                 if (instructionsCounter != -1 && !SubtitlesAndSpeech.subtitlesShown() && cameraZoomToCounter == -1 && skipSequence == 0 && !doNotUpdateKateOrCamera)
                 {
                     // Hints count only on frames with no menu, subtitle, camera move or skip. The
-                    // first hint appears when the counter reaches flagCount.
-                    if (instructionsCounter < flagCount)
+                    // first hint appears when the counter reaches 30.
+                    if (instructionsCounter < 30)
                         instructionsCounter++;
-                    else if (instructionsCounter == flagCount)
+                    else if (instructionsCounter == 30)
                     {
                         Message.setMessage("Walking/Running", "Press the left stick {ls} to move Kate around. Hold the right trigger " +
                             "{rt} at the same time to make her run.", "OK", "", 0, true, true);
 
 
-                        // One past flagCount, the counter then advances only while Kate is moving
+                        // One past 30, the counter then advances only while Kate is moving
                         // (see the movement block), so the pause hint waits until she has walked
                         // for a while.
-                        instructionsCounter = flagCount + 1;
+                        instructionsCounter = 31;
 
 
                         // Kate is stopped so she does not keep walking under the hint message.
@@ -673,14 +673,14 @@ namespace BlackstonePartI
 
 
 
-                // A scene change lasts 60 frames. The new scene is loaded at flagCount, and every
+                // A scene change lasts 60 frames. The new scene is loaded at 30, and every
                 // frame returns so nothing else runs meanwhile.
                 if (sceneChangeCounter > 0)
                 {
                     sceneChangeCounter++;
 
 
-                    if (sceneChangeCounter == flagCount) resetScene(nextScene);
+                    if (sceneChangeCounter == 30) resetScene(nextScene);
                     else if (sceneChangeCounter == 60) sceneChangeCounter = 0;
 
 
@@ -701,24 +701,24 @@ namespace BlackstonePartI
                     }
                     else
                     {
-                        if (puzzleCounter != flagCount) puzzleCounter++;
+                        if (puzzleCounter != 30) puzzleCounter++;
 
 
-                        if (puzzleCounter <= flagCount)
+                        if (puzzleCounter <= 30)
                         {
                             // In scenes 0 to 2, 4 and 5, the background loop fades between 1.0 and
                             // 0.1 of its volume as the puzzle opens and closes, using 0.9 plus
                             // 0.1.
                             if (saveGame.scene <= 2 || saveGame.scene == 4 || saveGame.scene == 5)
-                                summerSoundEffectInstance.Volume = UsefulStuff.transition(flagCount, 0, puzzleCounter, false, false, 0.9f) + 0.1f;
+                                summerSoundEffectInstance.Volume = UsefulStuff.transition(30, 0, puzzleCounter, false, false, 0.9f) + 0.1f;
 
 
                             updatePuzzle();
                         }
-                        else if (puzzleCounter > flagCount)
+                        else if (puzzleCounter > 30)
                         {
                             if (saveGame.scene <= 2 || saveGame.scene == 4 || saveGame.scene == 5)
-                                summerSoundEffectInstance.Volume = UsefulStuff.transition(flagCount, 60, puzzleCounter, false, false, 0.9f) + 0.1f;
+                                summerSoundEffectInstance.Volume = UsefulStuff.transition(30, 60, puzzleCounter, false, false, 0.9f) + 0.1f;
                         }
 
 
@@ -737,7 +737,7 @@ namespace BlackstonePartI
 
 
                 // Update the sceneAreaChangeCounter which changes the message displayed to the player.
-                if (sceneAreaChangeCounter != 0 && sceneAreaChangeCounter < flagCount)
+                if (sceneAreaChangeCounter != 0 && sceneAreaChangeCounter < 30)
                     sceneAreaChangeCounter++;
 
 
@@ -777,13 +777,13 @@ namespace BlackstonePartI
 
 
                     // Perform the action(s) (e.g. start firing animation of fireplace, move character into new position etc.).
-                    if (cameraZoomToCounter <= flagCount)
+                    if (cameraZoomToCounter <= 30)
                         performActionFirstHalfOfTransitionIn();
-                    // Actions are split around flagCount, the midpoint of the move in, and frame
+                    // Actions are split around 30, the midpoint of the move in, and frame
                     // 59, the last frame before the hold.
-                    if (cameraZoomToCounter == flagCount)
+                    if (cameraZoomToCounter == 30)
                         performActionHalfWayThroughTransitionIn();
-                    if (cameraZoomToCounter >= flagCount && cameraZoomToCounter < 60)
+                    if (cameraZoomToCounter >= 30 && cameraZoomToCounter < 60)
                         performActionSecondHalfOfTransitionIn();
                     if (cameraZoomToCounter == 59)
                         performActionEndTransitionIn();
@@ -812,14 +812,14 @@ namespace BlackstonePartI
                         // Reset Kate to standing position and return the camera to its original position.
                         lastHumanAngle = kateHuman.getYaw();
                         // The first pass through an area sets examined. The next full pass clears
-                        // the area and sets sceneAreaChangeCounter to flagCount.
+                        // the area and sets sceneAreaChangeCounter to 30.
                         cameraZoomToCounter = -1;
 
                         if (examined)
                         {
                             sceneArea = -1;
                             previousSceneArea = -1;
-                            sceneAreaChangeCounter = flagCount;
+                            sceneAreaChangeCounter = 30;
                         }
                         else
                             examined = true;
@@ -916,8 +916,8 @@ namespace BlackstonePartI
 
 
                     // The hint counter advances only while Kate moves, so the pause hint comes
-                    // after 180 minus flagCount frames of movement.
-                    if (instructionsCounter > flagCount && instructionsCounter < 180)
+                    // after 150 frames of movement.
+                    if (instructionsCounter > 30 && instructionsCounter < 180)
                         instructionsCounter++;
                 }
                 else if (onSteps == 0 && animatingHuman > 0)
@@ -932,7 +932,7 @@ namespace BlackstonePartI
                 {
                     // Start walking up or down steps
 
-                    animatingHuman = flagMountainRoom1SaidInitialLine;
+                    animatingHuman = 25;
                     running = false;
 
 
@@ -956,7 +956,7 @@ namespace BlackstonePartI
                 }
                 else if (onSteps == 2)
                     kateHuman.startAnimation((stepsGoingUp ? kateAnimationStartWalkUpSteps : kateAnimationStartWalkDownSteps));
-                else if ((onSteps - flagSamVillageLeverPuzzleDoorOpen) % 68 == 0)
+                else if ((onSteps - 22) % 68 == 0)
                     kateHuman.startAnimation((stepsGoingUp ? kateAnimationWalkUpSteps : kateAnimationWalkDownSteps));
 
 
@@ -972,14 +972,14 @@ namespace BlackstonePartI
                     // Within each 68-frame step loop, frames 17 to 33 and 51 onwards move 2.333
                     // times the base distance. The other frames move the base distance, only when
                     // going up or once past the starting frames.
-                    if (((onSteps - flagSamVillageLeverPuzzleDoorOpen) % 68 >= 17 && (onSteps - flagSamVillageLeverPuzzleDoorOpen) %
-                            68 < 34) || (onSteps - flagSamVillageLeverPuzzleDoorOpen) % 68 >= 51)
+                    if (((onSteps - 22) % 68 >= 17 && (onSteps - 22) %
+                            68 < 34) || (onSteps - 22) % 68 >= 51)
                         moveCharacterForward(kateHuman, moveAmount * 2.333333333333333f, true);
-                    else if (stepsGoingUp || onSteps > flagSamVillageLeverPuzzleDoorOpen)
+                    else if (stepsGoingUp || onSteps > 22)
                         moveCharacterForward(kateHuman, moveAmount, true);
 
 
-                    if ((onSteps - flagSamVillageLeverPuzzleDoorOpen) % 68 == 20 || (onSteps - flagSamVillageLeverPuzzleDoorOpen) % 68 == 54)
+                    if ((onSteps - 22) % 68 == 20 || (onSteps - 22) % 68 == 54)
                         playStepSoundEffect();
 
 

@@ -53,15 +53,15 @@ namespace BlackstonePartI
                     {
                         #region World fading with scene changes and camera zooms
 
-                        // A scene change fades to black over the first flagCount frames, then back
+                        // A scene change fades to black over the first 30 frames, then back
                         // in up to frame 60.
-                        if (sceneChangeCounter > 0 && sceneChangeCounter <= flagCount)
+                        if (sceneChangeCounter > 0 && sceneChangeCounter <= 30)
                         {
-                            UsefulStuff.fadeScreen(0, flagCount, sceneChangeCounter, true);
+                            UsefulStuff.fadeScreen(0, 30, sceneChangeCounter, true);
                         }
-                        else if (sceneChangeCounter > flagCount && sceneChangeCounter <= 60)
+                        else if (sceneChangeCounter > 30 && sceneChangeCounter <= 60)
                         {
-                            UsefulStuff.fadeScreen(flagCount, 60, sceneChangeCounter, false);
+                            UsefulStuff.fadeScreen(30, 60, sceneChangeCounter, false);
                         }
                         else if (cameraZoomToCounter != -1 && sceneArea > -1 && sceneArea != 99)
                         {
@@ -71,13 +71,13 @@ namespace BlackstonePartI
                             if ((!examined && !sceneAreaTransitionCameraMoveBeforeExamination[(int)saveGame.scene][sceneArea]) ||
                                 (examined && !sceneAreaTransitionCameraMoveAfterExamination[(int)saveGame.scene][sceneArea]))
                             {
-                                if (cameraZoomToCounter > 0 && cameraZoomToCounter <= flagCount)
+                                if (cameraZoomToCounter > 0 && cameraZoomToCounter <= 30)
                                 {
-                                    UsefulStuff.fadeScreen(0, flagCount, cameraZoomToCounter, true);
+                                    UsefulStuff.fadeScreen(0, 30, cameraZoomToCounter, true);
                                 }
-                                else if (cameraZoomToCounter > flagCount && cameraZoomToCounter < 60)
+                                else if (cameraZoomToCounter > 30 && cameraZoomToCounter < 60)
                                 {
-                                    UsefulStuff.fadeScreen(flagCount, 60, cameraZoomToCounter, false);
+                                    UsefulStuff.fadeScreen(30, 60, cameraZoomToCounter, false);
                                 }
                                 else if (cameraZoomToCounter > 60 && cameraZoomToCounter <= 90)
                                 {
@@ -123,8 +123,8 @@ namespace BlackstonePartI
                         else if (saveGame.scene == 8 && saveGame.inventory[12])
                         {
                             // In scene 8, once inventory item 12 is held, the screen is held black
-                            // except in area 1 after the zoom has passed flagCount.
-                            if (sceneArea != 1 || cameraZoomToCounter < flagCount)
+                            // except in area 1 after the zoom has passed 30.
+                            if (sceneArea != 1 || cameraZoomToCounter < 30)
                             {
                                 Game1.spriteBatch.Draw(Game1.whiteScreen, Vector2.Zero, Color.Black);
                             }
@@ -194,7 +194,7 @@ namespace BlackstonePartI
 
                         int displayButtonY = 618;
 
-                        if (sceneArea >= 0 || (sceneAreaChangeCounter > 0 && sceneAreaChangeCounter < flagCount))
+                        if (sceneArea >= 0 || (sceneAreaChangeCounter > 0 && sceneAreaChangeCounter < 30))
                         {
                             // During an area change the prompt keeps the previous area's text
                             // while it fades, instead of jumping to the new area.
@@ -206,11 +206,11 @@ namespace BlackstonePartI
                             {
                                 float alpha;
                                 // Bounds are negated so the prompt fades out as the zoom or area
-                                // counter rises toward flagCount.
+                                // counter rises toward 30.
                                 if (cameraZoomToCounter > 0)
-                                    alpha = UsefulStuff.transition(-flagCount, 0, -cameraZoomToCounter, false);
+                                    alpha = UsefulStuff.transition(-30, 0, -cameraZoomToCounter, false);
                                 else
-                                    alpha = UsefulStuff.transition(-flagCount, 0, -Math.Abs(sceneAreaChangeCounter), false);
+                                    alpha = UsefulStuff.transition(-30, 0, -Math.Abs(sceneAreaChangeCounter), false);
 
                                 if (inventoryCounter > 0 && inventoryCounter < 60)
                                 {
@@ -526,9 +526,9 @@ namespace BlackstonePartI
                             for (int i = 0; i < 4; i++)
                             {
                                 // Each of the four lights fades in and out 60 frames after the
-                                // previous one. Each fade lasts two flagCount spans, starting at i
-                                // * 60 + flagCount.
-                                float alpha = UsefulStuff.doubleTransition(i * 60 + flagCount, i * 60 + (flagCount * 3), kateHuman.animationLoopCounter, true);
+                                // previous one. Each fade lasts 60 frames, starting at i
+                                // * 60 + 30.
+                                float alpha = UsefulStuff.doubleTransition(i * 60 + 30, i * 60 + 90, kateHuman.animationLoopCounter, true);
 
                                 if (alpha > 0)
                                 {
@@ -577,9 +577,9 @@ namespace BlackstonePartI
 
                             if (skipSequence > 0)
                             {
-                                // When a skip begins, the hint fades out over flagCount frames
+                                // When a skip begins, the hint fades out over 30 frames
                                 // instead of following the zoom.
-                                alpha = UsefulStuff.transition(flagCount, 0, skipSequence, false);
+                                alpha = UsefulStuff.transition(30, 0, skipSequence, false);
                             }
                             else
                             {

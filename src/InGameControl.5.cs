@@ -32,9 +32,9 @@ namespace BlackstonePartI
 
             previousSceneArea = -1;
             sceneArea = -1;
-            // Counters set to flagCount seem to mark "not running", since the camera code treats
-            // counters at or above flagCount as a finished state.
-            sceneAreaChangeCounter = flagCount;
+            // Counters set to 30 seem to mark "not running", since the camera code treats
+            // counters at or above 30 as a finished state.
+            sceneAreaChangeCounter = 30;
             animatingHuman = 0;
             onSteps = 0;
             stepsIndex = -1;
@@ -46,7 +46,7 @@ namespace BlackstonePartI
             cameraTargetZoomTo = Vector3.Zero;
             Camera.activeCameras = 1;
             inventoryCounter = -1;
-            sceneChangeCounter = flagCount;
+            sceneChangeCounter = 30;
             objectiveCounter = 0;
             kateHuman.activate();
             kateHuman.pauseAnimation();
@@ -479,7 +479,7 @@ namespace BlackstonePartI
                     lookAtTarget = (lookAtTarget * (1f - transition)) + (cameraTargetZoomTo * transition);
                 }
                 else
-                    if (cameraZoomToCounter >= flagCount && cameraZoomToCounter < (60 + 30))
+                    if (cameraZoomToCounter >= 30 && cameraZoomToCounter < (60 + 30))
                     {
                         cameraPosition = cameraPositionZoomTo;
                         lookAtTarget = cameraTargetZoomTo;
@@ -548,9 +548,9 @@ namespace BlackstonePartI
                             human.turnRealTime(0, MathHelper.Pi * (((float)i) / 8f) * j, 0);
                         }
                         // The step is scaled from 0 up to full as animatingHuman rises towards
-                        // flagMountainRoom1SaidInitialLine, so walking eases in rather than
+                        // 25, so walking eases in rather than
                         // starting at full speed.
-                        float turnMultiplier = UsefulStuff.transition(0, flagMountainRoom1SaidInitialLine, animatingHuman, true, true);
+                        float turnMultiplier = UsefulStuff.transition(0, 25, animatingHuman, true, true);
                         human.moveRealTime(0, 0, (turnMultiplier * moveForward));
                         // collisionTriangle is set to -1 above, so after a failed frame
                         // previousCollisionTriangle can be -1; clamping to 0 keeps the modulo
@@ -619,7 +619,7 @@ namespace BlackstonePartI
                         }
                         // Step back by the same amount before the next trial, so each direction is
                         // tried from the original position and steps never add up.
-                        human.moveRealTime(0, 0, UsefulStuff.transition(0, flagMountainRoom1SaidInitialLine, animatingHuman, true, true, -moveForward));
+                        human.moveRealTime(0, 0, UsefulStuff.transition(0, 25, animatingHuman, true, true, -moveForward));
                         if (i > 0)
                         {
                             human.turnRealTime(0, MathHelper.Pi * (((float)i) / 8f) * -j, 0);

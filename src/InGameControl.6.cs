@@ -137,7 +137,7 @@ namespace BlackstonePartI
 
         /// <summary>
         /// Called while cameraZoomToCounter counts through the first half of the zoom. The volume
-        /// follows that counter from 1 down to 0 over flagCount steps.
+        /// follows that counter from 1 down to 0 over 30 steps.
         /// </summary>
         private static void performActionFirstHalfOfTransitionIn()
         {
@@ -145,12 +145,12 @@ namespace BlackstonePartI
             if ((saveGame.scene == 3) && (sceneArea == 10))
             {
                 // fade sound effect instance as we zoom out
-                CutSequences.fireSoundEffectInstance.Volume = UsefulStuff.transition(flagCount, 0, cameraZoomToCounter, false, false, 1.0f);
+                CutSequences.fireSoundEffectInstance.Volume = UsefulStuff.transition(30, 0, cameraZoomToCounter, false, false, 1.0f);
             }
             else if ((saveGame.scene == 5) && (sceneArea == 2))
             {
                 // fade sound effect instance as we zoom out
-                summerSoundEffectInstance.Volume = UsefulStuff.transition(flagCount, 0, cameraZoomToCounter, false, false, 1.0f);
+                summerSoundEffectInstance.Volume = UsefulStuff.transition(30, 0, cameraZoomToCounter, false, false, 1.0f);
             }
         }
 
@@ -459,7 +459,7 @@ namespace BlackstonePartI
                 {
                     // The speech index here comes from a flag constant, as in several areas below.
                     if (!examined)
-                        SubtitlesAndSpeech.startSpeech(flagMountainside1SaidFirstLine);
+                        SubtitlesAndSpeech.startSpeech(23);
                     else
                     {
                         // try to unlock the door with the rucksack key (for some reason this door is treated differently to other closed doors)
@@ -485,13 +485,13 @@ namespace BlackstonePartI
                 else if (sceneArea == 5)
                 {
                     // get house rucksack
-                    SubtitlesAndSpeech.startSpeech(21);
+                    SubtitlesAndSpeech.startSpeech(23);
                     kateHuman.startAnimation(kateAnimationPayForRucksack, false, false);
                 }
                 else if (sceneArea == 6)
                 {
                     kateHuman.startAnimation(kateAnimationLookInHouseVeryShort, false, false);
-                    SubtitlesAndSpeech.startSpeech(flagSamVillageLeverPuzzleDoorOpen);
+                    SubtitlesAndSpeech.startSpeech(22);
                 }
                 else if (sceneArea == 7)
                 {
@@ -501,17 +501,17 @@ namespace BlackstonePartI
                 else if (sceneArea == 8)
                 {
                     kateHuman.startAnimation(kateAnimationLookInHouseShort, false, false);
-                    SubtitlesAndSpeech.startSpeech(flagMountainside1MetServant);
+                    SubtitlesAndSpeech.startSpeech(24);
                 }
                 else if (sceneArea == 9)
                 {
                     kateHuman.startAnimation(kateAnimationLookInHouseShort, false, false);
-                    SubtitlesAndSpeech.startSpeech(flagMountainRoom1SaidInitialLine);
+                    SubtitlesAndSpeech.startSpeech(25);
                 }
                 else if (sceneArea == 10)
                 {
                     kateHuman.startAnimation(kateAnimationLookInHouseVeryShort, false, false);
-                    SubtitlesAndSpeech.startSpeech(flagSamVillageLeverPuzzleDoorOpen);
+                    SubtitlesAndSpeech.startSpeech(22);
                 }
             }
             else if (saveGame.scene == 2)
@@ -533,7 +533,7 @@ namespace BlackstonePartI
                 else if (sceneArea == 1)
                 {
                     if (!examined)
-                        SubtitlesAndSpeech.startSpeech(flagMountainRoom2SaidInitialLine);
+                        SubtitlesAndSpeech.startSpeech(26);
                     else
                     {
                         if (!saveGame.inventory[1])
@@ -561,13 +561,13 @@ namespace BlackstonePartI
                 else if (sceneArea == 3)
                 {
                     // mountain lough (dungeon door unlocked after putting out fire)
-                    SubtitlesAndSpeech.startSpeech(flagDungeonDoorUnlocked);
+                    SubtitlesAndSpeech.startSpeech(28);
                     kateHuman.startAnimation(kateAnimationWhereWouldIGo, false, false);
                 }
                 else if (sceneArea == 4)
                 {
                     // mountain lough (game complete)
-                    SubtitlesAndSpeech.startSpeech(flagGameComplete);
+                    SubtitlesAndSpeech.startSpeech(29);
                     kateHuman.startAnimation(kateAnimationSureThereAreStillSomeThings, false, false);
                 }
                 else if (sceneArea == 5)

@@ -55,14 +55,14 @@ namespace BlackstonePartI
             {
                 case 0://(Mountain Peak)
                     // puzzleCounter2 is the frame counter for the flip animation. A value of 0 or
-                    // flagCount means the flip is idle, and any other value means a flip is in
+                    // 30 means the flip is idle, and any other value means a flip is in
                     // progress.
-                    if (puzzleCounter2 != 0 && puzzleCounter2 != flagCount)
+                    if (puzzleCounter2 != 0 && puzzleCounter2 != 30)
                     {
                         puzzleCounter2++;
-                        // The swap happens once per flip. If flagCount is 60 or more, 60 is
-                        // reached first, so the swap happens at frame 60.
-                        if (puzzleCounter2 == flagCount || puzzleCounter2 == 60)
+                        // Each flip lasts 30 frames and swaps at its end: at 30, where the
+                        // counter rests, or at 60, where it goes back to 0.
+                        if (puzzleCounter2 == 30 || puzzleCounter2 == 60)
                         {
                             //Switch the positions of the pieces 2, 3 and 4.
                             for (int i = 2; i <= 4; i++)
@@ -107,10 +107,9 @@ namespace BlackstonePartI
                     if (puzzleCounter3 > 0)
                     {
                         puzzleCounter3++;
-                        // For the right move, the rotation frame is
-                        // flagMountainRoom2SaidInitialLine, not a fixed number. This same value
-                        // also ends the animation further down.
-                        if (puzzleCounter3 == flagMountainRoom2SaidInitialLine)
+                        // For the right move, the array is rotated at frame 26, the same
+                        // frame that ends the animation further down.
+                        if (puzzleCounter3 == 26)
                         {
                             //Cycle the piece positions leftwards.
                             int temp = puzzle0BallPositions[puzzle0BallPositions.Length - 1];
@@ -146,9 +145,8 @@ namespace BlackstonePartI
                             }
                         }
                         // The left animation counts down, so it also stops when its absolute value
-                        // reaches this threshold. The -26 rotation only happens if the threshold
-                        // is larger than 26.
-                        if (Math.Abs(puzzleCounter3) == flagMountainRoom2SaidInitialLine)
+                        // reaches 26, just after its rotation at -26.
+                        if (Math.Abs(puzzleCounter3) == 26)
                         {
                             puzzleCounter3 = 0;
                         }
@@ -156,23 +154,23 @@ namespace BlackstonePartI
 
                     // A move or flip can only start when no flip and no shift is running, so the
                     // animations never overlap.
-                    if (Input.movingLeft() && (puzzleCounter2 == 0 || puzzleCounter2 == flagCount) && puzzleCounter3 == 0)
+                    if (Input.movingLeft() && (puzzleCounter2 == 0 || puzzleCounter2 == 30) && puzzleCounter3 == 0)
                     {
                         puzzleCounter3 = -1;
 							Audio.playSoundEffect(puzzle0SoundEffect2);
                     }
-                    if (Input.movingRight() && (puzzleCounter2 == 0 || puzzleCounter2 == flagCount) && puzzleCounter3 == 0)
+                    if (Input.movingRight() && (puzzleCounter2 == 0 || puzzleCounter2 == 30) && puzzleCounter3 == 0)
                     {
                         puzzleCounter3 = 1;
 							Audio.playSoundEffect(puzzle0SoundEffect2);
                     }
-                    if (Input.stateA() && (puzzleCounter2 == 0 || puzzleCounter2 == flagCount) && puzzleCounter3 == 0)
+                    if (Input.stateA() && (puzzleCounter2 == 0 || puzzleCounter2 == 30) && puzzleCounter3 == 0)
                     {
                         puzzleCounter2++;
 							Audio.playSoundEffect(puzzle0SoundEffect1);
                     }
                     //Check if solved.
-                    if ((puzzleCounter2 == 0 || puzzleCounter2 == flagCount) && puzzleCounter3 == 0)
+                    if ((puzzleCounter2 == 0 || puzzleCounter2 == 30) && puzzleCounter3 == 0)
                     {
                         bool solved = true;
                         for (int i = 0; i < puzzle0BallPositions.Length; i++)
@@ -605,18 +603,18 @@ namespace BlackstonePartI
 			            float transition = UsefulStuff.transition(15, 0, puzzleCounter3, false, true, 0.26f);
 			            GameModelManager.models[leverModels[puzzleCounter2]].rotate(transition * rotationXMultiplier, 0, transition * rotationYMultiplier - 0.26f);
 		            }
-		            else if (puzzleCounter3 >= 15 && puzzleCounter3 < flagCount)
+		            else if (puzzleCounter3 >= 15 && puzzleCounter3 < 30)
 		            {
-			            float transition = UsefulStuff.transition(15, flagCount, puzzleCounter3, false, true, 0.26f);
+			            float transition = UsefulStuff.transition(15, 30, puzzleCounter3, false, true, 0.26f);
 			            GameModelManager.models[leverModels[puzzleCounter2]].rotate(transition * rotationXMultiplier, 0, transition * rotationYMultiplier - 0.26f);
 		            }
 		            if (puzzleCounter3 > 0)
 		            {
 			            puzzleCounter3++;
 		            }
-		            // The animation stops one frame after flagCount, so the return animation
+		            // The animation stops one frame after 30, so the return animation
 		            // finishes before the lever can be used again.
-		            if (puzzleCounter3 == flagCount + 1)
+		            if (puzzleCounter3 == 31)
 		            {
 			            puzzleCounter3 = 0;
 		            }
@@ -707,12 +705,12 @@ namespace BlackstonePartI
                     {
                         // A positive puzzleCounter3 means the switch was on and is turning off,
                         // and a negative value means the opposite. The tilt runs between ±0.15.
-                        float transition = UsefulStuff.transition(0, flagCount, Math.Abs(puzzleCounter3), true, true, 0.15f * 2);
+                        float transition = UsefulStuff.transition(0, 30, Math.Abs(puzzleCounter3), true, true, 0.15f * 2);
                         // The on-screen order of the levers is the reverse of the array order, so
                         // index 5 - puzzleCounter2 is used.
                         GameModelManager.models[leverModels[5 - puzzleCounter2]].rotate(puzzleCounter3 > 0 ? 0.15f - transition : transition - 0.15f, 0, 0);
                         puzzleCounter3 += Math.Sign(puzzleCounter3);
-                        if (Math.Abs(puzzleCounter3) == flagCount)
+                        if (Math.Abs(puzzleCounter3) == 30)
                         {
                             // The bit flips only once the animation ends. After that the console
                             // display is rebuilt from the new state.
@@ -774,8 +772,8 @@ namespace BlackstonePartI
                     else//If there is an animation, we increment it.
                     {
 
-                        float linearTransition = UsefulStuff.transition(0, flagCount, Math.Abs(puzzleCounter3), true, true, 1);
-                        float transition = UsefulStuff.doubleTransition(0, flagCount, Math.Abs(puzzleCounter3), true, 0.35f);
+                        float linearTransition = UsefulStuff.transition(0, 30, Math.Abs(puzzleCounter3), true, true, 1);
+                        float transition = UsefulStuff.doubleTransition(0, 30, Math.Abs(puzzleCounter3), true, 0.35f);
                         // While fewer than 4 room-1 puzzles are solved, every dial turns. After
                         // that, only the two neighbours of the selected dial turn, and the bounds
                         // check drops neighbours that fall outside 0 to 5.
@@ -804,7 +802,7 @@ namespace BlackstonePartI
                             }
                         }
                         puzzleCounter3++;
-                        if (Math.Abs(puzzleCounter3) == flagCount)
+                        if (Math.Abs(puzzleCounter3) == 30)
                         {
                             for (int i = saveGame.mountainRoom1PuzzlesSolved < 4 ? 0 : puzzleCounter2 - 1; i < (saveGame.mountainRoom1PuzzlesSolved < 4 ? 6 : puzzleCounter2 + 2); i++)
                             {

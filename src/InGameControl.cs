@@ -32,7 +32,7 @@ public partial class InGameControl : Microsoft.Xna.Framework.DrawableGameCompone
 		// The angles are given in radians: π is a half turn and -π/2 a quarter turn the other way.
 		steps[0].Add(new Steps(34,35,(float)Math.PI));
 		steps[0].Add(new Steps(38,39,-(float)Math.PI/ 2f));
-		steps[1].Add(new Steps(21,flagSamVillageLeverPuzzleDoorOpen,-(float)Math.PI/ 2f));
+		steps[1].Add(new Steps(21,22,-(float)Math.PI/ 2f));
 
 		// loadProgress only ever rises through this constructor, from 0.0007 to 0.3847, so the
 		// loading display never moves backwards. Any new step must use a value between its
@@ -454,16 +454,16 @@ public partial class InGameControl : Microsoft.Xna.Framework.DrawableGameCompone
 		// (165 - 11 + 17), within that length.
 		kateAnimationLookAtBracelet = kateHuman.createAnimation(193,0.4f,0);
 		kateHuman.addAnimationBoneMovement(kateAnimationLookAtBracelet,7,0.25f,0.0007265955f,0,0,80,true,true);
-		kateHuman.addAnimationBoneMovement(kateAnimationLookAtBracelet,10,0.06999999f,0,0,flagMountainside1MetServant,78,true,true);
-		kateHuman.addAnimationBoneMovement(kateAnimationLookAtBracelet,11,0.12f,0,0,flagMountainside1SaidFirstLine,84,true,true);
+		kateHuman.addAnimationBoneMovement(kateAnimationLookAtBracelet,10,0.06999999f,0,0,24,78,true,true);
+		kateHuman.addAnimationBoneMovement(kateAnimationLookAtBracelet,11,0.12f,0,0,23,84,true,true);
 		kateHuman.addAnimationBoneMovement(kateAnimationLookAtBracelet,21,0.11f,0,0,20,84,true,true);
-		kateHuman.addAnimationBoneMovement(kateAnimationLookAtBracelet,(byte)flagMountainRoom2PuzzleSolved,0.14f,0,0,flagMountainside1MetServant,83,true,true);
+		kateHuman.addAnimationBoneMovement(kateAnimationLookAtBracelet,27,0.14f,0,0,24,83,true,true);
 		kateHuman.addAnimationBoneMovement(kateAnimationLookAtBracelet,33,0.0005424321f,0,0,20,82,true,true);
 		kateHuman.addAnimationBoneMovement(kateAnimationLookAtBracelet,34,0.0005424023f,0,0,11,76,true,true);
-		kateHuman.addAnimationBoneMovement(kateAnimationLookAtBracelet,35,-0.5199998f,0,0,flagMountainRoom1SaidInitialLine,73,true,true);
+		kateHuman.addAnimationBoneMovement(kateAnimationLookAtBracelet,35,-0.5199998f,0,0,25,73,true,true);
 		kateHuman.addAnimationBoneMovement(kateAnimationLookAtBracelet,37,-0.8499995f,-0.24f,0,34,80,true,true);
-		kateHuman.addAnimationBoneMovement(kateAnimationLookAtBracelet,41,-0.3599999f,0.22f,0,flagMountainside1SaidFirstLine,81,true,true);
-		kateHuman.addAnimationBoneMovement(kateAnimationLookAtBracelet,43,-0.6399997f,0.1f,0.06999998f,flagCount,85,true,true);
+		kateHuman.addAnimationBoneMovement(kateAnimationLookAtBracelet,41,-0.3599999f,0.22f,0,23,81,true,true);
+		kateHuman.addAnimationBoneMovement(kateAnimationLookAtBracelet,43,-0.6399997f,0.1f,0.06999998f,30,85,true,true);
 		kateHuman.addAnimationBoneMovement(kateAnimationLookAtBracelet,108,-0.29f,0,0,0,80,true,true);
 		kateHuman.addAnimationBoneMovement(kateAnimationLookAtBracelet,109,0.8599995f,0,0,0,80,true,true);
 		kateHuman.addAnimationBoneMovement(kateAnimationLookAtBracelet,114,-0.28f,0,0,0,80,true,true);
@@ -478,7 +478,7 @@ public partial class InGameControl : Microsoft.Xna.Framework.DrawableGameCompone
 		int audioShift = 11;
 		kateHuman.addAnimationPhoneticSound(kateAnimationLookAtBracelet,Human.PhoneticSounds.AI,11 - audioShift,6,0.5f);
 		kateHuman.addAnimationPhoneticSound(kateAnimationLookAtBracelet,Human.PhoneticSounds.CDGKNRSThYZ,15 - audioShift,11,0.5f);
-		kateHuman.addAnimationPhoneticSound(kateAnimationLookAtBracelet,Human.PhoneticSounds.MBP,flagMountainRoom2PuzzleSolved - audioShift,9,0.5f);
+		kateHuman.addAnimationPhoneticSound(kateAnimationLookAtBracelet,Human.PhoneticSounds.MBP,27 - audioShift,9,0.5f);
 		kateHuman.addAnimationPhoneticSound(kateAnimationLookAtBracelet,Human.PhoneticSounds.AI,36 - audioShift,7,0.5f);
 		kateHuman.addAnimationPhoneticSound(kateAnimationLookAtBracelet,Human.PhoneticSounds.CDGKNRSThYZ,42 - audioShift,7,0.5f);
 		kateHuman.addAnimationPhoneticSound(kateAnimationLookAtBracelet,Human.PhoneticSounds.L,48 - audioShift,12,0.5f);
@@ -500,7 +500,7 @@ public partial class InGameControl : Microsoft.Xna.Framework.DrawableGameCompone
 		// which passes 0 for the last.
 		kateAnimationNeedCarry1 = kateHuman.createAnimation(95,0.4f,0.8f);
 		kateHuman.addAnimationBoneMovement(kateAnimationNeedCarry1,21,0,0.11f,0,6,45,true,true);
-		kateHuman.addAnimationBoneMovement(kateAnimationNeedCarry1,(byte)flagMountainRoom2PuzzleSolved,0,-0.06f,0,6,42,true,true);
+		kateHuman.addAnimationBoneMovement(kateAnimationNeedCarry1,27,0,-0.06f,0,6,42,true,true);
 		kateHuman.addAnimationBoneMovement(kateAnimationNeedCarry1,37,-0.25f,0,0,3,45,true,true);
 		kateHuman.addAnimationBoneMovement(kateAnimationNeedCarry1,38,0,0.27f,-0.08f,2,42,true,true);
 		kateHuman.addAnimationBoneMovement(kateAnimationNeedCarry1,43,-0.22f,0.02f,0,3,45,true,true);
@@ -510,7 +510,7 @@ public partial class InGameControl : Microsoft.Xna.Framework.DrawableGameCompone
 		// to where it started. Changing one side without the other leaves the bone offset at the
 		// end.
 		kateHuman.addAnimationBoneMovement(kateAnimationNeedCarry1,21,0,-0.11f,0,46,91,true,true);
-		kateHuman.addAnimationBoneMovement(kateAnimationNeedCarry1,(byte)flagMountainRoom2PuzzleSolved,0,0.06f,0,48,85,true,true);
+		kateHuman.addAnimationBoneMovement(kateAnimationNeedCarry1,27,0,0.06f,0,48,85,true,true);
 		kateHuman.addAnimationBoneMovement(kateAnimationNeedCarry1,37,0.25f,0,0,50,88,true,true);
 		kateHuman.addAnimationBoneMovement(kateAnimationNeedCarry1,38,0,-0.27f,0.08f,51,91,true,true);
 		kateHuman.addAnimationBoneMovement(kateAnimationNeedCarry1,43,0.22f,-0.02f,0,50,88,true,true);
@@ -519,8 +519,8 @@ public partial class InGameControl : Microsoft.Xna.Framework.DrawableGameCompone
 		kateHuman.addAnimationBoneMovement(kateAnimationNeedCarry1,11,0,-0.13f,0,34,66,true,true);
 		kateHuman.addAnimationBoneMovement(kateAnimationNeedCarry1,11,0,0.05f,0,68,92,true,true);
 		kateHuman.addAnimationPhoneticSound(kateAnimationNeedCarry1,Human.PhoneticSounds.L,14 - audioShift,6,0.5f);
-		kateHuman.addAnimationPhoneticSound(kateAnimationNeedCarry1,Human.PhoneticSounds.E,flagSamVillageLeverPuzzleDoorOpen - audioShift,9,0.5f);
-		kateHuman.addAnimationPhoneticSound(kateAnimationNeedCarry1,Human.PhoneticSounds.CDGKNRSThYZ,flagCount - audioShift,6,0.5f);
+		kateHuman.addAnimationPhoneticSound(kateAnimationNeedCarry1,Human.PhoneticSounds.E,22 - audioShift,9,0.5f);
+		kateHuman.addAnimationPhoneticSound(kateAnimationNeedCarry1,Human.PhoneticSounds.CDGKNRSThYZ,30 - audioShift,6,0.5f);
 		kateHuman.addAnimationPhoneticSound(kateAnimationNeedCarry1,Human.PhoneticSounds.MBP,37 - audioShift,8,0.5f);
 		kateHuman.addAnimationPhoneticSound(kateAnimationNeedCarry1,Human.PhoneticSounds.CDGKNRSThYZ,42 - audioShift,6,0.5f);
 		kateHuman.addAnimationPhoneticSound(kateAnimationNeedCarry1,Human.PhoneticSounds.E,46 - audioShift,6,0.5f);
@@ -532,13 +532,13 @@ public partial class InGameControl : Microsoft.Xna.Framework.DrawableGameCompone
 		kateHuman.addAnimationPhoneticSound(kateAnimationNeedCarry1,Human.PhoneticSounds.AI,89 - audioShift,8,0.5f);
 		kateAnimationNeedCarry2 = kateHuman.createAnimation(105,0.4f,0.8f);
 		kateHuman.addAnimationBoneMovement(kateAnimationNeedCarry2,21,0,0.13f,0,6,49,true,true);
-		kateHuman.addAnimationBoneMovement(kateAnimationNeedCarry2,(byte)flagMountainRoom2PuzzleSolved,0,-0.07f,0,6,49,true,true);
+		kateHuman.addAnimationBoneMovement(kateAnimationNeedCarry2,27,0,-0.07f,0,6,49,true,true);
 		kateHuman.addAnimationBoneMovement(kateAnimationNeedCarry2,37,-0.23f,0,0,3,45,true,true);
 		kateHuman.addAnimationBoneMovement(kateAnimationNeedCarry2,38,0,0.27f,-0.08f,2,48,true,true);
 		kateHuman.addAnimationBoneMovement(kateAnimationNeedCarry2,43,-0.2f,0.02f,0,4,50,true,true);
 		kateHuman.addAnimationBoneMovement(kateAnimationNeedCarry2,44,0,-0.11f,0,2,46,true,true);
 		kateHuman.addAnimationBoneMovement(kateAnimationNeedCarry2,21,0,-0.13f,0,54,91,true,true);
-		kateHuman.addAnimationBoneMovement(kateAnimationNeedCarry2,(byte)flagMountainRoom2PuzzleSolved,0,0.07f,0,56,100,true,true);
+		kateHuman.addAnimationBoneMovement(kateAnimationNeedCarry2,27,0,0.07f,0,56,100,true,true);
 		kateHuman.addAnimationBoneMovement(kateAnimationNeedCarry2,37,0.23f,0,0,54,98,true,true);
 		kateHuman.addAnimationBoneMovement(kateAnimationNeedCarry2,38,0,-0.27f,0.08f,51,97,true,true);
 		kateHuman.addAnimationBoneMovement(kateAnimationNeedCarry2,43,0.2f,-0.02f,0,53,101,true,true);
@@ -547,8 +547,8 @@ public partial class InGameControl : Microsoft.Xna.Framework.DrawableGameCompone
 		kateHuman.addAnimationBoneMovement(kateAnimationNeedCarry2,11,0,-0.1f,0,35,69,true,true);
 		kateHuman.addAnimationBoneMovement(kateAnimationNeedCarry2,11,0,0.04f,0,72,102,true,true);
 		kateHuman.addAnimationPhoneticSound(kateAnimationNeedCarry2,Human.PhoneticSounds.AI,11 - audioShift,8,0.5f);
-		kateHuman.addAnimationPhoneticSound(kateAnimationNeedCarry2,Human.PhoneticSounds.E,flagMountainside1MetServant - audioShift,5,0.5f);
-		kateHuman.addAnimationPhoneticSound(kateAnimationNeedCarry2,Human.PhoneticSounds.L,flagCount - audioShift,5,0.5f);
+		kateHuman.addAnimationPhoneticSound(kateAnimationNeedCarry2,Human.PhoneticSounds.E,24 - audioShift,5,0.5f);
+		kateHuman.addAnimationPhoneticSound(kateAnimationNeedCarry2,Human.PhoneticSounds.L,30 - audioShift,5,0.5f);
 		kateHuman.addAnimationPhoneticSound(kateAnimationNeedCarry2,Human.PhoneticSounds.E,36 - audioShift,8,0.5f);
 		kateHuman.addAnimationPhoneticSound(kateAnimationNeedCarry2,Human.PhoneticSounds.O,45 - audioShift,3,0.45f);
 		kateHuman.addAnimationPhoneticSound(kateAnimationNeedCarry2,Human.PhoneticSounds.MBP,50 - audioShift,6,0.5f);
@@ -564,7 +564,7 @@ public partial class InGameControl : Microsoft.Xna.Framework.DrawableGameCompone
 		kateHuman.addAnimationBoneMovement(kateAnimationPickUpKey,10,0.12f,0,0,10,75,true,true);
 		kateHuman.addAnimationBoneMovement(kateAnimationPickUpKey,11,0.17f,0,0,9,74,true,true);
 		kateHuman.addAnimationBoneMovement(kateAnimationPickUpKey,21,-0.7999995f,0,0,4,70,true,true);
-		kateHuman.addAnimationBoneMovement(kateAnimationPickUpKey,(byte)flagMountainRoom2PuzzleSolved,-0.4899998f,0,0,3,66,true,true);
+		kateHuman.addAnimationBoneMovement(kateAnimationPickUpKey,27,-0.4899998f,0,0,3,66,true,true);
 		kateHuman.addAnimationBoneMovement(kateAnimationPickUpKey,34,-0.15f,0,0,0,71,true,true);
 		kateHuman.addAnimationBoneMovement(kateAnimationPickUpKey,35,-0.51f,0.02f,0,1,79,true,true);
 		kateHuman.addAnimationBoneMovement(kateAnimationPickUpKey,37,-0.5199998f,0,0,6,68,true,true);
@@ -600,7 +600,7 @@ public partial class InGameControl : Microsoft.Xna.Framework.DrawableGameCompone
 		kateHuman.addAnimationBoneMovement(kateAnimationPickUpKey,10,0.23f,0.38f,0,83,153,true,true);
 		kateHuman.addAnimationBoneMovement(kateAnimationPickUpKey,11,-0.03f,0.07f,0,88,156,true,true);
 		kateHuman.addAnimationBoneMovement(kateAnimationPickUpKey,21,0.7999995f,0,0.04199998f,89,150,true,true);
-		kateHuman.addAnimationBoneMovement(kateAnimationPickUpKey,(byte)flagMountainRoom2PuzzleSolved,0.4899998f,0,0,92,156,true,true);
+		kateHuman.addAnimationBoneMovement(kateAnimationPickUpKey,27,0.4899998f,0,0,92,156,true,true);
 		kateHuman.addAnimationBoneMovement(kateAnimationPickUpKey,34,0.15f,0,-0.01599897f,80,160,true,true);
 		kateHuman.addAnimationBoneMovement(kateAnimationPickUpKey,107,0.4999998f,0,0,80,150,true,true);
 		kateHuman.addAnimationBoneMovement(kateAnimationPickUpKey,108,0.5899997f,0,0,87,146,true,true);
@@ -615,7 +615,7 @@ public partial class InGameControl : Microsoft.Xna.Framework.DrawableGameCompone
 		// movements from start6 to end6 below only add small changes on top.
 		kateHuman.addAnimationInitialBoneMovement(kateAnimationPickUpMatches,10,0.08999999f,0.4099999f,0);
 		kateHuman.addAnimationInitialBoneMovement(kateAnimationPickUpMatches,11,0.06999999f,0.07999999f,0);
-		kateHuman.addAnimationInitialBoneMovement(kateAnimationPickUpMatches,flagMountainRoom2PuzzleSolved,0.18f,0,0);
+		kateHuman.addAnimationInitialBoneMovement(kateAnimationPickUpMatches,27,0.18f,0,0);
 		kateHuman.addAnimationInitialBoneMovement(kateAnimationPickUpMatches,34,0.28f,0,0);
 		kateHuman.addAnimationInitialBoneMovement(kateAnimationPickUpMatches,35,-2.039999f,0,0);
 		kateHuman.addAnimationInitialBoneMovement(kateAnimationPickUpMatches,37,-2.299998f,0,0);
@@ -643,7 +643,7 @@ public partial class InGameControl : Microsoft.Xna.Framework.DrawableGameCompone
 		kateHuman.addAnimationPhoneticSound(kateAnimationPickUpMatches,Human.PhoneticSounds.AI,audioShift + 6,4,0.5f);
 		kateHuman.addAnimationPhoneticSound(kateAnimationPickUpMatches,Human.PhoneticSounds.CDGKNRSThYZ,audioShift + 12,4,0.5f);
 		kateHuman.addAnimationPhoneticSound(kateAnimationPickUpMatches,Human.PhoneticSounds.O,audioShift + 19,5,0.5f);
-		kateHuman.addAnimationPhoneticSound(kateAnimationPickUpMatches,Human.PhoneticSounds.E,audioShift + flagCount,5,0.5f);
+		kateHuman.addAnimationPhoneticSound(kateAnimationPickUpMatches,Human.PhoneticSounds.E,audioShift + 30,5,0.5f);
 		kateHuman.addAnimationPhoneticSound(kateAnimationPickUpMatches,Human.PhoneticSounds.WQ,audioShift + 41,3,0.45f);
 		kateHuman.addAnimationPhoneticSound(kateAnimationPickUpMatches,Human.PhoneticSounds.L,audioShift + 46,4,0.5f);
 		kateHuman.addAnimationPhoneticSound(kateAnimationPickUpMatches,Human.PhoneticSounds.O,audioShift + 52,4,0.45f);
@@ -673,20 +673,20 @@ public partial class InGameControl : Microsoft.Xna.Framework.DrawableGameCompone
 		kateHuman.addAnimationBoneMovement(kateAnimationOpenDoor,41,-0.4199999f,0,0,0,40,true,true);
 		kateHuman.addAnimationBoneMovement(kateAnimationOpenDoor,43,-0.4599999f,0,0,0,40,true,true);
 		kateHuman.addAnimationBoneMovement(kateAnimationOpenDoor,44,-0.5099998f,-1.079999f,-0.05f,0,40,true,true);
-		kateHuman.addAnimationBoneMovement(kateAnimationOpenDoor,7,0,0.05999999f,0,flagCount,60,true,true);
-		kateHuman.addAnimationBoneMovement(kateAnimationOpenDoor,8,0,0.04f,0,flagCount,60,true,true);
-		kateHuman.addAnimationBoneMovement(kateAnimationOpenDoor,9,0,0.05999999f,0,flagCount,60,true,true);
-		kateHuman.addAnimationBoneMovement(kateAnimationOpenDoor,(byte)flagMountainRoom2PuzzleSolved,0,0.22f,0,flagCount,60,true,true);
-		kateHuman.addAnimationBoneMovement(kateAnimationOpenDoor,39,-0.15f,0,0,flagCount,60,true,true);
-		kateHuman.addAnimationBoneMovement(kateAnimationOpenDoor,40,-0.18f,-0.01f,0,flagCount,60,true,true);
-		kateHuman.addAnimationBoneMovement(kateAnimationOpenDoor,44,0.28f,0.4399999f,0,flagCount,60,true,true);
+		kateHuman.addAnimationBoneMovement(kateAnimationOpenDoor,7,0,0.05999999f,0,30,60,true,true);
+		kateHuman.addAnimationBoneMovement(kateAnimationOpenDoor,8,0,0.04f,0,30,60,true,true);
+		kateHuman.addAnimationBoneMovement(kateAnimationOpenDoor,9,0,0.05999999f,0,30,60,true,true);
+		kateHuman.addAnimationBoneMovement(kateAnimationOpenDoor,27,0,0.22f,0,30,60,true,true);
+		kateHuman.addAnimationBoneMovement(kateAnimationOpenDoor,39,-0.15f,0,0,30,60,true,true);
+		kateHuman.addAnimationBoneMovement(kateAnimationOpenDoor,40,-0.18f,-0.01f,0,30,60,true,true);
+		kateHuman.addAnimationBoneMovement(kateAnimationOpenDoor,44,0.28f,0.4399999f,0,30,60,true,true);
 		// The deltas from frames 60 to 90 undo those of the earlier windows on the same bones, for
 		// example bone 7 +0.06 then -0.06 and bone 34 +0.001466826 then the same negated, so the
 		// arm ends at rest.
 		kateHuman.addAnimationBoneMovement(kateAnimationOpenDoor,7,0,-0.05999999f,0,60,90,true,true);
 		kateHuman.addAnimationBoneMovement(kateAnimationOpenDoor,8,0,-0.04f,0,60,90,true,true);
 		kateHuman.addAnimationBoneMovement(kateAnimationOpenDoor,9,0,-0.05999999f,0,60,90,true,true);
-		kateHuman.addAnimationBoneMovement(kateAnimationOpenDoor,(byte)flagMountainRoom2PuzzleSolved,0,-0.22f,0,60,90,true,true);
+		kateHuman.addAnimationBoneMovement(kateAnimationOpenDoor,27,0,-0.22f,0,60,90,true,true);
 		kateHuman.addAnimationBoneMovement(kateAnimationOpenDoor,34,-0.001466826f,0,0,60,90,true,true);
 		kateHuman.addAnimationBoneMovement(kateAnimationOpenDoor,39,0.37f,0,0,60,90,true,true);
 		kateHuman.addAnimationBoneMovement(kateAnimationOpenDoor,40,0.39f,0.01f,0,60,90,true,true);
@@ -712,7 +712,7 @@ public partial class InGameControl : Microsoft.Xna.Framework.DrawableGameCompone
 		kateHuman.addAnimationBoneMovement(kateAnimationLookInHouse,7,0,-0.05f,0,start6,end6,true,true);
 		kateHuman.addAnimationBoneMovement(kateAnimationLookInHouse,10,0,-0.26f,0,start6,end6,true,true);
 		kateHuman.addAnimationBoneMovement(kateAnimationLookInHouse,11,0,-0.07999999f,0,start6,end6,true,true);
-		kateHuman.addAnimationBoneMovement(kateAnimationLookInHouse,(byte)flagMountainRoom2PuzzleSolved,-0.05999999f,0.06999999f,0,start6,end6,true,true);
+		kateHuman.addAnimationBoneMovement(kateAnimationLookInHouse,27,-0.05999999f,0.06999999f,0,start6,end6,true,true);
 		kateHuman.addAnimationBoneMovement(kateAnimationLookInHouse,40,0.03f,0,0,start6,end6,true,true);
 		kateHuman.addAnimationBoneMovement(kateAnimationLookInHouse,41,-0.17f,0,0,start6,end6,true,true);
 		kateHuman.addAnimationBoneMovement(kateAnimationLookInHouse,43,-0.14f,0,0,start6,end6,true,true);
@@ -721,7 +721,7 @@ public partial class InGameControl : Microsoft.Xna.Framework.DrawableGameCompone
 		kateHuman.addAnimationBoneMovement(kateAnimationLookInHouse,7,0,0.01f,0,start6,end6,true,true);
 		kateHuman.addAnimationBoneMovement(kateAnimationLookInHouse,10,0,0.04f,0,start6,end6,true,true);
 		kateHuman.addAnimationBoneMovement(kateAnimationLookInHouse,11,0,0.04f,0,start6,end6,true,true);
-		kateHuman.addAnimationBoneMovement(kateAnimationLookInHouse,(byte)flagMountainRoom2PuzzleSolved,0.05999999f,-0.06999999f,0,start6,end6,true,true);
+		kateHuman.addAnimationBoneMovement(kateAnimationLookInHouse,27,0.05999999f,-0.06999999f,0,start6,end6,true,true);
 		kateHuman.addAnimationBoneMovement(kateAnimationLookInHouse,33,0.02086427f,0,0,start6,end6,true,true);
 		kateHuman.addAnimationBoneMovement(kateAnimationLookInHouse,34,-0.02f,0,0,start6,end6,true,true);
 		kateHuman.addAnimationBoneMovement(kateAnimationLookInHouse,37,0.14f,0,0,start6,end6,true,true);
@@ -739,13 +739,13 @@ public partial class InGameControl : Microsoft.Xna.Framework.DrawableGameCompone
 		kateHuman.addAnimationBoneMovement(kateAnimationTryToOpenLockedDoor,41,-0.4199999f,0,0,0,40,true,true);
 		kateHuman.addAnimationBoneMovement(kateAnimationTryToOpenLockedDoor,43,-0.4599999f,0,0,0,40,true,true);
 		kateHuman.addAnimationBoneMovement(kateAnimationTryToOpenLockedDoor,44,-0.5099998f,-1.079999f,-0.05f,0,40,true,true);
-		kateHuman.addAnimationBoneMovement(kateAnimationTryToOpenLockedDoor,(byte)flagMountainRoom2PuzzleSolved,0,0.11f,0,40,70,true,true);
+		kateHuman.addAnimationBoneMovement(kateAnimationTryToOpenLockedDoor,27,0,0.11f,0,40,70,true,true);
 		kateHuman.addAnimationBoneMovement(kateAnimationTryToOpenLockedDoor,41,-0.18f,0,0,40,70,true,true);
 		kateHuman.addAnimationBoneMovement(kateAnimationTryToOpenLockedDoor,43,-0.14f,-0.08999999f,0,40,70,true,true);
 		kateHuman.addAnimationBoneMovement(kateAnimationTryToOpenLockedDoor,44,0,-0.3699999f,0,40,70,true,true);
 		kateHuman.addAnimationBoneMovement(kateAnimationTryToOpenLockedDoor,10,-0.11f,0.27f,0,70,110,true,true);
 		kateHuman.addAnimationBoneMovement(kateAnimationTryToOpenLockedDoor,11,-0.12f,0.33f,0,70,110,true,true);
-		kateHuman.addAnimationBoneMovement(kateAnimationTryToOpenLockedDoor,(byte)flagMountainRoom2PuzzleSolved,0,-0.11f,0,70,110,true,true);
+		kateHuman.addAnimationBoneMovement(kateAnimationTryToOpenLockedDoor,27,0,-0.11f,0,70,110,true,true);
 		kateHuman.addAnimationBoneMovement(kateAnimationTryToOpenLockedDoor,34,-0.001466826f,0,0,70,110,true,true);
 		kateHuman.addAnimationBoneMovement(kateAnimationTryToOpenLockedDoor,39,0.22f,0,0,70,110,true,true);
 		kateHuman.addAnimationBoneMovement(kateAnimationTryToOpenLockedDoor,40,0.21f,0,0,70,110,true,true);
@@ -765,7 +765,7 @@ public partial class InGameControl : Microsoft.Xna.Framework.DrawableGameCompone
 		kateHuman.addAnimationPhoneticSound(kateAnimationRoseHouse,Human.PhoneticSounds.CDGKNRSThYZ,audioShift + 13,2,0.5f);
 		kateHuman.addAnimationPhoneticSound(kateAnimationRoseHouse,Human.PhoneticSounds.AI,audioShift + 16,2,0.4f);
 		kateHuman.addAnimationPhoneticSound(kateAnimationRoseHouse,Human.PhoneticSounds.CDGKNRSThYZ,audioShift + 19,4,0.45f);
-		kateHuman.addAnimationPhoneticSound(kateAnimationRoseHouse,Human.PhoneticSounds.MBP,audioShift + flagMountainRoom2PuzzleSolved,3,0.45f);
+		kateHuman.addAnimationPhoneticSound(kateAnimationRoseHouse,Human.PhoneticSounds.MBP,audioShift + 27,3,0.45f);
 		kateHuman.addAnimationPhoneticSound(kateAnimationRoseHouse,Human.PhoneticSounds.AI,audioShift + 32,5,0.5f);
 		kateHuman.addAnimationPhoneticSound(kateAnimationRoseHouse,Human.PhoneticSounds.FV,audioShift + 42,3,0.45f);
 		kateHuman.addAnimationPhoneticSound(kateAnimationRoseHouse,Human.PhoneticSounds.E,audioShift + 48,5,0.5f);
@@ -798,7 +798,7 @@ public partial class InGameControl : Microsoft.Xna.Framework.DrawableGameCompone
 		kateHuman.addAnimationBoneMovement(kateAnimationRoseHouse,10,0,-0.08f,0,70,187,true,true);
 		kateHuman.addAnimationBoneMovement(kateAnimationRoseHouse,11,0.14f,-0.04f,0,56,199,true,true);
 		kateHuman.addAnimationBoneMovement(kateAnimationRoseHouse,12,0,-0.02f,0,90,177,true,true);
-		kateHuman.addAnimationBoneMovement(kateAnimationRoseHouse,(byte)flagMountainRoom2PuzzleSolved,-0.08f,0,0,100,180,true,true);
+		kateHuman.addAnimationBoneMovement(kateAnimationRoseHouse,27,-0.08f,0,0,100,180,true,true);
 		kateHuman.addAnimationBoneMovement(kateAnimationRoseHouse,3,0,0.3999997f,0,220,300,true,true);
 		kateHuman.addAnimationBoneMovement(kateAnimationRoseHouse,7,0,0.11f,0,190,300,true,true);
 		kateHuman.addAnimationBoneMovement(kateAnimationRoseHouse,8,0,0.15f,0,190,300,true,true);
@@ -806,7 +806,7 @@ public partial class InGameControl : Microsoft.Xna.Framework.DrawableGameCompone
 		kateHuman.addAnimationBoneMovement(kateAnimationRoseHouse,10,0,0.36f,0,190,300,true,true);
 		kateHuman.addAnimationBoneMovement(kateAnimationRoseHouse,11,-0.14f,0.12f,0,190,300,true,true);
 		kateHuman.addAnimationBoneMovement(kateAnimationRoseHouse,12,0,0.02f,0,190,290,true,true);
-		kateHuman.addAnimationBoneMovement(kateAnimationRoseHouse,(byte)flagMountainRoom2PuzzleSolved,0.08f,0,0,190,290,true,true);
+		kateHuman.addAnimationBoneMovement(kateAnimationRoseHouse,27,0.08f,0,0,190,290,true,true);
 		// The last value is 0 here, and the animation ends with a turn and two walk-template
 		// halves rather than a return to the start pose.
 		kateAnimationPickUpCoins = kateHuman.createAnimation(450,0.5f,0f);
@@ -823,13 +823,13 @@ public partial class InGameControl : Microsoft.Xna.Framework.DrawableGameCompone
 		kateHuman.addAnimationBoneMovement(kateAnimationPickUpCoins,7,0,0.05f,0,start6,end6,true,true);
 		kateHuman.addAnimationBoneMovement(kateAnimationPickUpCoins,10,0,-0.26f,0,start6,end6,true,true);
 		kateHuman.addAnimationBoneMovement(kateAnimationPickUpCoins,11,0,-0.07999999f,0,start6,end6,true,true);
-		kateHuman.addAnimationBoneMovement(kateAnimationPickUpCoins,(byte)flagMountainRoom2PuzzleSolved,-0.05999999f,0.06999999f,0,start6,end6,true,true);
+		kateHuman.addAnimationBoneMovement(kateAnimationPickUpCoins,27,-0.05999999f,0.06999999f,0,start6,end6,true,true);
 		start6 = 130;
 		end6 = 200;
 		kateHuman.addAnimationBoneMovement(kateAnimationPickUpCoins,7,0,-0.01f,0,start6,end6,true,true);
 		kateHuman.addAnimationBoneMovement(kateAnimationPickUpCoins,10,0,0.04f,0,start6,end6,true,true);
 		kateHuman.addAnimationBoneMovement(kateAnimationPickUpCoins,11,0,0.04f,0,start6,end6,true,true);
-		kateHuman.addAnimationBoneMovement(kateAnimationPickUpCoins,(byte)flagMountainRoom2PuzzleSolved,0.05999999f,-0.06999999f,0,start6,end6,true,true);
+		kateHuman.addAnimationBoneMovement(kateAnimationPickUpCoins,27,0.05999999f,-0.06999999f,0,start6,end6,true,true);
 		kateHuman.addAnimationBoneMovement(kateAnimationPickUpCoins,33,0.02086427f,0,0,start6,end6,true,true);
 		kateHuman.addAnimationBoneMovement(kateAnimationPickUpCoins,34,-0.02f,0,0,start6,end6,true,true);
 		kateHuman.addAnimationBoneMovement(kateAnimationPickUpCoins,37,0.14f,0,0,start6,end6,true,true);
@@ -842,7 +842,7 @@ public partial class InGameControl : Microsoft.Xna.Framework.DrawableGameCompone
 		kateHuman.addAnimationTemplate(kateAnimationPickUpCoins,Human.TemplateAnimations.StartWalk,(end6 + start6) / 2,end6,-0.6f);
 		kateHuman.addAnimationBoneMovement(kateAnimationPickUpCoins,3,0,-0.01600004f,0,start6,end6,true,true);
 		kateHuman.addAnimationBoneMovement(kateAnimationPickUpCoins,7,0.14f,0,0,start6,end6,true,true);
-		kateHuman.addAnimationBoneMovement(kateAnimationPickUpCoins,(byte)flagMountainRoom2PuzzleSolved,-0.4999997f,0,0,start6,end6,true,true);
+		kateHuman.addAnimationBoneMovement(kateAnimationPickUpCoins,27,-0.4999997f,0,0,start6,end6,true,true);
 		kateHuman.addAnimationBoneMovement(kateAnimationPickUpCoins,33,0.14f,0,0,start6,end6,true,true);
 		kateHuman.addAnimationBoneMovement(kateAnimationPickUpCoins,34,-0.19f,0,0,start6,end6,true,true);
 		kateHuman.addAnimationBoneMovement(kateAnimationPickUpCoins,39,-0.3399999f,0,0,start6,end6,true,true);
@@ -852,7 +852,7 @@ public partial class InGameControl : Microsoft.Xna.Framework.DrawableGameCompone
 		start6 = 280;
 		end6 = 330;
 		kateHuman.addAnimationBoneMovement(kateAnimationPickUpCoins,7,-0.14f,0,0,start6,end6,true,true);
-		kateHuman.addAnimationBoneMovement(kateAnimationPickUpCoins,(byte)flagMountainRoom2PuzzleSolved,0.4999997f,0,0,start6,end6,true,true);
+		kateHuman.addAnimationBoneMovement(kateAnimationPickUpCoins,27,0.4999997f,0,0,start6,end6,true,true);
 		kateHuman.addAnimationBoneMovement(kateAnimationPickUpCoins,33,-0.14f,0,0,start6,end6,true,true);
 		kateHuman.addAnimationBoneMovement(kateAnimationPickUpCoins,34,0.19f,0,0,start6,end6,true,true);
 		kateHuman.addAnimationBoneMovement(kateAnimationPickUpCoins,39,0.3399999f,0,0,start6,end6,true,true);
@@ -880,13 +880,13 @@ public partial class InGameControl : Microsoft.Xna.Framework.DrawableGameCompone
 		kateHuman.addAnimationBoneMovement(kateAnimationWalkAwayFromOwnHouse,7,0,0.05f,0,start6,end6,true,true);
 		kateHuman.addAnimationBoneMovement(kateAnimationWalkAwayFromOwnHouse,10,0,-0.26f,0,start6,end6,true,true);
 		kateHuman.addAnimationBoneMovement(kateAnimationWalkAwayFromOwnHouse,11,0,-0.07999999f,0,start6,end6,true,true);
-		kateHuman.addAnimationBoneMovement(kateAnimationWalkAwayFromOwnHouse,(byte)flagMountainRoom2PuzzleSolved,-0.05999999f,0.06999999f,0,start6,end6,true,true);
+		kateHuman.addAnimationBoneMovement(kateAnimationWalkAwayFromOwnHouse,27,-0.05999999f,0.06999999f,0,start6,end6,true,true);
 		start6 = 170;
 		end6 = 250;
 		kateHuman.addAnimationBoneMovement(kateAnimationWalkAwayFromOwnHouse,7,0,-0.01f,0,start6,end6,true,true);
 		kateHuman.addAnimationBoneMovement(kateAnimationWalkAwayFromOwnHouse,10,0,0.04f,0,start6,end6,true,true);
 		kateHuman.addAnimationBoneMovement(kateAnimationWalkAwayFromOwnHouse,11,0,0.04f,0,start6,end6,true,true);
-		kateHuman.addAnimationBoneMovement(kateAnimationWalkAwayFromOwnHouse,(byte)flagMountainRoom2PuzzleSolved,0.05999999f,-0.06999999f,0,start6,end6,true,true);
+		kateHuman.addAnimationBoneMovement(kateAnimationWalkAwayFromOwnHouse,27,0.05999999f,-0.06999999f,0,start6,end6,true,true);
 		kateHuman.addAnimationBoneMovement(kateAnimationWalkAwayFromOwnHouse,33,0.02086427f,0,0,start6,end6,true,true);
 		kateHuman.addAnimationBoneMovement(kateAnimationWalkAwayFromOwnHouse,34,-0.02f,0,0,start6,end6,true,true);
 		kateHuman.addAnimationBoneMovement(kateAnimationWalkAwayFromOwnHouse,37,0.14f,0,0,start6,end6,true,true);
@@ -912,13 +912,13 @@ public partial class InGameControl : Microsoft.Xna.Framework.DrawableGameCompone
 		kateHuman.addAnimationBoneMovement(kateAnimationLookInHouseShort,7,0,0.05f,0,start6,end6,true,true);
 		kateHuman.addAnimationBoneMovement(kateAnimationLookInHouseShort,10,0,-0.26f,0,start6,end6,true,true);
 		kateHuman.addAnimationBoneMovement(kateAnimationLookInHouseShort,11,0,-0.07999999f,0,start6,end6,true,true);
-		kateHuman.addAnimationBoneMovement(kateAnimationLookInHouseShort,(byte)flagMountainRoom2PuzzleSolved,-0.05999999f,0.06999999f,0,start6,end6,true,true);
+		kateHuman.addAnimationBoneMovement(kateAnimationLookInHouseShort,27,-0.05999999f,0.06999999f,0,start6,end6,true,true);
 		start6 = 170;
 		end6 = 250;
 		kateHuman.addAnimationBoneMovement(kateAnimationLookInHouseShort,7,0,-0.01f,0,start6,end6,true,true);
 		kateHuman.addAnimationBoneMovement(kateAnimationLookInHouseShort,10,0,0.04f,0,start6,end6,true,true);
 		kateHuman.addAnimationBoneMovement(kateAnimationLookInHouseShort,11,0,0.04f,0,start6,end6,true,true);
-		kateHuman.addAnimationBoneMovement(kateAnimationLookInHouseShort,(byte)flagMountainRoom2PuzzleSolved,0.05999999f,-0.06999999f,0,start6,end6,true,true);
+		kateHuman.addAnimationBoneMovement(kateAnimationLookInHouseShort,27,0.05999999f,-0.06999999f,0,start6,end6,true,true);
 		kateHuman.addAnimationBoneMovement(kateAnimationLookInHouseShort,33,0.02086427f,0,0,start6,end6,true,true);
 		kateHuman.addAnimationBoneMovement(kateAnimationLookInHouseShort,34,-0.02f,0,0,start6,end6,true,true);
 		kateHuman.addAnimationBoneMovement(kateAnimationLookInHouseShort,37,0.14f,0,0,start6,end6,true,true);
@@ -929,7 +929,7 @@ public partial class InGameControl : Microsoft.Xna.Framework.DrawableGameCompone
 		kateHuman.addAnimationBoneMovement(kateAnimationOpenShopDoor,11,0.01f,-0.3799999f,0,start6,end6,true,true);
 		start6 = 0;
 		end6 = 50;
-		kateHuman.addAnimationBoneMovement(kateAnimationOpenShopDoor,(byte)flagMountainRoom2PuzzleSolved,0.5199998f,0.01f,0,start6,end6,true,true);
+		kateHuman.addAnimationBoneMovement(kateAnimationOpenShopDoor,27,0.5199998f,0.01f,0,start6,end6,true,true);
 		kateHuman.addAnimationBoneMovement(kateAnimationOpenShopDoor,39,-0.637f,0,0,start6,end6,true,true);
 		kateHuman.addAnimationBoneMovement(kateAnimationOpenShopDoor,40,-0.63f,-0.01f,0,start6,end6,true,true);
 		kateHuman.addAnimationBoneMovement(kateAnimationOpenShopDoor,41,-1.029999f,0,0,start6,end6,true,true);
@@ -940,7 +940,7 @@ public partial class InGameControl : Microsoft.Xna.Framework.DrawableGameCompone
 		kateHuman.addAnimationBoneMovement(kateAnimationOpenShopDoor,7,0,0.15f,0,start6,end6,true,true);
 		kateHuman.addAnimationBoneMovement(kateAnimationOpenShopDoor,8,0,0.09999999f,0,start6,end6,true,true);
 		kateHuman.addAnimationBoneMovement(kateAnimationOpenShopDoor,9,0,0.09999999f,0,start6,end6,true,true);
-		kateHuman.addAnimationBoneMovement(kateAnimationOpenShopDoor,(byte)flagMountainRoom2PuzzleSolved,0,-0.33f,0,start6,end6,true,true);
+		kateHuman.addAnimationBoneMovement(kateAnimationOpenShopDoor,27,0,-0.33f,0,start6,end6,true,true);
 		kateHuman.addAnimationBoneMovement(kateAnimationOpenShopDoor,39,-0.48f,0,0,start6,end6,true,true);
 		kateHuman.addAnimationBoneMovement(kateAnimationOpenShopDoor,40,-0.48f,0,0,start6,end6,true,true);
 		kateHuman.addAnimationBoneMovement(kateAnimationOpenShopDoor,41,0.33f,0,0,start6,end6,true,true);
@@ -953,7 +953,7 @@ public partial class InGameControl : Microsoft.Xna.Framework.DrawableGameCompone
 		kateHuman.addAnimationBoneMovement(kateAnimationOpenShopDoor,9,0,-0.09999999f,0,start6,end6,true,true);
 		kateHuman.addAnimationBoneMovement(kateAnimationOpenShopDoor,10,-0.04f,0.16f,0,start6,end6,true,true);
 		kateHuman.addAnimationBoneMovement(kateAnimationOpenShopDoor,11,-0.01f,0.3799999f,0,start6,end6,true,true);
-		kateHuman.addAnimationBoneMovement(kateAnimationOpenShopDoor,(byte)flagMountainRoom2PuzzleSolved,-0.5199998f,0.32f,0,start6,end6,true,true);
+		kateHuman.addAnimationBoneMovement(kateAnimationOpenShopDoor,27,-0.5199998f,0.32f,0,start6,end6,true,true);
 		kateHuman.addAnimationBoneMovement(kateAnimationOpenShopDoor,39,1.11f,0,0,start6,end6,true,true);
 		kateHuman.addAnimationBoneMovement(kateAnimationOpenShopDoor,40,1.11f,0.01f,0,start6,end6,true,true);
 		kateHuman.addAnimationBoneMovement(kateAnimationOpenShopDoor,41,0.699999f,0,0,start6,end6,true,true);
@@ -965,8 +965,8 @@ public partial class InGameControl : Microsoft.Xna.Framework.DrawableGameCompone
 		kateHuman.addAnimationPhoneticSound(kateAnimationPickedUpAxe,Human.PhoneticSounds.CDGKNRSThYZ,audioShift + 7,5,0.5f);
 		kateHuman.addAnimationPhoneticSound(kateAnimationPickedUpAxe,Human.PhoneticSounds.AI,audioShift + 10,3,0.45f);
 		kateHuman.addAnimationPhoneticSound(kateAnimationPickedUpAxe,Human.PhoneticSounds.AI,audioShift + 16,5,0.5f);
-		kateHuman.addAnimationPhoneticSound(kateAnimationPickedUpAxe,Human.PhoneticSounds.WQ,audioShift + flagMountainside1MetServant,3,0.45f);
-		kateHuman.addAnimationPhoneticSound(kateAnimationPickedUpAxe,Human.PhoneticSounds.O,audioShift + flagCount,5,0.5f);
+		kateHuman.addAnimationPhoneticSound(kateAnimationPickedUpAxe,Human.PhoneticSounds.WQ,audioShift + 24,3,0.45f);
+		kateHuman.addAnimationPhoneticSound(kateAnimationPickedUpAxe,Human.PhoneticSounds.O,audioShift + 30,5,0.5f);
 		kateHuman.addAnimationPhoneticSound(kateAnimationPickedUpAxe,Human.PhoneticSounds.AI,audioShift + 42,4,0.45f);
 		kateHuman.addAnimationPhoneticSound(kateAnimationPickedUpAxe,Human.PhoneticSounds.CDGKNRSThYZ,audioShift + 49,2,0.4f);
 		kateHuman.addAnimationPhoneticSound(kateAnimationPickedUpAxe,Human.PhoneticSounds.CDGKNRSThYZ,audioShift + 54,3,0.45f);
@@ -991,8 +991,8 @@ public partial class InGameControl : Microsoft.Xna.Framework.DrawableGameCompone
 		kateHuman.addAnimationPhoneticSound(kateAnimationPayForRucksack,Human.PhoneticSounds.WQ,audioShift + 8,2,0.4f);
 		kateHuman.addAnimationPhoneticSound(kateAnimationPayForRucksack,Human.PhoneticSounds.E,audioShift + 12,3,0.45f);
 		kateHuman.addAnimationPhoneticSound(kateAnimationPayForRucksack,Human.PhoneticSounds.L,audioShift + 19,3,0.45f);
-		kateHuman.addAnimationPhoneticSound(kateAnimationPayForRucksack,Human.PhoneticSounds.AI,audioShift + flagMountainside1MetServant,3,0.45f);
-		kateHuman.addAnimationPhoneticSound(kateAnimationPayForRucksack,Human.PhoneticSounds.U,audioShift + flagCount,5,0.5f);
+		kateHuman.addAnimationPhoneticSound(kateAnimationPayForRucksack,Human.PhoneticSounds.AI,audioShift + 24,3,0.45f);
+		kateHuman.addAnimationPhoneticSound(kateAnimationPayForRucksack,Human.PhoneticSounds.U,audioShift + 30,5,0.5f);
 		kateHuman.addAnimationPhoneticSound(kateAnimationPayForRucksack,Human.PhoneticSounds.O,audioShift + 39,5,0.5f);
 		kateHuman.addAnimationPhoneticSound(kateAnimationPayForRucksack,Human.PhoneticSounds.CDGKNRSThYZ,audioShift + 45,2,0.4f);
 		kateHuman.addAnimationPhoneticSound(kateAnimationPayForRucksack,Human.PhoneticSounds.AI,audioShift + 49,3,0.45f);
@@ -1049,13 +1049,13 @@ public partial class InGameControl : Microsoft.Xna.Framework.DrawableGameCompone
 		kateHuman.addAnimationBoneMovement(kateAnimationLookInHouseVeryShort,7,0,0.025f,0,start6,end6,true,true);
 		kateHuman.addAnimationBoneMovement(kateAnimationLookInHouseVeryShort,10,0,-0.13f,0,start6,end6,true,true);
 		kateHuman.addAnimationBoneMovement(kateAnimationLookInHouseVeryShort,11,0,-0.04f,0,start6,end6,true,true);
-		kateHuman.addAnimationBoneMovement(kateAnimationLookInHouseVeryShort,(byte)flagMountainRoom2PuzzleSolved,-0.03f,0.035f,0,start6,end6,true,true);
+		kateHuman.addAnimationBoneMovement(kateAnimationLookInHouseVeryShort,27,-0.03f,0.035f,0,start6,end6,true,true);
 		start6 = 85;
 		end6 = 125;
 		kateHuman.addAnimationBoneMovement(kateAnimationLookInHouseVeryShort,7,0,-0.005f,0,start6,end6,true,true);
 		kateHuman.addAnimationBoneMovement(kateAnimationLookInHouseVeryShort,10,0,0.02f,0,start6,end6,true,true);
 		kateHuman.addAnimationBoneMovement(kateAnimationLookInHouseVeryShort,11,0,0.02f,0,start6,end6,true,true);
-		kateHuman.addAnimationBoneMovement(kateAnimationLookInHouseVeryShort,(byte)flagMountainRoom2PuzzleSolved,0.03f,-0.035f,0,start6,end6,true,true);
+		kateHuman.addAnimationBoneMovement(kateAnimationLookInHouseVeryShort,27,0.03f,-0.035f,0,start6,end6,true,true);
 		kateHuman.addAnimationBoneMovement(kateAnimationLookInHouseVeryShort,33,0.01f,0,0,start6,end6,true,true);
 		kateHuman.addAnimationBoneMovement(kateAnimationLookInHouseVeryShort,34,-0.01f,0,0,start6,end6,true,true);
 		kateHuman.addAnimationBoneMovement(kateAnimationLookInHouseVeryShort,37,0.07f,0,0,start6,end6,true,true);
@@ -1084,7 +1084,7 @@ public partial class InGameControl : Microsoft.Xna.Framework.DrawableGameCompone
 		kateHuman.addAnimationBoneMovement(kateAnimationWhereWouldIGo,44,0,-0.7399996f,0,start6,end6,true,true);
 		kateHuman.addAnimationPhoneticSound(kateAnimationWhereWouldIGo,Human.PhoneticSounds.AI,audioShift + 9,5,0.5f);
 		kateHuman.addAnimationPhoneticSound(kateAnimationWhereWouldIGo,Human.PhoneticSounds.MBP,audioShift + 19,3,0.45f);
-		kateHuman.addAnimationPhoneticSound(kateAnimationWhereWouldIGo,Human.PhoneticSounds.AI,audioShift + flagMountainside1MetServant,5,0.5f);
+		kateHuman.addAnimationPhoneticSound(kateAnimationWhereWouldIGo,Human.PhoneticSounds.AI,audioShift + 24,5,0.5f);
 		kateHuman.addAnimationPhoneticSound(kateAnimationWhereWouldIGo,Human.PhoneticSounds.L,audioShift + 34,2,0.4f);
 		kateHuman.addAnimationPhoneticSound(kateAnimationWhereWouldIGo,Human.PhoneticSounds.E,audioShift + 38,4,0.5f);
 		kateHuman.addAnimationPhoneticSound(kateAnimationWhereWouldIGo,Human.PhoneticSounds.O,audioShift + 45,5,0.5f);
@@ -1140,13 +1140,13 @@ public partial class InGameControl : Microsoft.Xna.Framework.DrawableGameCompone
 		kateHuman.addAnimationBoneMovement(kateAnimationWalkAwayFromOwnHouseShort,7,0,0.05f,0,start6,end6,true,true);
 		kateHuman.addAnimationBoneMovement(kateAnimationWalkAwayFromOwnHouseShort,10,0,-0.16f,0,start6,end6,true,true);
 		kateHuman.addAnimationBoneMovement(kateAnimationWalkAwayFromOwnHouseShort,11,0,-0.07999999f,0,start6,end6,true,true);
-		kateHuman.addAnimationBoneMovement(kateAnimationWalkAwayFromOwnHouseShort,(byte)flagMountainRoom2PuzzleSolved,-0.05999999f,0.06999999f,0,start6,end6,true,true);
+		kateHuman.addAnimationBoneMovement(kateAnimationWalkAwayFromOwnHouseShort,27,-0.05999999f,0.06999999f,0,start6,end6,true,true);
 		start6 = 95;
 		end6 = 145;
 		kateHuman.addAnimationBoneMovement(kateAnimationWalkAwayFromOwnHouseShort,7,0,-0.01f,0,start6,end6,true,true);
 		kateHuman.addAnimationBoneMovement(kateAnimationWalkAwayFromOwnHouseShort,10,0,0.04f,0,start6,end6,true,true);
 		kateHuman.addAnimationBoneMovement(kateAnimationWalkAwayFromOwnHouseShort,11,0,0.04f,0,start6,end6,true,true);
-		kateHuman.addAnimationBoneMovement(kateAnimationWalkAwayFromOwnHouseShort,(byte)flagMountainRoom2PuzzleSolved,0.05999999f,-0.06999999f,0,start6,end6,true,true);
+		kateHuman.addAnimationBoneMovement(kateAnimationWalkAwayFromOwnHouseShort,27,0.05999999f,-0.06999999f,0,start6,end6,true,true);
 		kateHuman.addAnimationBoneMovement(kateAnimationWalkAwayFromOwnHouseShort,33,0.02086427f,0,0,start6,end6,true,true);
 		kateHuman.addAnimationBoneMovement(kateAnimationWalkAwayFromOwnHouseShort,34,-0.02f,0,0,start6,end6,true,true);
 		kateHuman.addAnimationBoneMovement(kateAnimationWalkAwayFromOwnHouseShort,37,0.08f,0,0,start6,end6,true,true);
@@ -1176,8 +1176,8 @@ public partial class InGameControl : Microsoft.Xna.Framework.DrawableGameCompone
 		audioShift = -10;
 		kateHuman.addAnimationPhoneticSound(kateAnimationFirstLine,Human.PhoneticSounds.AI,audioShift + 10,4,0.45f);
 		kateHuman.addAnimationPhoneticSound(kateAnimationFirstLine,Human.PhoneticSounds.L,audioShift + 18,3,0.45f);
-		kateHuman.addAnimationPhoneticSound(kateAnimationFirstLine,Human.PhoneticSounds.O,audioShift + flagMountainside1MetServant,3,0.45f);
-		kateHuman.addAnimationPhoneticSound(kateAnimationFirstLine,Human.PhoneticSounds.L,audioShift + flagCount,2,0.4f);
+		kateHuman.addAnimationPhoneticSound(kateAnimationFirstLine,Human.PhoneticSounds.O,audioShift + 24,3,0.45f);
+		kateHuman.addAnimationPhoneticSound(kateAnimationFirstLine,Human.PhoneticSounds.L,audioShift + 30,2,0.4f);
 		kateHuman.addAnimationPhoneticSound(kateAnimationFirstLine,Human.PhoneticSounds.AI,audioShift + 34,3,0.5f);
 		kateHuman.addAnimationPhoneticSound(kateAnimationFirstLine,Human.PhoneticSounds.CDGKNRSThYZ,audioShift + 40,3,0.45f);
 		kateHuman.addAnimationPhoneticSound(kateAnimationFirstLine,Human.PhoneticSounds.AI,audioShift + 46,5,0.5f);
@@ -1304,9 +1304,9 @@ public partial class InGameControl : Microsoft.Xna.Framework.DrawableGameCompone
 		kateHuman.addAnimationBoneMovement(kateAnimationFirstLineInForestClearing,11,0,0.01f,0,start6,end6,true,true);
 		audioShift = -10;
 		kateHuman.addAnimationPhoneticSound(kateAnimationFirstLineInForestClearing,Human.PhoneticSounds.AI,audioShift + 13,5,0.5f);
-		kateHuman.addAnimationPhoneticSound(kateAnimationFirstLineInForestClearing,Human.PhoneticSounds.L,audioShift + flagSamVillageLeverPuzzleDoorOpen,2,0.4f);
-		kateHuman.addAnimationPhoneticSound(kateAnimationFirstLineInForestClearing,Human.PhoneticSounds.O,audioShift + flagMountainRoom2SaidInitialLine,2,0.4f);
-		kateHuman.addAnimationPhoneticSound(kateAnimationFirstLineInForestClearing,Human.PhoneticSounds.CDGKNRSThYZ,audioShift + flagCount,2,0.4f);
+		kateHuman.addAnimationPhoneticSound(kateAnimationFirstLineInForestClearing,Human.PhoneticSounds.L,audioShift + 22,2,0.4f);
+		kateHuman.addAnimationPhoneticSound(kateAnimationFirstLineInForestClearing,Human.PhoneticSounds.O,audioShift + 26,2,0.4f);
+		kateHuman.addAnimationPhoneticSound(kateAnimationFirstLineInForestClearing,Human.PhoneticSounds.CDGKNRSThYZ,audioShift + 30,2,0.4f);
 		kateHuman.addAnimationPhoneticSound(kateAnimationFirstLineInForestClearing,Human.PhoneticSounds.L,audioShift + 34,2,0.4f);
 		kateHuman.addAnimationPhoneticSound(kateAnimationFirstLineInForestClearing,Human.PhoneticSounds.AI,audioShift + 38,7,0.5f);
 		kateHuman.addAnimationPhoneticSound(kateAnimationFirstLineInForestClearing,Human.PhoneticSounds.O,audioShift + 52,4,0.5f);
@@ -1438,7 +1438,7 @@ public partial class InGameControl : Microsoft.Xna.Framework.DrawableGameCompone
 		kateHuman.addAnimationInitialBoneMovement(kateAnimationThrowMatchOntoFire,76,0,0,-0.3599999f);
 		kateHuman.addAnimationInitialBoneMovement(kateAnimationThrowMatchOntoFire,77,0,0,0.19f);
 		kateHuman.addAnimationInitialBoneMovement(kateAnimationThrowMatchOntoFire,79,0,0,-0.17f);
-		start6 = flagCount;
+		start6 = 30;
 		end6 = 50;
 		kateHuman.addAnimationBoneMovement(kateAnimationThrowMatchOntoFire,33,-0.22f,0,0,start6,end6,true,true);
 		kateHuman.addAnimationBoneMovement(kateAnimationThrowMatchOntoFire,34,-0.22f,0,0,start6,end6,true,true);
@@ -1467,8 +1467,8 @@ public partial class InGameControl : Microsoft.Xna.Framework.DrawableGameCompone
 		kateHuman.addAnimationBoneMovement(kateAnimationTooColdToSleep,11,0,-0.03f,0,start6,end6,true,true);
 		audioShift = -10;
 		kateHuman.addAnimationPhoneticSound(kateAnimationTooColdToSleep,Human.PhoneticSounds.AI,audioShift + 12,6,0.5f);
-		kateHuman.addAnimationPhoneticSound(kateAnimationTooColdToSleep,Human.PhoneticSounds.E,audioShift + flagMountainside1MetServant,2,0.4f);
-		kateHuman.addAnimationPhoneticSound(kateAnimationTooColdToSleep,Human.PhoneticSounds.FV,audioShift + flagDungeonDoorUnlocked,3,0.45f);
+		kateHuman.addAnimationPhoneticSound(kateAnimationTooColdToSleep,Human.PhoneticSounds.E,audioShift + 24,2,0.4f);
+		kateHuman.addAnimationPhoneticSound(kateAnimationTooColdToSleep,Human.PhoneticSounds.FV,audioShift + 28,3,0.45f);
 		kateHuman.addAnimationPhoneticSound(kateAnimationTooColdToSleep,Human.PhoneticSounds.L,audioShift + 34,7,0.5f);
 		kateHuman.addAnimationPhoneticSound(kateAnimationTooColdToSleep,Human.PhoneticSounds.E,audioShift + 49,5,0.5f);
 		kateHuman.addAnimationPhoneticSound(kateAnimationTooColdToSleep,Human.PhoneticSounds.O,audioShift + 60,7,0.5f);
@@ -1526,7 +1526,7 @@ public partial class InGameControl : Microsoft.Xna.Framework.DrawableGameCompone
 		audioShift = -10;
 		kateHuman.addAnimationPhoneticSound(kateAnimationDiscoveredSam,Human.PhoneticSounds.AI,audioShift + 12,5,0.6f);
 		kateHuman.addAnimationPhoneticSound(kateAnimationDiscoveredSam,Human.PhoneticSounds.O,audioShift + 21,3,0.6f);
-		kateHuman.addAnimationPhoneticSound(kateAnimationDiscoveredSam,Human.PhoneticSounds.CDGKNRSThYZ,audioShift + flagDungeonDoorUnlocked,2,0.6f);
+		kateHuman.addAnimationPhoneticSound(kateAnimationDiscoveredSam,Human.PhoneticSounds.CDGKNRSThYZ,audioShift + 28,2,0.6f);
 		kateHuman.addAnimationPhoneticSound(kateAnimationDiscoveredSam,Human.PhoneticSounds.O,audioShift + 33,3,0.6f);
 		kateHuman.addAnimationPhoneticSound(kateAnimationDiscoveredSam,Human.PhoneticSounds.WQ,audioShift + 39,2,0.6f);
 		kateHuman.addAnimationPhoneticSound(kateAnimationDiscoveredSam,Human.PhoneticSounds.O,audioShift + 43,2,0.6f);
@@ -1569,7 +1569,7 @@ public partial class InGameControl : Microsoft.Xna.Framework.DrawableGameCompone
 		audioShift = -5;
 		kateHuman.addAnimationPhoneticSound(kateAnimationLetHimRest,Human.PhoneticSounds.AI,audioShift + 11,5,0.5f);
 		kateHuman.addAnimationPhoneticSound(kateAnimationLetHimRest,Human.PhoneticSounds.L,audioShift + 20,2,0.4f);
-		kateHuman.addAnimationPhoneticSound(kateAnimationLetHimRest,Human.PhoneticSounds.E,audioShift + flagMountainside1MetServant,4,0.45f);
+		kateHuman.addAnimationPhoneticSound(kateAnimationLetHimRest,Human.PhoneticSounds.E,audioShift + 24,4,0.45f);
 		kateHuman.addAnimationPhoneticSound(kateAnimationLetHimRest,Human.PhoneticSounds.AI,audioShift + 32,7,0.5f);
 		kateHuman.addAnimationPhoneticSound(kateAnimationLetHimRest,Human.PhoneticSounds.E,audioShift + 47,9,0.5f);
 		kateHuman.addAnimationPhoneticSound(kateAnimationLetHimRest,Human.PhoneticSounds.U,audioShift + 65,7,0.5f);
@@ -1595,7 +1595,7 @@ public partial class InGameControl : Microsoft.Xna.Framework.DrawableGameCompone
 		kateHuman.addAnimationBoneMovement(kateAnimationSamVillageFirstLine,11,0,-0.05f,0,start6,end6,true,true);
 		audioShift = -5;
 		kateHuman.addAnimationPhoneticSound(kateAnimationSamVillageFirstLine,Human.PhoneticSounds.AI,audioShift + 13,5,0.5f);
-		kateHuman.addAnimationPhoneticSound(kateAnimationSamVillageFirstLine,Human.PhoneticSounds.E,audioShift + flagMountainside1MetServant,5,0.5f);
+		kateHuman.addAnimationPhoneticSound(kateAnimationSamVillageFirstLine,Human.PhoneticSounds.E,audioShift + 24,5,0.5f);
 		kateHuman.addAnimationPhoneticSound(kateAnimationSamVillageFirstLine,Human.PhoneticSounds.MBP,audioShift + 37,2,0.4f);
 		kateHuman.addAnimationPhoneticSound(kateAnimationSamVillageFirstLine,Human.PhoneticSounds.E,audioShift + 41,4,0.45f);
 		kateHuman.addAnimationPhoneticSound(kateAnimationSamVillageFirstLine,Human.PhoneticSounds.O,audioShift + 49,2,0.4f);
@@ -1626,7 +1626,7 @@ public partial class InGameControl : Microsoft.Xna.Framework.DrawableGameCompone
 		kateHuman.addAnimationBoneMovement(kateAnimationDoYouThinkYouCouldFixThis,11,-0.01f,0.04f,0,start6,end6,true,true);
 		audioShift = -5;
 		kateHuman.addAnimationPhoneticSound(kateAnimationDoYouThinkYouCouldFixThis,Human.PhoneticSounds.O,audioShift + 11,7,0.5f);
-		kateHuman.addAnimationPhoneticSound(kateAnimationDoYouThinkYouCouldFixThis,Human.PhoneticSounds.AI,audioShift + flagMountainRoom1SaidInitialLine,5,0.5f);
+		kateHuman.addAnimationPhoneticSound(kateAnimationDoYouThinkYouCouldFixThis,Human.PhoneticSounds.AI,audioShift + 25,5,0.5f);
 		kateHuman.addAnimationPhoneticSound(kateAnimationDoYouThinkYouCouldFixThis,Human.PhoneticSounds.O,audioShift + 36,5,0.5f);
 		kateHuman.addAnimationPhoneticSound(kateAnimationDoYouThinkYouCouldFixThis,Human.PhoneticSounds.FV,audioShift + 45,3,0.4f);
 		kateHuman.addAnimationPhoneticSound(kateAnimationDoYouThinkYouCouldFixThis,Human.PhoneticSounds.AI,audioShift + 51,5,0.5f);
@@ -1679,7 +1679,7 @@ public partial class InGameControl : Microsoft.Xna.Framework.DrawableGameCompone
 		audioShift = -5;
 		kateHuman.addAnimationPhoneticSound(kateAnimationReady,Human.PhoneticSounds.WQ,audioShift + 15,2,0.4f);
 		kateHuman.addAnimationPhoneticSound(kateAnimationReady,Human.PhoneticSounds.E,audioShift + 19,4,0.45f);
-		kateHuman.addAnimationPhoneticSound(kateAnimationReady,Human.PhoneticSounds.E,audioShift + flagCount,4,0.5f);
+		kateHuman.addAnimationPhoneticSound(kateAnimationReady,Human.PhoneticSounds.E,audioShift + 30,4,0.5f);
 		kateHuman.addAnimationPhoneticSound(kateAnimationReady,Human.PhoneticSounds.AI,audioShift + 42,5,0.5f);
 		kateHuman.addAnimationPhoneticSound(kateAnimationReady,Human.PhoneticSounds.Rest,audioShift + 52,7,1f);
 		kateHuman.addAnimationPhoneticSound(kateAnimationReady,Human.PhoneticSounds.L,audioShift + 75,2,0.4f);
@@ -1792,7 +1792,7 @@ public partial class InGameControl : Microsoft.Xna.Framework.DrawableGameCompone
 		kateHuman.addAnimationBoneMovement(kateAnimationDoYouKnowHowToUnlockTheDoor,11,-0.03f,0.05f,0,start6,end6,true,true);
 		audioShift = -8;
 		kateHuman.addAnimationPhoneticSound(kateAnimationDoYouKnowHowToUnlockTheDoor,Human.PhoneticSounds.O,audioShift + 14,5,0.5f);
-		kateHuman.addAnimationPhoneticSound(kateAnimationDoYouKnowHowToUnlockTheDoor,Human.PhoneticSounds.O,audioShift + flagMountainRoom1SaidInitialLine,5,0.5f);
+		kateHuman.addAnimationPhoneticSound(kateAnimationDoYouKnowHowToUnlockTheDoor,Human.PhoneticSounds.O,audioShift + 25,5,0.5f);
 		kateHuman.addAnimationPhoneticSound(kateAnimationDoYouKnowHowToUnlockTheDoor,Human.PhoneticSounds.O,audioShift + 35,5,0.5f);
 		kateHuman.addAnimationPhoneticSound(kateAnimationDoYouKnowHowToUnlockTheDoor,Human.PhoneticSounds.U,audioShift + 49,7,0.5f);
 		kateHuman.addAnimationPhoneticSound(kateAnimationDoYouKnowHowToUnlockTheDoor,Human.PhoneticSounds.O,audioShift + 58,4,0.5f);
@@ -1820,7 +1820,7 @@ public partial class InGameControl : Microsoft.Xna.Framework.DrawableGameCompone
 		samHuman.addAnimationInitialBoneMovement(samAnimationVillageFloor,10,0.16f,0.2f,-0.11f);
 		samHuman.addAnimationInitialBoneMovement(samAnimationVillageFloor,11,0.23f,0.4699998f,0);
 		samHuman.addAnimationInitialBoneMovement(samAnimationVillageFloor,21,0,-0.4399998f,0);
-		samHuman.addAnimationInitialBoneMovement(samAnimationVillageFloor,flagMountainRoom2PuzzleSolved,-0.27f,0.16f,-0.04000001f);
+		samHuman.addAnimationInitialBoneMovement(samAnimationVillageFloor,27,-0.27f,0.16f,-0.04000001f);
 		samHuman.addAnimationInitialBoneMovement(samAnimationVillageFloor,33,-0.07999999f,0,-1.369999f);
 		samHuman.addAnimationInitialBoneMovement(samAnimationVillageFloor,34,-0.05999999f,0,-1.379999f);
 		samHuman.addAnimationInitialBoneMovement(samAnimationVillageFloor,35,0,0,-0.21f);
@@ -1889,7 +1889,7 @@ public partial class InGameControl : Microsoft.Xna.Framework.DrawableGameCompone
 		audioShift = -5;
 		samHuman.addAnimationPhoneticSound(samAnimationThanksKateHadEnough,Human.PhoneticSounds.AI,audioShift + 12,5,0.5f);
 		samHuman.addAnimationPhoneticSound(samAnimationThanksKateHadEnough,Human.PhoneticSounds.CDGKNRSThYZ,audioShift + 21,5,0.5f);
-		samHuman.addAnimationPhoneticSound(samAnimationThanksKateHadEnough,Human.PhoneticSounds.AI,audioShift + flagCount,5,0.5f);
+		samHuman.addAnimationPhoneticSound(samAnimationThanksKateHadEnough,Human.PhoneticSounds.AI,audioShift + 30,5,0.5f);
 		samHuman.addAnimationPhoneticSound(samAnimationThanksKateHadEnough,Human.PhoneticSounds.Rest,audioShift + 40,7,1f);
 		samHuman.addAnimationPhoneticSound(samAnimationThanksKateHadEnough,Human.PhoneticSounds.AI,audioShift + 81,2,0.4f);
 		samHuman.addAnimationPhoneticSound(samAnimationThanksKateHadEnough,Human.PhoneticSounds.FV,audioShift + 85,4,0.45f);
@@ -1919,7 +1919,7 @@ public partial class InGameControl : Microsoft.Xna.Framework.DrawableGameCompone
 		audioShift = 55;
 		samHuman.addAnimationPhoneticSound(samAnimationExamineCompass,Human.PhoneticSounds.AI,audioShift + 10,2,0.4f);
 		samHuman.addAnimationPhoneticSound(samAnimationExamineCompass,Human.PhoneticSounds.L,audioShift + 14,5,0.45f);
-		samHuman.addAnimationPhoneticSound(samAnimationExamineCompass,Human.PhoneticSounds.AI,audioShift + flagMountainside1MetServant,8,0.5f);
+		samHuman.addAnimationPhoneticSound(samAnimationExamineCompass,Human.PhoneticSounds.AI,audioShift + 24,8,0.5f);
 		samHuman.addAnimationPhoneticSound(samAnimationExamineCompass,Human.PhoneticSounds.CDGKNRSThYZ,audioShift + 40,3,0.45f);
 		samHuman.addAnimationPhoneticSound(samAnimationExamineCompass,Human.PhoneticSounds.AI,audioShift + 46,14,0.4f);
 		samHuman.addAnimationPhoneticSound(samAnimationExamineCompass,Human.PhoneticSounds.Rest,audioShift + 74,8,1f);
@@ -1968,9 +1968,9 @@ public partial class InGameControl : Microsoft.Xna.Framework.DrawableGameCompone
 		samHuman.addAnimationBoneMovement(samAnimationFixCompass,41,0,-0.33f,0,start6,end6,true,true);
 		samHuman.addAnimationBoneMovement(samAnimationFixCompass,43,0,-0.2f,0,start6,end6,true,true);
 		samHuman.addAnimationBoneMovement(samAnimationFixCompass,44,-0.6999996f,0,-0.2f,start6,end6,true,true);
-		audioShift = flagMountainRoom1SaidInitialLine;
+		audioShift = 25;
 		samHuman.addAnimationPhoneticSound(samAnimationFixCompass,Human.PhoneticSounds.O,audioShift + 13,6,0.5f);
-		samHuman.addAnimationPhoneticSound(samAnimationFixCompass,Human.PhoneticSounds.AI,audioShift + flagMountainRoom2SaidInitialLine,6,0.5f);
+		samHuman.addAnimationPhoneticSound(samAnimationFixCompass,Human.PhoneticSounds.AI,audioShift + 26,6,0.5f);
 		samHuman.addAnimationPhoneticSound(samAnimationFixCompass,Human.PhoneticSounds.Rest,audioShift + 39,6,1f);
 		samHuman.addAnimationPhoneticSound(samAnimationFixCompass,Human.PhoneticSounds.O,audioShift + 70,3,0.4f);
 		samHuman.addAnimationPhoneticSound(samAnimationFixCompass,Human.PhoneticSounds.AI,audioShift + 76,5,0.45f);
