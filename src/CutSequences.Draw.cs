@@ -704,7 +704,7 @@ namespace BlackstonePartI
                     // The extra arguments 0 and 1 are passed to doubleTransition here, unlike the
                     // other calls, which omit them.
                     float pulseValue = UsefulStuff.doubleTransition(9650, 10000, animationLoopCounter, false, 4, 0, 1);
-                    Text.drawText("To Be Continued...", 1, -999999, -999999, Color.White * pulseValue, Color.Black * pulseValue);
+                    Text.drawText("To Be Continued...", Text.fontMedium, -999999, -999999, Color.White * pulseValue, Color.Black * pulseValue);
                 }
             }
             else if (cutSequence == 13)
@@ -746,7 +746,7 @@ namespace BlackstonePartI
                             // For a text line, the first character chooses the colour: "W" gives
                             // white, and anything else gives cornflower blue. That character is
                             // stripped before drawing.
-                            Text.drawText(credits[i].Substring(1), 0, -999999, yPos, credits[i].Substring(0, 1) == "W" ? Color.White : Color.CornflowerBlue);
+                            Text.drawText(credits[i].Substring(1), Text.fontSmall, -999999, yPos, credits[i].Substring(0, 1) == "W" ? Color.White : Color.CornflowerBlue);
                         }
                     }
                 }
@@ -783,13 +783,13 @@ namespace BlackstonePartI
                     float skipPulse = Math.Min(UsefulStuff.doubleTransition(200, 470, animationLoopCounter, false, 4.5f), 1f);
                     // The prompt's y slides up by as much as 200 pixels as cutSequenceFade rises
                     // from 0 to 60, so it leaves the screen while skipping.
-                    Text.drawText(skipText[cutSequence], 0, 128, 72 - (int)UsefulStuff.transition(0, 60, cutSequenceFade, true, false, 200), Color.White * skipPulse, Color.Black * skipPulse);
+                    Text.drawText(skipText[cutSequence], Text.fontSmall, 128, 72 - (int)UsefulStuff.transition(0, 60, cutSequenceFade, true, false, 200), Color.White * skipPulse, Color.Black * skipPulse);
                 }
                 else if (animationLoopCounter >= 500 && animationLoopCounter <= 770 && showToggleSubtitles[cutSequence] == true)
                 {
                     float skipPulse = Math.Min(UsefulStuff.doubleTransition(500, 770, animationLoopCounter, false, 4.5f), 1f);
                     // Every sequence except 0 puts the {g0} tag before the button prompt.
-                    Text.drawText(cutSequence > 0 ? "{g0}{y} Toggle Subtitles" : "{y} Toggle Subtitles", 0, 128, 72 - (int)UsefulStuff.transition(0, 60, cutSequenceFade, true, false, 200), Color.White * skipPulse, Color.Black * skipPulse);
+                    Text.drawText(cutSequence > 0 ? "{g0}{y} Toggle Subtitles" : "{y} Toggle Subtitles", Text.fontSmall, 128, 72 - (int)UsefulStuff.transition(0, 60, cutSequenceFade, true, false, 200), Color.White * skipPulse, Color.Black * skipPulse);
                 }
             }
 
@@ -800,7 +800,7 @@ namespace BlackstonePartI
                 float subtitlesFade = Math.Min(UsefulStuff.doubleTransition(0, 240, subtitlesCounter, false, 4f), 1f);
                 // The text is right-aligned so that it ends at x=1152, measured with font 0, the
                 // same font it is drawn with.
-                Text.drawText(subtitlesMessage, 0, 1152 - (int)Text.fonts[0].MeasureString(subtitlesMessage).X, (int)(subtitlesFade * 80) - 8, Input.buttonYColour * subtitlesFade, Color.Black * subtitlesFade);
+                Text.drawText(subtitlesMessage, Text.fontSmall, 1152 - (int)Text.fonts[Text.fontSmall].MeasureString(subtitlesMessage).X, (int)(subtitlesFade * 80) - 8, Input.buttonYColour * subtitlesFade, Color.Black * subtitlesFade);
             }
 
             // The skip fade is drawn last, so it darkens the whole overlay, including the prompts

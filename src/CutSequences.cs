@@ -1348,7 +1348,7 @@ namespace BlackstonePartI
                     GameModelManager.models[InGameControl.samVillageDoorModel2].position(0.8536f, 0f, -0.16203f);
                     // The door's angle depends on save flag 18, so the door looks the same as it
                     // does in gameplay.
-                    GameModelManager.models[InGameControl.samVillageDoorModel2].rotate(0f, InGameControl.saveGame.flags[18] ? -2.241593f : 3.1415927f, 0f);
+                    GameModelManager.models[InGameControl.samVillageDoorModel2].rotate(0f, InGameControl.saveGame.flags[18] ? -2.241593f : MathHelper.Pi, 0f);
                     InGameControl.setLightingAndShadows(5);
                     InGameControl.kateHuman.activate();
                     InGameControl.kateHuman.activateChildModel(InGameControl.kateChildModelBag);
@@ -1397,7 +1397,7 @@ namespace BlackstonePartI
                     GameModelManager.models[InGameControl.samVillageDoorModel1].position(-0.9361029f, 0f, -0.5166552f);
                     GameModelManager.activateModel(InGameControl.samVillageDoorModel2);
                     GameModelManager.models[InGameControl.samVillageDoorModel2].position(0.8536f, 0f, -0.16203f);
-                    GameModelManager.models[InGameControl.samVillageDoorModel2].rotate(0f, InGameControl.saveGame.flags[18] ? -2.241593f : 3.1415927f, 0f);
+                    GameModelManager.models[InGameControl.samVillageDoorModel2].rotate(0f, InGameControl.saveGame.flags[18] ? -2.241593f : MathHelper.Pi, 0f);
                     InGameControl.setLightingAndShadows(5);
                     InGameControl.samHuman.activate();
                     InGameControl.samHuman.startAnimation(samAnimationWakeUp, true, true);

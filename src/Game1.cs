@@ -141,7 +141,7 @@ namespace BlackstonePartI
 
         private void drawLoadingScreen()
         {
-            Text.drawText("Loading...", 1, -999999, 300);
+            Text.drawText("Loading...", Text.fontMedium, -999999, 300);
             spriteBatch.Draw(whiteScreen, new Rectangle(340, 360, 600, 16), Color.White * 0.25f);
             spriteBatch.Draw(whiteScreen, new Rectangle(340, 360, (int)(600 * loadProgress), 16), Color.White);
         }

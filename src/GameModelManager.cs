@@ -59,7 +59,7 @@ namespace BlackstonePartI
             // A negative draw order makes this draw before the other components, so the shadow
             // passes run before the models are drawn normally.
             this.DrawOrder = -100;
-            for (int i = 0; i < 1; i++ )
+            for (int i = 0; i < shadowRenderTarget.Length; i++ )
             {
                 // The shadow map uses the backbuffer size, and its contents are discarded whenever
                 // the target is switched.

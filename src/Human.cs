@@ -103,8 +103,8 @@ namespace BlackstonePartI
         static List<Human> allHumans = new List<Human>();
 
         /// <summary>
-        /// The root bone's rotation goes into the world matrix rather than the vertices. Bone 3 is
-        /// also skipped by number when skinning, so the two must match.
+        /// The root bone's rotation goes into the world matrix rather than the vertices, so
+        /// skinning skips it.
         /// </summary>
         const int rootBone = 3;
         Game game;
@@ -706,7 +706,7 @@ namespace BlackstonePartI
                                 {
                                     // Root bone terms are left out because the root's rotation and
                                     // translation are applied through worldMatrix.
-                                    if (parents[i][j] != 3)
+                                    if (parents[i][j] != rootBone)
                                     {
                                         // Each term takes the offset from the bone's rest position
                                         // plus the shape key delta, rotates it by the bone, and
@@ -745,7 +745,7 @@ namespace BlackstonePartI
                 }
 
                 //Update world matrix:
-                worldMatrix = bones[3].rotationMatrix * Matrix.CreateTranslation(position);
+                worldMatrix = bones[rootBone].rotationMatrix * Matrix.CreateTranslation(position);
             }
 
             //Handle rendering properly:
@@ -1239,7 +1239,7 @@ namespace BlackstonePartI
 
                 case PhoneticSounds.Rest:
                     addAnimationShapeKey(animation, 0, amount * .12f, startFrame, middleFrame, true, true);
-                    addAnimationShapeKey(animation, 0, 0, middleFrame + 1, endFrame, true, true);
+                    addAnimationShapeKey(animation, 0, 0, secondMiddleFrame, endFrame, true, true);
                     break;
 
                 case PhoneticSounds.Reset:

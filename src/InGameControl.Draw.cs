@@ -38,16 +38,16 @@ namespace BlackstonePartI
 
                         Game1.spriteBatch.Draw(Game1.whiteScreen, Vector2.Zero, Color.Black * alpha);
 
-                        Text.drawText("END OF TRIAL", 1, -999999, 104, Color.CornflowerBlue * alpha, Color.Black * alpha);
-                        Text.drawText("You have reached the end of the trial of Blackstone Part I.", 0, -999999, 192, Color.White * alpha, Color.Black * alpha);
-                        Text.drawText("To continue with Kate's adventure,", 0, -999999, 225, Color.White * alpha, Color.Black * alpha);
-                        Text.drawText("you can purchase the game now by pressing {a}.", 0, -999999, 258, Color.White * alpha, Color.Black * alpha);
-                        Text.drawText("The full version includes:", 0, -999999, 327, Color.CornflowerBlue * alpha, Color.Black * alpha);
-                        Text.drawText("11 different areas to explore with many more items to find.", 0, -999999, 360, Color.White * alpha, Color.Black * alpha);
-                        Text.drawText("14 cut sequences to watch as the story unfolds.", 0, -999999, 393, Color.White * alpha, Color.Black * alpha);
-                        Text.drawText("Loads more puzzles to solve and characters to meet.", 0, -999999, 426, Color.White * alpha, Color.Black * alpha);
-                        Text.drawText("Saving and resuming the game so progress is not lost.", 0, -999999, 459, Color.White * alpha, Color.Black * alpha);
-                        Text.drawText("{g0}{a} Purchase     {b} Return to game", 0, -999999, 532, Color.White * alpha, Color.Black * alpha);
+                        Text.drawText("END OF TRIAL", Text.fontMedium, -999999, 104, Color.CornflowerBlue * alpha, Color.Black * alpha);
+                        Text.drawText("You have reached the end of the trial of Blackstone Part I.", Text.fontSmall, -999999, 192, Color.White * alpha, Color.Black * alpha);
+                        Text.drawText("To continue with Kate's adventure,", Text.fontSmall, -999999, 225, Color.White * alpha, Color.Black * alpha);
+                        Text.drawText("you can purchase the game now by pressing {a}.", Text.fontSmall, -999999, 258, Color.White * alpha, Color.Black * alpha);
+                        Text.drawText("The full version includes:", Text.fontSmall, -999999, 327, Color.CornflowerBlue * alpha, Color.Black * alpha);
+                        Text.drawText("11 different areas to explore with many more items to find.", Text.fontSmall, -999999, 360, Color.White * alpha, Color.Black * alpha);
+                        Text.drawText("14 cut sequences to watch as the story unfolds.", Text.fontSmall, -999999, 393, Color.White * alpha, Color.Black * alpha);
+                        Text.drawText("Loads more puzzles to solve and characters to meet.", Text.fontSmall, -999999, 426, Color.White * alpha, Color.Black * alpha);
+                        Text.drawText("Saving and resuming the game so progress is not lost.", Text.fontSmall, -999999, 459, Color.White * alpha, Color.Black * alpha);
+                        Text.drawText("{g0}{a} Purchase     {b} Return to game", Text.fontSmall, -999999, 532, Color.White * alpha, Color.Black * alpha);
                     }
                     else
                     {
@@ -149,15 +149,15 @@ namespace BlackstonePartI
                             }
                             else if (saveGame.mountainRoom1PuzzlesSolved == 2 || saveGame.mountainRoom1PuzzlesSolved == 6)
                             {
-                                Text.drawText("ALL THE", 1, -999980, -999980 - 40, white, black, scale);
-                                Text.drawText("SAME COLOUR", 1, -999980, -999980 + 20, white, black, scale);
+                                Text.drawText("ALL THE", Text.fontMedium, -999980, -999980 - 40, white, black, scale);
+                                Text.drawText("SAME COLOUR", Text.fontMedium, -999980, -999980 + 20, white, black, scale);
                             }
                             else if (saveGame.mountainRoom1PuzzlesSolved == 3 || saveGame.mountainRoom1PuzzlesSolved == 7)
                             {
-                                Text.drawText("THREE OF", 1, -999980, -999980 - 100, white, black, scale);
-                                Text.drawText("ONE COLOUR,", 1, -999980, -999980 - 40, white, black, scale);
-                                Text.drawText("THEN THREE", 1, -999980, -999980 + 20, white, black, scale);
-                                Text.drawText("OF ANOTHER", 1, -999980, -999980 + 80, white, black, scale);
+                                Text.drawText("THREE OF", Text.fontMedium, -999980, -999980 - 100, white, black, scale);
+                                Text.drawText("ONE COLOUR,", Text.fontMedium, -999980, -999980 - 40, white, black, scale);
+                                Text.drawText("THEN THREE", Text.fontMedium, -999980, -999980 + 20, white, black, scale);
+                                Text.drawText("OF ANOTHER", Text.fontMedium, -999980, -999980 + 80, white, black, scale);
                             }
                             else if (saveGame.mountainRoom1PuzzlesSolved == 4 || saveGame.mountainRoom1PuzzlesSolved == 5)
                             {
@@ -184,8 +184,8 @@ namespace BlackstonePartI
                             }
                             else if (saveGame.mountainRoom1PuzzlesSolved == 8)
                             {
-                                Text.drawText("THE DOOR", 1, -999980, -999980 - 40, white, black, scale);
-                                Text.drawText("IS UNLOCKED", 1, -999980, -999980 + 20, white, black, scale);
+                                Text.drawText("THE DOOR", Text.fontMedium, -999980, -999980 - 40, white, black, scale);
+                                Text.drawText("IS UNLOCKED", Text.fontMedium, -999980, -999980 + 20, white, black, scale);
                             }
                         }
                         #endregion
@@ -236,18 +236,18 @@ namespace BlackstonePartI
 
                                     if (tmpSceneArea < 99)
                                     {
-                                        Text.drawText("{b} Use Item", 0, 128, displayButtonY, tan, black);
+                                        Text.drawText("{b} Use Item", Text.fontSmall, 128, displayButtonY, tan, black);
                                         // The use-item line sits at the bottom and the action line
                                         // is drawn 43 pixels above it.
                                         displayButtonY -= 43;
                                         // The after-examination text is shown once the zoom
                                         // counter reaches 90, even if examined is not yet set.
                                         Text.drawText((examined || cameraZoomToCounter >= 90) ? sceneAreaTextAfterExamination[(int)saveGame.scene][tmpSceneArea] :
-                                            sceneAreaTextBeforeExamination[(int)saveGame.scene][tmpSceneArea], 0, 128, displayButtonY, blue, black);
+                                            sceneAreaTextBeforeExamination[(int)saveGame.scene][tmpSceneArea], Text.fontSmall, 128, displayButtonY, blue, black);
                                     }
                                     else
                                     {
-                                        Text.drawText("{a} Save Game", 0, 128, displayButtonY, blue, black);
+                                        Text.drawText("{a} Save Game", Text.fontSmall, 128, displayButtonY, blue, black);
                                     }
                                 }
                             }
@@ -281,7 +281,7 @@ namespace BlackstonePartI
                             {
                                 Color white = Color.White * alpha, black = Color.Black * alpha;
 
-                                Text.drawText("Inventory", 1, -999999, 144, white, black);
+                                Text.drawText("Inventory", Text.fontMedium, -999999, 144, white, black);
 
                                 #region Drawing items
                                 for (int i = 0; i < totalInventoryItems; i++)
@@ -300,10 +300,10 @@ namespace BlackstonePartI
                                         // The strings are indexed from zero for a count of one,
                                         // hence totalFruit - 1.
                                         string s = amountOfFruitStrings[totalFruit - 1];
-                                        Vector2 q = Text.fonts[0].MeasureString(s);
+                                        Vector2 q = Text.fonts[Text.fontSmall].MeasureString(s);
                                         // Right- and bottom-aligns the count inside the 64-pixel
                                         // icon, with a 5-pixel downward offset.
-                                        Text.drawText(s, 0, (int)(p.X + 64 - q.X), (int)(p.Y + 69 - q.Y), white, black);
+                                        Text.drawText(s, Text.fontSmall, (int)(p.X + 64 - q.X), (int)(p.Y + 69 - q.Y), white, black);
                                     }
 
                                     if (selectedInventoryIndex == i)
@@ -316,15 +316,15 @@ namespace BlackstonePartI
                                 }
                                 #endregion
 
-                                Text.drawText(itemNames[selectedInventoryItem], 0, -999999, 490, Color.Thistle * alpha, black);
+                                Text.drawText(itemNames[selectedInventoryItem], Text.fontSmall, -999999, 490, Color.Thistle * alpha, black);
 
                                 if (pauseMenu == 0)
                                 {
-                                    Text.drawText("{g0}{a} Use Item    {b} Return    {x} Info", 0, -999999, 530, white, black);
+                                    Text.drawText("{g0}{a} Use Item    {b} Return    {x} Info", Text.fontSmall, -999999, 530, white, black);
                                 }
                                 else
                                 {
-                                    Text.drawText("{g0}{b} Return    {x} Info", 0, -999999, 530, white, black);
+                                    Text.drawText("{g0}{b} Return    {x} Info", Text.fontSmall, -999999, 530, white, black);
                                 }
                             }
                             if (inventoryCounter >= 1000000)
@@ -335,25 +335,25 @@ namespace BlackstonePartI
 
                                 Color white = Color.White * alpha, black = Color.Black * alpha, thistle = Color.Thistle * alpha;
 
-                                Text.drawText("Inventory Item Details", 1, -999999, 144, white, black);
+                                Text.drawText("Inventory Item Details", Text.fontMedium, -999999, 144, white, black);
 
                                 Game1.spriteBatch.Draw(items, new Vector2(560 + 48, 224), new Rectangle((selectedInventoryItem - 2) * 64, 0, 64, 64), white);
 
-                                Text.drawText(itemNames[selectedInventoryItem], 1, -999999, 285, white, black);
+                                Text.drawText(itemNames[selectedInventoryItem], Text.fontMedium, -999999, 285, white, black);
 
                                 for (int i = 0; i < itemDescriptionsSplitIntoLines[selectedInventoryItem].Length; i++)
                                 {
-                                    Text.drawText(itemDescriptionsSplitIntoLines[selectedInventoryItem][i], 0, -999999, (i * 35) + 350, thistle, black);
+                                    Text.drawText(itemDescriptionsSplitIntoLines[selectedInventoryItem][i], Text.fontSmall, -999999, (i * 35) + 350, thistle, black);
                                 }
 
                                 if (selectedInventoryItem == 8 && totalFruit > 1)
                                 {
                                     // The fruit count line goes directly below the last
                                     // description line, keeping the 35-pixel line step.
-                                    Text.drawText(youHaveXFruitStrings[totalFruit - 1], 0, -999999, (itemDescriptionsSplitIntoLines[selectedInventoryItem].Length * 35) + 350, thistle, black);
+                                    Text.drawText(youHaveXFruitStrings[totalFruit - 1], Text.fontSmall, -999999, (itemDescriptionsSplitIntoLines[selectedInventoryItem].Length * 35) + 350, thistle, black);
                                 }
 
-                                Text.drawText("{g0}{b} Return to Inventory", 0, -999999, 530, white, black);
+                                Text.drawText("{g0}{b} Return to Inventory", Text.fontSmall, -999999, 530, white, black);
                             }
                         }
                         #endregion
@@ -368,9 +368,9 @@ namespace BlackstonePartI
 
                             Color white = Color.White * alpha, black = Color.Black * alpha, green = lightGreen * alpha, red = lightRed * alpha;
 
-                            Text.drawText("Objectives", 1, -999999, 144, white, black);
-                            Text.drawText(totalDiscoveredObjectivesText, 0, -999999, 210, white, black);
-                            Text.drawText(totalCompletedObjectivesText, 0, -999999, 250, green, black);
+                            Text.drawText("Objectives", Text.fontMedium, -999999, 144, white, black);
+                            Text.drawText(totalDiscoveredObjectivesText, Text.fontSmall, -999999, 210, white, black);
+                            Text.drawText(totalCompletedObjectivesText, Text.fontSmall, -999999, 250, green, black);
 
                             // The description block grows upward from y 440 by 20 per line while
                             // lines are 40 apart, so it stays roughly centred. For example, 3
@@ -380,14 +380,14 @@ namespace BlackstonePartI
                             // Objectives at or after totalObjectivesIncomplete count as complete
                             // and are drawn green, so the list must hold the incomplete ones
                             // first.
-                            Text.drawText(currentlyHighlightedObjectiveString, 1, -999999 - 15, y - 60, currentlyHighlightedObjective >= totalObjectivesIncomplete ? green : red, black);
+                            Text.drawText(currentlyHighlightedObjectiveString, Text.fontMedium, -999999 - 15, y - 60, currentlyHighlightedObjective >= totalObjectivesIncomplete ? green : red, black);
 
                             for (int i = 0; i < objectiveDescriptionsSplitIntoLines[objectives[currentlyHighlightedObjective]].Length; i++)
                             {
-                                Text.drawText(objectiveDescriptionsSplitIntoLines[objectives[currentlyHighlightedObjective]][i], 0, -999999 - 15, i * 40 + y, white, black);
+                                Text.drawText(objectiveDescriptionsSplitIntoLines[objectives[currentlyHighlightedObjective]][i], Text.fontSmall, -999999 - 15, i * 40 + y, white, black);
                             }
 
-                            Text.drawText("{g0}{ls} Select Objective to View    {b} Return", 0, -999999, 530, white, black);
+                            Text.drawText("{g0}{ls} Select Objective to View    {b} Return", Text.fontSmall, -999999, 530, white, black);
 
                             Game1.spriteBatch.Draw(Game1.whiteScreen, new Vector2(1001, 333), new Rectangle(0, 0, 16, 161), white * 0.5f);
                             Game1.spriteBatch.Draw(scrollBarTopAndBottom, new Vector2(1001, 317), new Rectangle(0, 0, 16, 16), white * 0.5f);
@@ -413,14 +413,14 @@ namespace BlackstonePartI
 
                                 Game1.spriteBatch.Draw(Game1.whiteScreen, new Vector2(256, 144), new Rectangle(0, 0, 768, 432), Color.Black * alpha * 0.6f);
 
-                                Text.drawText("Options", 1, -999999, 144, white, black);
+                                Text.drawText("Options", Text.fontMedium, -999999, 144, white, black);
 
-                                Text.drawText(saveGame.gameMusicTurnedOn ? "Music: ON" : "Music: OFF", 0, -999999, 263, optionsMenuOption == 0 ? bueB : white, black);
-                                Text.drawText(saveGame.gameSoundEffectsTurnedOn ? "Sound Effects: ON" : "Sound Effects: OFF", 0, -999999, 303, optionsMenuOption == 1 ? bueB : white, black);
-                                Text.drawText(saveGame.subtitlesTurnedOn ? "Subtitles: ON" : "Subtitles: OFF", 0, -999999, 343, optionsMenuOption == 2 ? bueB : white, black);
-                                Text.drawText("Return to Pause Menu", 0, -999999, 383, optionsMenuOption == 3 ? bueB : white, black);
+                                Text.drawText(saveGame.gameMusicTurnedOn ? "Music: ON" : "Music: OFF", Text.fontSmall, -999999, 263, optionsMenuOption == 0 ? bueB : white, black);
+                                Text.drawText(saveGame.gameSoundEffectsTurnedOn ? "Sound Effects: ON" : "Sound Effects: OFF", Text.fontSmall, -999999, 303, optionsMenuOption == 1 ? bueB : white, black);
+                                Text.drawText(saveGame.subtitlesTurnedOn ? "Subtitles: ON" : "Subtitles: OFF", Text.fontSmall, -999999, 343, optionsMenuOption == 2 ? bueB : white, black);
+                                Text.drawText("Return to Pause Menu", Text.fontSmall, -999999, 383, optionsMenuOption == 3 ? bueB : white, black);
 
-                                Text.drawText("{g0}{ls}/{a} Select Option    {b} Return", 0, -999999, 530, white, black);
+                                Text.drawText("{g0}{ls}/{a} Select Option    {b} Return", Text.fontSmall, -999999, 530, white, black);
                             }
                         }
                         #endregion
@@ -437,28 +437,28 @@ namespace BlackstonePartI
 
                                 Game1.spriteBatch.Draw(Game1.whiteScreen, new Vector2(256, 144), new Rectangle(0, 0, 768, 432), Color.Black * alpha * 0.6f);
 
-                                Text.drawText("Controls", 1, -999999, 144, white, black);
+                                Text.drawText("Controls", Text.fontMedium, -999999, 144, white, black);
 
                                 Game1.spriteBatch.Draw(controlsImage, new Vector2(446, 225), white);
 
-                                Text.drawText("Left Stick/", 0, -999999 - 288, 425, Color.Silver * alpha, black);
-                                Text.drawText("DPad", 0, -999999 - 288, 455, Color.Silver * alpha, black);
-                                Text.drawText("Move Kate", 0, -999999 - 288, 485, Color.Silver * alpha, black);
+                                Text.drawText("Left Stick/", Text.fontSmall, -999999 - 288, 425, Color.Silver * alpha, black);
+                                Text.drawText("DPad", Text.fontSmall, -999999 - 288, 455, Color.Silver * alpha, black);
+                                Text.drawText("Move Kate", Text.fontSmall, -999999 - 288, 485, Color.Silver * alpha, black);
 
-                                Text.drawText("A - Perform Action", 0, 1120 - 427, 496, Input.buttonAColour * alpha, black);
-                                Text.drawText("B - Use Item", 0, 1231 - 428, 460, Input.buttonBColour * alpha, black);
+                                Text.drawText("A - Perform Action", Text.fontSmall, 1120 - 427, 496, Input.buttonAColour * alpha, black);
+                                Text.drawText("B - Use Item", Text.fontSmall, 1231 - 428, 460, Input.buttonBColour * alpha, black);
 
-                                Text.drawText("Right", 0, -999999 + 242, 179, white, black);
-                                Text.drawText("Trigger -", 0, -999999 + 242, 209, white, black);
-                                Text.drawText("Run", 0, -999999 + 242, 239, white, black);
+                                Text.drawText("Right", Text.fontSmall, -999999 + 242, 179, white, black);
+                                Text.drawText("Trigger -", Text.fontSmall, -999999 + 242, 209, white, black);
+                                Text.drawText("Run", Text.fontSmall, -999999 + 242, 239, white, black);
 
-                                Text.drawText("Y - Toggle", 0, -999999 + 298, 293, Input.buttonYColour * alpha, black);
-                                Text.drawText("Subtitles", 0, -999999 + 298, 323, Input.buttonYColour * alpha, black);
+                                Text.drawText("Y - Toggle", Text.fontSmall, -999999 + 298, 293, Input.buttonYColour * alpha, black);
+                                Text.drawText("Subtitles", Text.fontSmall, -999999 + 298, 323, Input.buttonYColour * alpha, black);
 
-                                Text.drawText("Start - Pause/", 0, -999999 - 6, 198, white, black);
-                                Text.drawText("Options", 0, -999999 - 6, 228, white, black);
+                                Text.drawText("Start - Pause/", Text.fontSmall, -999999 - 6, 198, white, black);
+                                Text.drawText("Options", Text.fontSmall, -999999 - 6, 228, white, black);
 
-                                Text.drawText("{g0}{b} Return", 0, -999999, 530, white, black);
+                                Text.drawText("{g0}{b} Return", Text.fontSmall, -999999, 530, white, black);
                             }
                         }
                         #endregion
@@ -492,24 +492,24 @@ namespace BlackstonePartI
 
                                 Game1.spriteBatch.Draw(Game1.whiteScreen, new Vector2(256, 144), new Rectangle(0, 0, 768, 432), Color.Black * alpha * 0.6f);
 
-                                Text.drawText("Game Paused", 1, -999999, 144, white, black);
+                                Text.drawText("Game Paused", Text.fontMedium, -999999, 144, white, black);
 
                                 // The disconnected warning is shown while paused, whichever option
                                 // is selected.
                                 if (!Input.controllerConnected(0))
                                 {
-                                    Text.drawText("Controller Disconnected", 0, -999999, 203, Color.Red * alpha, black);
+                                    Text.drawText("Controller Disconnected", Text.fontSmall, -999999, 203, Color.Red * alpha, black);
                                 }
 
-                                Text.drawText("Return to Game", 0, -999999, 243, (pauseMenuOption == 0) ? blue : white, black);
-                                Text.drawText(objectivesHeader, 0, -999999, 283, (pauseMenuOption == 1) ? blue : white, black);
-                                Text.drawText(inventoryHeader, 0, -999999, 323, (pauseMenuOption == 2) ? blue : white, black);
-                                Text.drawText("Options", 0, -999999, 363, (pauseMenuOption == 3) ? blue : white, black);
-                                Text.drawText("Controls", 0, -999999, 403, (pauseMenuOption == 4) ? blue : white, black);
+                                Text.drawText("Return to Game", Text.fontSmall, -999999, 243, (pauseMenuOption == 0) ? blue : white, black);
+                                Text.drawText(objectivesHeader, Text.fontSmall, -999999, 283, (pauseMenuOption == 1) ? blue : white, black);
+                                Text.drawText(inventoryHeader, Text.fontSmall, -999999, 323, (pauseMenuOption == 2) ? blue : white, black);
+                                Text.drawText("Options", Text.fontSmall, -999999, 363, (pauseMenuOption == 3) ? blue : white, black);
+                                Text.drawText("Controls", Text.fontSmall, -999999, 403, (pauseMenuOption == 4) ? blue : white, black);
                                 // The quit label drops the save wording when saving is disabled.
-                                Text.drawText((Storage.disableSaving ? "Quit Game " : "Save and Quit Game"), 0, -999999, 443, (pauseMenuOption == 5) ? blue : white, black);
+                                Text.drawText((Storage.disableSaving ? "Quit Game " : "Save and Quit Game"), Text.fontSmall, -999999, 443, (pauseMenuOption == 5) ? blue : white, black);
 
-                                Text.drawText("{g0}{ls}/{a} Select Option  {b} Return to Game", 0, -999999, 530, white, black);
+                                Text.drawText("{g0}{ls}/{a} Select Option  {b} Return to Game", Text.fontSmall, -999999, 530, white, black);
                             }
                         }
                         #endregion
@@ -566,7 +566,7 @@ namespace BlackstonePartI
 
                             // The message is right-aligned to x 1152. It slides down from y -8 to
                             // 72 as it fades in, and back up as it fades out.
-                            Text.drawText(messages[0], 0, 1152 - (int)(Text.fonts[0].MeasureString(messages[0])).X, (int)(alpha * 80) - 8, white, black);
+                            Text.drawText(messages[0], Text.fontSmall, 1152 - (int)(Text.fonts[Text.fontSmall].MeasureString(messages[0])).X, (int)(alpha * 80) - 8, white, black);
                         }
 
                         // The start-button hint is shown mid-zoom only when no message or puzzle
@@ -588,7 +588,7 @@ namespace BlackstonePartI
 
                             if (alpha > 0)
                             {
-                                Text.drawText("{g0}{start}", 0, 128, 72, Color.White * alpha);
+                                Text.drawText("{g0}{start}", Text.fontSmall, 128, 72, Color.White * alpha);
                             }
                         }
                         #endregion

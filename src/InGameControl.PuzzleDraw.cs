@@ -79,24 +79,24 @@ namespace BlackstonePartI
                     // sliding in past the row ends.
                     Game1.spriteBatch.Draw(puzzle0, new Vector2(390, 110), new Rectangle(0, 0, 67, 500), white);
                     Game1.spriteBatch.Draw(puzzle0, new Vector2(823, 110), new Rectangle(433, 0, 67, 500), white);
-                    Text.drawText("Line up the marbles", 0, -999999, 142, white, black);
-                    Text.drawText("as follows:", 0, -999999, 172, white, black);
+                    Text.drawText("Line up the marbles", Text.fontSmall, -999999, 142, white, black);
+                    Text.drawText("as follows:", Text.fontSmall, -999999, 172, white, black);
                     // Target row: marble i is drawn in puzzle0BallColours[i], so the solution is
                     // the colour array in order.
                     for (int i = 0; i < 7; i++)
                         Game1.spriteBatch.Draw(puzzle0, new Vector2(i * 52.2857f + 457, 212), new Rectangle(0, 502, 52, 52), puzzle0BallColours[i] * opacity);
-                    Text.drawText("{ls}Move left/right", 0, -999999, 448, white, black);
-                    Text.drawText("{a}Rotate Centre 3", 0, -999999, 490, white, black);
-                    Text.drawText("{b}Exit Puzzle", 0, -999999, 532, white, black);
+                    Text.drawText("{ls}Move left/right", Text.fontSmall, -999999, 448, white, black);
+                    Text.drawText("{a}Rotate Centre 3", Text.fontSmall, -999999, 490, white, black);
+                    Text.drawText("{b}Exit Puzzle", Text.fontSmall, -999999, 532, white, black);
                     break;
                 case 1:
                 case 2:
-                    Text.drawText("Rotate the tiles to", 0, -1000271, 212, white, black);
-                    Text.drawText("form a complete path", 0, -1000271, 242, white, black);
-                    Text.drawText("{ls}Move Selection", 0, -1000271, 338, white, black);
-                    Text.drawText("{a}Rotate Clockwise", 0, -1000271, 380, white, black);
-                    Text.drawText("{b}Exit Puzzle", 0, -1000271, 422, white, black);
-                    Text.drawText("{x}Rotate Anticlockwise", 0, -1000271, 464, white, black);
+                    Text.drawText("Rotate the tiles to", Text.fontSmall, -1000271, 212, white, black);
+                    Text.drawText("form a complete path", Text.fontSmall, -1000271, 242, white, black);
+                    Text.drawText("{ls}Move Selection", Text.fontSmall, -1000271, 338, white, black);
+                    Text.drawText("{a}Rotate Clockwise", Text.fontSmall, -1000271, 380, white, black);
+                    Text.drawText("{b}Exit Puzzle", Text.fontSmall, -1000271, 422, white, black);
+                    Text.drawText("{x}Rotate Anticlockwise", Text.fontSmall, -1000271, 464, white, black);
                     // Puzzle 1 is a 4x4 grid and puzzle 2 is 6x6, both filling 500 px, so tiles
                     // are 125 or about 83.3 px wide.
                     int gridSize = puzzleIndex == 1 ? 4 : 6;
@@ -123,12 +123,12 @@ namespace BlackstonePartI
                     break;
                 case 3:
                 case 4:
-                    Text.drawText("Arrange the marbles", 0, -1000233, 100, white, black);
-                    Text.drawText("as follows:", 0, -1000233, 130, white, black);
-                    Text.drawText("{ls}Move Selection", 0, -1000233, 450, white, black);
-                    Text.drawText("{a}Rotate Clockwise", 0, -1000233, 492, white, black);
-                    Text.drawText("{b}Exit Puzzle", 0, -1000233, 534, white, black);
-                    Text.drawText("{x}Rotate Anticlockwise", 0, -1000233, 576, white, black);
+                    Text.drawText("Arrange the marbles", Text.fontSmall, -1000233, 100, white, black);
+                    Text.drawText("as follows:", Text.fontSmall, -1000233, 130, white, black);
+                    Text.drawText("{ls}Move Selection", Text.fontSmall, -1000233, 450, white, black);
+                    Text.drawText("{a}Rotate Clockwise", Text.fontSmall, -1000233, 492, white, black);
+                    Text.drawText("{b}Exit Puzzle", Text.fontSmall, -1000233, 534, white, black);
+                    Text.drawText("{x}Rotate Anticlockwise", Text.fontSmall, -1000233, 576, white, black);
                     // Half-scale target board in the left panel; the solution for puzzle 3 or 4 is
                     // held in layer puzzleIndex - 3.
                     Game1.spriteBatch.Draw(puzzle3, new Vector2(293.5f, 188), new Rectangle(0, 0, 450, 500), white, 0f, Vector2.Zero, 0.5f, SpriteEffects.None, 0f);
@@ -208,12 +208,12 @@ namespace BlackstonePartI
                     float tileStartX = puzzleIndex == 6 ? 265.5f : 261f;
                     float tileStartY = puzzleIndex == 6 ? 208.5f : 204f;
                     Vector2 tileActualSizeHalf = tileSizeHalf / 2;
-                    Text.drawText("Arrange the tiles", 0, -1000281, 100, white, black);
-                    Text.drawText("as follows:", 0, -1000281, 130, white, black);
-                    Text.drawText("{ls}Select Row/Column", 0, -1000281, 450, white, black);
-                    Text.drawText("{a}Move Up/Right", 0, -1000281, 492, white, black);
-                    Text.drawText("{b}Exit Puzzle", 0, -1000281, 534, white, black);
-                    Text.drawText("{x}Move Down/Left", 0, -1000281, 576, white, black);
+                    Text.drawText("Arrange the tiles", Text.fontSmall, -1000281, 100, white, black);
+                    Text.drawText("as follows:", Text.fontSmall, -1000281, 130, white, black);
+                    Text.drawText("{ls}Select Row/Column", Text.fontSmall, -1000281, 450, white, black);
+                    Text.drawText("{a}Move Up/Right", Text.fontSmall, -1000281, 492, white, black);
+                    Text.drawText("{b}Exit Puzzle", Text.fontSmall, -1000281, 534, white, black);
+                    Text.drawText("{x}Move Down/Left", Text.fontSmall, -1000281, 576, white, black);
                     Game1.spriteBatch.Draw(puzzle6, new Vector2(245.5f, 188), new Rectangle(0, 0, 500, 500), white, 0f, Vector2.Zero, 0.5f, SpriteEffects.None, 0f);
                     Game1.spriteBatch.Draw(puzzle6, new Vector2(245.5f, 188), new Rectangle(0, 500, 500, 500), white, 0f, Vector2.Zero, 0.5f, SpriteEffects.None, 0f);
                     for (int i = 0; i < gridSize; i++)
@@ -333,9 +333,9 @@ namespace BlackstonePartI
                     break;
                 case 7:
                     Game1.spriteBatch.Draw(Game1.whiteScreen, new Vector2(192, 72), new Rectangle(0, 0, 896, 235), black * 0.6f);
-                    Text.drawText("{ls} Left Stick - Select Lever", 0, -999999, 125, white, black);
-                    Text.drawText("{rs} Right Stick - Move Lever", 0, -999999, 169, white, black);
-                    Text.drawText("{b} Exit Puzzle", 0, -999999, 213, white, black);
+                    Text.drawText("{ls} Left Stick - Select Lever", Text.fontSmall, -999999, 125, white, black);
+                    Text.drawText("{rs} Right Stick - Move Lever", Text.fontSmall, -999999, 169, white, black);
+                    Text.drawText("{b} Exit Puzzle", Text.fontSmall, -999999, 213, white, black);
                     // The frame alpha pulses from 0.4 to 0.8 on a 500-tick loop.
                     Color lineColor = Color.White * UsefulStuff.wave(250, (int)(Game1.globalAnimationLoopCounter % 500), 0.4f, 0.8f) * opacity;
                     int xPos;
@@ -364,10 +364,10 @@ namespace BlackstonePartI
                     break;
                 case 8:
                     Game1.spriteBatch.Draw(Game1.whiteScreen, new Vector2(192, 72), new Rectangle(0, 0, 896, 235), black * 0.6f);
-                    Text.drawText("{ls} Left Stick - Select Lever", 0, -999999, 125, white, black);
-                    Text.drawText("{a} Move Lever", 0, -999999, 169, white, black);
-                    Text.drawText("{b} Exit Puzzle", 0, -999999, 213, white, black);
-                    Color highlightColor = new Color(128, 255, 128) * UsefulStuff.wave(250, (int)(Game1.globalAnimationLoopCounter % 500), 0.4f, 0.8f) * opacity;
+                    Text.drawText("{ls} Left Stick - Select Lever", Text.fontSmall, -999999, 125, white, black);
+                    Text.drawText("{a} Move Lever", Text.fontSmall, -999999, 169, white, black);
+                    Text.drawText("{b} Exit Puzzle", Text.fontSmall, -999999, 213, white, black);
+                    Color highlightColor = lightGreen * UsefulStuff.wave(250, (int)(Game1.globalAnimationLoopCounter % 500), 0.4f, 0.8f) * opacity;
                     // puzzleCounter2 must be a valid index into numberPuzzleHighlightPositions.
                     // The frame is 167x67 px.
                     Game1.spriteBatch.Draw(Game1.whiteScreen, numberPuzzleHighlightPositions[puzzleCounter2], new Rectangle(0, 0, 167, 3), highlightColor);
@@ -377,10 +377,10 @@ namespace BlackstonePartI
                     break;
                 case 9:
                     Game1.spriteBatch.Draw(Game1.whiteScreen, new Vector2(192, 72), new Rectangle(0, 0, 896, 235), black * 0.6f);
-                    Text.drawText("{ls} Left Stick - Select Dial", 0, -999999, 125, white, black);
-                    Text.drawText("{a} Turn Dial", 0, -999999, 169, white, black);
-                    Text.drawText("{b} Exit Puzzle", 0, -999999, 213, white, black);
-                    Color highlightColor2 = new Color(128, 255, 128) * UsefulStuff.wave(250, (int)(Game1.globalAnimationLoopCounter % 500), 0.4f, 0.8f) * opacity;
+                    Text.drawText("{ls} Left Stick - Select Dial", Text.fontSmall, -999999, 125, white, black);
+                    Text.drawText("{a} Turn Dial", Text.fontSmall, -999999, 169, white, black);
+                    Text.drawText("{b} Exit Puzzle", Text.fontSmall, -999999, 213, white, black);
+                    Color highlightColor2 = lightGreen * UsefulStuff.wave(250, (int)(Game1.globalAnimationLoopCounter % 500), 0.4f, 0.8f) * opacity;
                     // puzzleCounter2 must be a valid index into colourPuzzleHighlightPositions.
                     // The frame is 159x143 px.
                     Game1.spriteBatch.Draw(Game1.whiteScreen, colourPuzzleHighlightPositions[puzzleCounter2], new Rectangle(0, 0, 159, 3), highlightColor2);
@@ -390,9 +390,9 @@ namespace BlackstonePartI
                     break;
                 case 10:
                     Game1.spriteBatch.Draw(Game1.whiteScreen, new Vector2(128, 72), new Rectangle(0, 0, 1024, 576), black * 0.6f);
-                    Text.drawText("Solve any one of these puzzles to unlock the door", 0, -999999, 102, white, black);
-                    Text.drawText("{ls} Left Stick - Select Puzzle", 0, -999999, 165, white, black);
-                    Text.drawText("{a} Start Puzzle   {b} Exit", 0, -999999, 203, white, black);
+                    Text.drawText("Solve any one of these puzzles to unlock the door", Text.fontSmall, -999999, 102, white, black);
+                    Text.drawText("{ls} Left Stick - Select Puzzle", Text.fontSmall, -999999, 165, white, black);
+                    Text.drawText("{a} Start Puzzle   {b} Exit", Text.fontSmall, -999999, 203, white, black);
 
                     int yPos1 = 320;
                     //draw tile puzzle
@@ -428,7 +428,7 @@ namespace BlackstonePartI
                     for (int i = 0; i < 7; i++)
                         Game1.spriteBatch.Draw(puzzle0, new Vector2(i * 26.14285f + 865, yPos1 + 124.5f), new Rectangle(0, 502, 52, 52), puzzle0BallColours[i] * opacity, 0f, new Vector2(26, 26), 0.5f, SpriteEffects.None, 0f);
 
-                    Color puzzle3LineColour = new Color(128, 255, 128) * UsefulStuff.wave(250, (int)(Game1.globalAnimationLoopCounter % 500), 0.4f, 0.8f) * opacity;
+                    Color puzzle3LineColour = lightGreen * UsefulStuff.wave(250, (int)(Game1.globalAnimationLoopCounter % 500), 0.4f, 0.8f) * opacity;
                     // The three previews are 302 px apart, so puzzleCounter2 = 0, 1 or 2 frames
                     // the one at x = 206, 508 or 810.
                     Vector2 puzzle3CorTopLeft = new Vector2(puzzleCounter2 * 302 + 206, 312);

@@ -202,7 +202,7 @@ namespace BlackstonePartI
             else if ((saveGame.scene == 3) && (sceneArea == 5))
             {
                 // forest clearing - pick up branches
-                kateHuman.moveRealTime(0.02875f, -0.008f, 00.0115f);
+                kateHuman.moveRealTime(0.02875f, -0.008f, 0.0115f);
                 // Paused here, then resumed by scene 3 area 5 at the end of the transition.
                 kateHuman.startAnimation(kateAnimationPickUpChoppedWood, false, false);
                 kateHuman.pauseAnimation();
@@ -457,7 +457,6 @@ namespace BlackstonePartI
                 }
                 else if (sceneArea == 1)
                 {
-                    // The speech index here comes from a flag constant, as in several areas below.
                     if (!examined)
                         SubtitlesAndSpeech.startSpeech(23);
                     else

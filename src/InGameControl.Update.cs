@@ -191,7 +191,7 @@ namespace BlackstonePartI
                                 {
                                     // The rich presence mode is restored here, after being changed
                                     // when the pause menu opened.
-                                    Input.setPresence((GamerPresenceMode)1);
+                                    Input.setPresence(GamerPresenceMode.SinglePlayer);
 
 
                                     // Mirrors the opening progress into the closing half. A menu
@@ -236,7 +236,7 @@ namespace BlackstonePartI
                             }
                             else if (Input.stateStart() || Input.stateB() || Input.stateBack())
                             {
-                                Input.setPresence((GamerPresenceMode)1);
+                                Input.setPresence(GamerPresenceMode.SinglePlayer);
 
                                 Audio.playSoundEffect(TitleScreen.menuSelectSoundEffect);
 
@@ -1144,7 +1144,7 @@ namespace BlackstonePartI
 
                                 // Rich presence changes while paused. Closing the pause menu sets
                                 // it back.
-                                Input.setPresence((GamerPresenceMode)48);
+                                Input.setPresence(GamerPresenceMode.Paused);
 
                                 return;
                             }

@@ -1986,7 +1986,7 @@ public partial class InGameControl : Microsoft.Xna.Framework.DrawableGameCompone
 		// The count of 19 is fixed, so itemDescriptions must hold at least 19 entries. Each
 		// description is split to fit a width of 718.
 		for (int i1 = 0; i1 < 19; i1++) {
-			itemDescriptionsSplitIntoLines[i1] = Text.splitText(itemDescriptions[i1],0,718);
+			itemDescriptionsSplitIntoLines[i1] = Text.splitText(itemDescriptions[i1],Text.fontSmall,718);
 		}
 		
 		/**
@@ -1996,7 +1996,7 @@ public partial class InGameControl : Microsoft.Xna.Framework.DrawableGameCompone
 		// The count of 21 is fixed, so objectiveDescriptions must hold at least 21 entries. The
 		// wrap width of 688 is narrower than that used for items.
 		for (int i1 = 0; i1 < 21; i1++) {
-			objectiveDescriptionsSplitIntoLines[i1] = Text.splitText(objectiveDescriptions[i1],0,688);
+			objectiveDescriptionsSplitIntoLines[i1] = Text.splitText(objectiveDescriptions[i1],Text.fontSmall,688);
 		}
 
 		// The last value set in this constructor. Loading that follows elsewhere continues upward

@@ -229,7 +229,7 @@ namespace BlackstonePartI
             {
                 // Wraps each caption to 860 pixels, which fits the 900-wide box drawn in Draw with
                 // a margin on each side.
-                subtitlesSplitIntoLines[i] = Text.splitText(subtitles[i], 0, 860);
+                subtitlesSplitIntoLines[i] = Text.splitText(subtitles[i], Text.fontSmall, 860);
 
                 // The box is 130 pixels tall and lines are 30 apart, so at most four lines fit. A
                 // longer caption stops loading here and reports its ID.
@@ -379,7 +379,7 @@ namespace BlackstonePartI
                     // Centres the block of lines on y = 556 with 30 pixels per line. For 2 lines
                     // the rows sit at 526 and 556. Text uses twice the box opacity, so it is at
                     // most 1.2, which is brighter than the box.
-                    Text.drawText(subtitlesSplitIntoLines[subtitlesIndex][i], (byte)0, -999999, 556 - subtitlesSplitIntoLines[subtitlesIndex].Length * 15 + i * 30, Color.White * opacity * 2, Color.Black * opacity * 2);
+                    Text.drawText(subtitlesSplitIntoLines[subtitlesIndex][i], Text.fontSmall, -999999, 556 - subtitlesSplitIntoLines[subtitlesIndex].Length * 15 + i * 30, Color.White * opacity * 2, Color.Black * opacity * 2);
                 }
             }
 

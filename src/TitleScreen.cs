@@ -772,12 +772,12 @@ namespace BlackstonePartI
                         // The menu starts 24 pixels higher in trial mode to fit the extra purchase
                         // prompt.
                         int menuPosition=Guide.IsTrialMode?315:339;
-                        Text.drawText("Start New Game",1,-999999,menuPosition,
+                        Text.drawText("Start New Game",Text.fontMedium,-999999,menuPosition,
                             selectedMenuOption==0?colourAlpha:whiteAlpha,
                             blackAlpha,menuScale);
                         // Resume is drawn at half alpha whenever it cannot be used. The conditions
                         // match the checks in Update.
-                        Text.drawText("Resume Game",1,-999999,menuPosition+50,
+                        Text.drawText("Resume Game",Text.fontMedium,-999999,menuPosition+50,
                             (InGameControl.saveGame.gameStarted&&!Storage.disableSaving&&
                             !Guide.IsTrialMode)?
                             (selectedMenuOption==1?colourAlpha:whiteAlpha):
@@ -786,25 +786,25 @@ namespace BlackstonePartI
                             (InGameControl.saveGame.gameStarted&&!Storage.disableSaving&&
                             !Guide.IsTrialMode)?
                             blackAlpha:blackAlphaShadow,menuScale);
-                        Text.drawText("Options",1,-999999,menuPosition+100,
+                        Text.drawText("Options",Text.fontMedium,-999999,menuPosition+100,
                             selectedMenuOption==2?colourAlpha:whiteAlpha,
                             blackAlpha,menuScale);
-                        Text.drawText("Extras",1,-999999,menuPosition+150,
+                        Text.drawText("Extras",Text.fontMedium,-999999,menuPosition+150,
                             Guide.IsTrialMode?
                             (selectedMenuOption==3?colourAlphaShadow:whiteAlphaShadow):
                             (selectedMenuOption==3?colourAlpha:whiteAlpha),
                             Guide.IsTrialMode?blackAlphaShadow:blackAlpha,menuScale);
-                        Text.drawText("Return to XBox 360 Dashboard",1,-999999,
+                        Text.drawText("Return to XBox 360 Dashboard",Text.fontMedium,-999999,
                             menuPosition+200,selectedMenuOption==4?
                             colourAlpha:whiteAlpha,blackAlpha,menuScale);
-                        Text.drawText("{g0}{a} Select    {b} Back",0,-999999,
+                        Text.drawText("{g0}{a} Select    {b} Back",Text.fontSmall,-999999,
                             menuPosition+(Guide.IsTrialMode?260:270),whiteAlpha,
                             blackAlpha,menuScale);
                         if(Guide.IsTrialMode)
                         {
                             float extraPromptFlash=UsefulStuff.wave(80,
                                 (int)Game1.globalAnimationLoopCounter,0.3f,0.7f);
-                            Text.drawText("{g0}{x} Purchase Full Version!",0,-999999,
+                            Text.drawText("{g0}{x} Purchase Full Version!",Text.fontSmall,-999999,
                                 menuPosition+300,whiteAlpha*extraPromptFlash,
                                 blackAlpha*extraPromptFlash,menuScale);
                         }
@@ -818,21 +818,21 @@ namespace BlackstonePartI
                         Color blackAlpha=Color.Black*optionsMenuAlpha;
                         int menuPosition=364;
                         Text.drawText(InGameControl.saveGame.gameMusicTurnedOn?
-                            "Game Music: ON":"Game Music: OFF",1,-999999,menuPosition,
+                            "Game Music: ON":"Game Music: OFF",Text.fontMedium,-999999,menuPosition,
                             selectedOptionsMenuOption==0?colourAlpha:whiteAlpha,
                             blackAlpha,optionsMenuScale);
                         Text.drawText(InGameControl.saveGame.gameSoundEffectsTurnedOn?
                             "Game Sound Effects: ON":"Game Sound Effects: OFF",
-                            1,-999999,menuPosition+50,selectedOptionsMenuOption==1?
+                            Text.fontMedium,-999999,menuPosition+50,selectedOptionsMenuOption==1?
                             colourAlpha:whiteAlpha,blackAlpha,optionsMenuScale);
                         Text.drawText(InGameControl.saveGame.subtitlesTurnedOn?
-                            "Subtitles: ON":"Subtitles: OFF",1,-999999,menuPosition+100,
+                            "Subtitles: ON":"Subtitles: OFF",Text.fontMedium,-999999,menuPosition+100,
                             selectedOptionsMenuOption==2?colourAlpha:whiteAlpha,
                             blackAlpha,optionsMenuScale);
-                        Text.drawText("Return to Main Menu",1,-999999,menuPosition+150,
+                        Text.drawText("Return to Main Menu",Text.fontMedium,-999999,menuPosition+150,
                             selectedOptionsMenuOption==3?colourAlpha:whiteAlpha,
                             blackAlpha,optionsMenuScale);
-                        Text.drawText("{g0}{a} Select    {b} Back",0,-999999,
+                        Text.drawText("{g0}{a} Select    {b} Back",Text.fontSmall,-999999,
                             menuPosition+220,whiteAlpha,
                             blackAlpha,optionsMenuScale);
                     }
@@ -846,7 +846,7 @@ namespace BlackstonePartI
                         Color blackAlpha=Color.Black*
                             selectCutSequenceAlpha;
                         int menuPosition=339;
-                        Text.drawText("Cut Sequences",1,-999999,menuPosition,
+                        Text.drawText("Cut Sequences",Text.fontMedium,-999999,menuPosition,
                             selectedExtraMenuOption==0?colourAlpha:whiteAlpha,
                             blackAlpha,selectCutSequenceScale);
                         if(cutSequencesUnlocked[CutSequences.sequenceOrder[
@@ -854,7 +854,7 @@ namespace BlackstonePartI
                         {
                             Text.drawText(selectedExtraMenuOption==0?
                                 cutSequenceNamesSelected[selectedCutSequence]:
-                                cutSequenceNamesUnselected[selectedCutSequence],0,-999999,
+                                cutSequenceNamesUnselected[selectedCutSequence],Text.fontSmall,-999999,
                                 menuPosition+55,selectedExtraMenuOption==0?
                                 colourAlpha:whiteAlpha,blackAlpha,selectCutSequenceScale);
                         }
@@ -863,24 +863,24 @@ namespace BlackstonePartI
                             //Locked
                             Text.drawText(selectedExtraMenuOption==0?
                                 cutSequenceNamesLockedSelected[selectedCutSequence]:
-                                cutSequenceNamesLockedUnselected[selectedCutSequence],0,
+                                cutSequenceNamesLockedUnselected[selectedCutSequence],Text.fontSmall,
                                 -999999,menuPosition+55,Color.Gray*
                                 selectCutSequenceAlpha,blackAlpha,selectCutSequenceScale);
                         }
-                        Text.drawText("Puzzles",1,-999999,menuPosition+100,
+                        Text.drawText("Puzzles",Text.fontMedium,-999999,menuPosition+100,
                         selectedExtraMenuOption==1?colourAlpha:whiteAlpha,
                             blackAlpha,selectCutSequenceScale);
                         Text.drawText(selectedExtraMenuOption==1?
                             puzzleNamesSelected[selectedPuzzle]:
-                            puzzleNamesUnselected[selectedPuzzle],0,-999999,
+                            puzzleNamesUnselected[selectedPuzzle],Text.fontSmall,-999999,
                             menuPosition+155,selectedExtraMenuOption==1?
                             colourAlpha:whiteAlpha,blackAlpha,selectCutSequenceScale);
-                        Text.drawText("Return to Main Menu",1,-999999,
+                        Text.drawText("Return to Main Menu",Text.fontMedium,-999999,
                             menuPosition+200,
                             selectedExtraMenuOption==2?
                             colourAlpha:whiteAlpha,
                             blackAlpha,selectCutSequenceScale);
-                        Text.drawText("{g0}{a} Select    {b} Back",0,-999999,
+                        Text.drawText("{g0}{a} Select    {b} Back",Text.fontSmall,-999999,
                             menuPosition+270,whiteAlpha,
                             blackAlpha,selectCutSequenceScale);
                     }
@@ -890,9 +890,9 @@ namespace BlackstonePartI
                         Color blackAlpha=Color.Black*logoAlpha;
                         Game1.spriteBatch.Draw(bergImage,new Vector2(409,71),
                             logoColour);
-                        Text.drawText("GALNONOR SOFTWARE",0,-999999,72,
+                        Text.drawText("GALNONOR SOFTWARE",Text.fontSmall,-999999,72,
                             logoColour,blackAlpha);
-                        Text.drawText(".com",0,834,87,logoColour,blackAlpha,0.5f);
+                        Text.drawText(".com",Text.fontSmall,834,87,logoColour,blackAlpha,0.5f);
                     }
                     //White overlay
                     if(whiteOverlayAlpha>0)
@@ -1028,7 +1028,7 @@ namespace BlackstonePartI
             cutSequencesUnlocked[7]=
                 InGameControl.saveGame.scene>=6;//Escape 2
             cutSequencesUnlocked[8]=
-                InGameControl.saveGame.flags[24];//Diary
+                InGameControl.saveGame.flags[InGameControl.flagMountainside1MetServant];//Diary
             cutSequencesUnlocked[9]=
                 InGameControl.saveGame.scene>=7;//Arrival at Berg Castle
             // This sequence is always shown as locked.
@@ -1036,9 +1036,9 @@ namespace BlackstonePartI
             cutSequencesUnlocked[11]=
                 InGameControl.saveGame.scene>=10;//Penguin
             cutSequencesUnlocked[12]=
-                InGameControl.saveGame.flags[29];//Escape 3
+                InGameControl.saveGame.flags[InGameControl.flagGameComplete];//Escape 3
             cutSequencesUnlocked[13]=
-                InGameControl.saveGame.flags[29];//Abandoned
+                InGameControl.saveGame.flags[InGameControl.flagGameComplete];//Abandoned
             cutSequencesUnlocked[14]=
                 InGameControl.saveGame.scene>=10&&
                 !InGameControl.saveGame.inventory[3];//Galnonor
