@@ -90,8 +90,7 @@ namespace BlackstonePartI
         /// </summary>
         public static SoundEffectInstance getSoundEffectInstance(SoundEffect s)
         {
-            SoundEffectInstance soundEffectInstance = s.CreateInstance();            
-            return soundEffectInstance;
+            return s.CreateInstance();
         }
 
         /// <summary>

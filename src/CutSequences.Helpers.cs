@@ -16,7 +16,7 @@ namespace BlackstonePartI
                     // Row i holds i evenly spaced points ending at endMovementOffset, excluding
                     // the start. Example: begin 0, end 100, i 4 gives 25, 50, 75, 100. Rows 0 and
                     // 1 are left untouched.
-                    midPoints[i][j] = (int)((endMovementOffset - beginMovementOffset) * ((float)(j + 1) / (float)i)) + beginMovementOffset;
+                    midPoints[i][j] = (int)((endMovementOffset - beginMovementOffset) * ((float)(j + 1) / i)) + beginMovementOffset;
                 }
             }
         }

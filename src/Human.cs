@@ -613,7 +613,7 @@ namespace BlackstonePartI
                 return;
 
             //Update rotation matrices and run shape key checks if it's the first shadow map pass when rendering shadows...
-            if ((GameModelManager.shadows && Game1.drawPass == Game1.DrawPasses.BuildShadowMap && Game1.currentCameraShadow == (byte)0) || 
+            if ((GameModelManager.shadows && Game1.drawPass == Game1.DrawPasses.BuildShadowMap && Game1.currentCameraShadow == 0) || 
                 //or if it's the 3D pass when not rendering shadows:
                 (!GameModelManager.shadows && Game1.drawPass == Game1.DrawPasses._3DPass))
             {

@@ -323,15 +323,15 @@ namespace BlackstonePartI
 			// Kate is reset instantly when asked, or when the tables say no camera move goes with
 			// this transition. With a camera move she is eased back to standing over 20 frames
 			// instead.
-			if (immediateCharacterReset || (!examined && !sceneAreaTransitionCameraMoveBeforeExamination[(int)saveGame.scene][sceneArea]) || (examined && !sceneAreaTransitionCameraMoveAfterExamination[(int)saveGame.scene][sceneArea]))
+			if (immediateCharacterReset || (!examined && !sceneAreaTransitionCameraMoveBeforeExamination[saveGame.scene][sceneArea]) || (examined && !sceneAreaTransitionCameraMoveAfterExamination[saveGame.scene][sceneArea]))
 			{
 				kateHuman.resetHumanToStandingPosition(false);
 				kateHuman.rotateRealTime(0, null, 0);
 				// Her height comes from the current collision triangle before it is cleared below.
 				// collisionTriangle must still be valid here.
-				kateHuman.positionRealTime(null, collisionHeights[(int)saveGame.scene][collisionTriangle] + kateHeightOffGround, null);
+				kateHuman.positionRealTime(null, collisionHeights[saveGame.scene][collisionTriangle] + kateHeightOffGround, null);
 			}
-			else if ((!examined && sceneAreaTransitionCameraMoveBeforeExamination[(int)saveGame.scene][sceneArea]) || (examined && sceneAreaTransitionCameraMoveAfterExamination[(int)saveGame.scene][sceneArea]))
+			else if ((!examined && sceneAreaTransitionCameraMoveBeforeExamination[saveGame.scene][sceneArea]) || (examined && sceneAreaTransitionCameraMoveAfterExamination[saveGame.scene][sceneArea]))
 			{
 				resetKateToStanding(20, true);
 			}
@@ -550,9 +550,9 @@ namespace BlackstonePartI
 		private static void moveCharacterIntoPosition()
 		{
 			// If desired angle < -50, don't move into position
-			Vector2 moveTarget = examined ? sceneAreaCharacterMoveAfterExamination[(int)saveGame.scene][sceneArea] : sceneAreaCharacterMoveBeforeExamination[(int)saveGame.scene][sceneArea];
+			Vector2 moveTarget = examined ? sceneAreaCharacterMoveAfterExamination[saveGame.scene][sceneArea] : sceneAreaCharacterMoveBeforeExamination[saveGame.scene][sceneArea];
 			// examined decides whether the before- or after-examination target and angle are used.
-			float characterRotationTarget = examined ? sceneAreaCharacterAngleAfterExamination[(int)saveGame.scene][sceneArea] : sceneAreaCharacterAngleBeforeExamination[(int)saveGame.scene][sceneArea];
+			float characterRotationTarget = examined ? sceneAreaCharacterAngleAfterExamination[saveGame.scene][sceneArea] : sceneAreaCharacterAngleBeforeExamination[saveGame.scene][sceneArea];
 
 			if (characterRotationTarget < -50)
 			{
@@ -575,7 +575,7 @@ namespace BlackstonePartI
 				else
 				{
 					// Rotate to face target
-					kateHuman.addBoneRotationTransitionRealTime(3, null, (float)Math.Atan2((double)(moveTarget.Y - kateHuman.position.Z), (double)(moveTarget.X - kateHuman.position.X)) * -1f + MathHelper.PiOver2, null, 20);
+					kateHuman.addBoneRotationTransitionRealTime(3, null, (float)Math.Atan2(moveTarget.Y - kateHuman.position.Z, moveTarget.X - kateHuman.position.X) * -1f + MathHelper.PiOver2, null, 20);
 					// Start walk animation
                     kateHuman.startAnimation(kateAnimationStartWalk, false, false);
 				}

@@ -68,8 +68,8 @@ namespace BlackstonePartI
                             // The fade only plays for areas whose transition has no camera move
                             // for the current examination state. Those areas cut through black
                             // instead.
-                            if ((!examined && !sceneAreaTransitionCameraMoveBeforeExamination[(int)saveGame.scene][sceneArea]) ||
-                                (examined && !sceneAreaTransitionCameraMoveAfterExamination[(int)saveGame.scene][sceneArea]))
+                            if ((!examined && !sceneAreaTransitionCameraMoveBeforeExamination[saveGame.scene][sceneArea]) ||
+                                (examined && !sceneAreaTransitionCameraMoveAfterExamination[saveGame.scene][sceneArea]))
                             {
                                 if (cameraZoomToCounter > 0 && cameraZoomToCounter <= 30)
                                 {
@@ -202,7 +202,7 @@ namespace BlackstonePartI
 
                             // Area 99 shows a Save Game prompt. An entry of int.MaxValue in the
                             // test table means the area shows no prompt.
-                            if (tmpSceneArea == 99 || sceneAreaInventoryOrFlagTests[(int)saveGame.scene][tmpSceneArea] != int.MaxValue)
+                            if (tmpSceneArea == 99 || sceneAreaInventoryOrFlagTests[saveGame.scene][tmpSceneArea] != int.MaxValue)
                             {
                                 float alpha;
                                 // Bounds are negated so the prompt fades out as the zoom or area
@@ -242,8 +242,8 @@ namespace BlackstonePartI
                                         displayButtonY -= 43;
                                         // The after-examination text is shown once the zoom
                                         // counter reaches 90, even if examined is not yet set.
-                                        Text.drawText((examined || cameraZoomToCounter >= 90) ? sceneAreaTextAfterExamination[(int)saveGame.scene][tmpSceneArea] :
-                                            sceneAreaTextBeforeExamination[(int)saveGame.scene][tmpSceneArea], Text.fontSmall, 128, displayButtonY, blue, black);
+                                        Text.drawText((examined || cameraZoomToCounter >= 90) ? sceneAreaTextAfterExamination[saveGame.scene][tmpSceneArea] :
+                                            sceneAreaTextBeforeExamination[saveGame.scene][tmpSceneArea], Text.fontSmall, 128, displayButtonY, blue, black);
                                     }
                                     else
                                     {

@@ -72,7 +72,7 @@ namespace BlackstonePartI
 					&& kateHuman.position.Z < 0.300;
 			}
 
-			playStepSoundEffect(1f, isOnSteps, (int)saveGame.scene);
+			playStepSoundEffect(1f, isOnSteps, saveGame.scene);
 		}
 
 		public static void playStepSoundEffect(int scene) {playStepSoundEffect(1f, false, scene);}

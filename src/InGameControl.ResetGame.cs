@@ -70,7 +70,7 @@ namespace BlackstonePartI
                 }
                 //Fruits - 0 = not yet picked and not in machine, 1 = in machine, 2 = destroyed in machine
                 for (int i = 0; i < saveGame.fruitStatus.Length; i++)
-                    saveGame.fruitStatus[i] = (byte)0;
+                    saveGame.fruitStatus[i] = 0;
                 //Lever solution not yet set, levers start in random positions
                 for (int i = 0; i < saveGame.leverPuzzleSolution.Length; i++)
                 {

@@ -897,7 +897,7 @@ namespace BlackstonePartI
                         {
                             if (powersOf2UsedAlready[i])
                             {
-                                byte power = (byte)1;
+                                byte power = 1;
                                 for (int j = 0; j < i; j++)
                                     power *= 2;
                                 saveGame.numberPuzzleTarget += power;

@@ -340,7 +340,7 @@ namespace BlackstonePartI
             moveCharacterForward(kateHuman, 0f, false);
             // Lift Kate to the ground height stored for her triangle plus her fixed offset above
             // the ground.
-            kateHuman.moveRealTime(0f, (collisionHeights[(int)saveGame.scene][collisionTriangle] + kateHeightOffGround), 0f);
+            kateHuman.moveRealTime(0f, (collisionHeights[saveGame.scene][collisionTriangle] + kateHeightOffGround), 0f);
 
             setCameraPosition();
             setLightingAndShadows(saveGame.scene);
@@ -459,7 +459,7 @@ namespace BlackstonePartI
 
             if (cameraZoomToCounter > 0)
             {
-                if ((!examined && sceneAreaTransitionCameraMoveBeforeExamination[(int)saveGame.scene][sceneArea]) || (examined && sceneAreaTransitionCameraMoveAfterExamination[(int)saveGame.scene][sceneArea]))
+                if ((!examined && sceneAreaTransitionCameraMoveBeforeExamination[saveGame.scene][sceneArea]) || (examined && sceneAreaTransitionCameraMoveAfterExamination[saveGame.scene][sceneArea]))
                 {
                     float transition;
 
@@ -545,7 +545,7 @@ namespace BlackstonePartI
                     {
                         if (i > 0)
                         {
-                            human.turnRealTime(0, MathHelper.Pi * (((float)i) / 8f) * j, 0);
+                            human.turnRealTime(0, MathHelper.Pi * (i / 8f) * j, 0);
                         }
                         // The step is scaled from 0 up to full as animatingHuman rises towards
                         // 25, so walking eases in rather than
@@ -556,21 +556,21 @@ namespace BlackstonePartI
                         // previousCollisionTriangle can be -1; clamping to 0 keeps the modulo
                         // start index in range.
                         if (previousCollisionTriangle < 0) previousCollisionTriangle = 0;
-                        for (int k = 0; k < collisionTriangles[(int)saveGame.scene].Length; k++)
+                        for (int k = 0; k < collisionTriangles[saveGame.scene].Length; k++)
                         {
                             // The scan starts one triangle before the last known one and wraps
                             // with modulo, so the previous triangle and its neighbours in the
                             // array are tested first. Adding Length before the modulo keeps the
                             // index non-negative when previousCollisionTriangle is 0, e.g. with 40
                             // triangles, k = 0 gives (0 + 0 + 39) % 40 = 39.
-                            int collisionTriangleToCheck = (previousCollisionTriangle + k + collisionTriangles[(int)saveGame.scene].Length - 1) % collisionTriangles[(int)saveGame.scene].Length;
+                            int collisionTriangleToCheck = (previousCollisionTriangle + k + collisionTriangles[saveGame.scene].Length - 1) % collisionTriangles[saveGame.scene].Length;
                             if (pointInTriangle(
-                                                  collisionTriangles[(int)saveGame.scene][collisionTriangleToCheck][0].X,
-                                                  collisionTriangles[(int)saveGame.scene][collisionTriangleToCheck][0].Y,
-                                                  collisionTriangles[(int)saveGame.scene][collisionTriangleToCheck][1].X,
-                                                  collisionTriangles[(int)saveGame.scene][collisionTriangleToCheck][1].Y,
-                                                  collisionTriangles[(int)saveGame.scene][collisionTriangleToCheck][2].X,
-                                                  collisionTriangles[(int)saveGame.scene][collisionTriangleToCheck][2].Y,
+                                                  collisionTriangles[saveGame.scene][collisionTriangleToCheck][0].X,
+                                                  collisionTriangles[saveGame.scene][collisionTriangleToCheck][0].Y,
+                                                  collisionTriangles[saveGame.scene][collisionTriangleToCheck][1].X,
+                                                  collisionTriangles[saveGame.scene][collisionTriangleToCheck][1].Y,
+                                                  collisionTriangles[saveGame.scene][collisionTriangleToCheck][2].X,
+                                                  collisionTriangles[saveGame.scene][collisionTriangleToCheck][2].Y,
                                                   human.position.X,
                                                   human.position.Z
                                                 ))
@@ -579,7 +579,7 @@ namespace BlackstonePartI
                                 {
                                     // Undo the trial turn so that only the position changes and
                                     // the character keeps facing the way the player steered.
-                                    human.turnRealTime(0, MathHelper.Pi * (((float)i) / 8f) * -j, 0);
+                                    human.turnRealTime(0, MathHelper.Pi * (i / 8f) * -j, 0);
                                 }
                                 collisionTriangle = collisionTriangleToCheck;
 
@@ -622,7 +622,7 @@ namespace BlackstonePartI
                         human.moveRealTime(0, 0, UsefulStuff.transition(0, 25, animatingHuman, true, true, -moveForward));
                         if (i > 0)
                         {
-                            human.turnRealTime(0, MathHelper.Pi * (((float)i) / 8f) * -j, 0);
+                            human.turnRealTime(0, MathHelper.Pi * (i / 8f) * -j, 0);
                         }
                         else break;
                     }

@@ -770,7 +770,7 @@ namespace BlackstonePartI
                         // Between 60 and 90 the camera moves only if this scene area is flagged to
                         // move for the current examination state.
                         if (cameraZoomToCounter < 60 || cameraZoomToCounter > 90 || (!examined && sceneAreaTransitionCameraMoveBeforeExamination[
-                                (int)saveGame.scene][sceneArea]) || (examined && sceneAreaTransitionCameraMoveAfterExamination[(int)
+                                saveGame.scene][sceneArea]) || (examined && sceneAreaTransitionCameraMoveAfterExamination[(int)
                                 saveGame.scene][sceneArea]))
                             setCameraPosition();
                     }
@@ -899,10 +899,10 @@ namespace BlackstonePartI
 
                     // Stepping onto either triangle of a flight of steps switches to step
                     // movement. The steps' index is kept to check when she leaves them.
-                    for (int i = 0; i < steps[(int)saveGame.scene].Count; i++)
+                    for (int i = 0; i < steps[saveGame.scene].Count; i++)
                     {
-                        if (collisionTriangle == steps[(int)saveGame.scene][i].stepsTriangle1 ||
-                            collisionTriangle == steps[(int)saveGame.scene][i].stepsTriangle2)
+                        if (collisionTriangle == steps[saveGame.scene][i].stepsTriangle1 ||
+                            collisionTriangle == steps[saveGame.scene][i].stepsTriangle2)
                         {
                             resetKateToStanding(15, false);
 
@@ -938,11 +938,11 @@ namespace BlackstonePartI
 
                     // The direction of the steps is chosen from the heights of the triangle she is
                     // on and the previous one. Going down faces angleGoingUp turned by pi.
-                    if (collisionHeights[(int)saveGame.scene][collisionTriangle] > collisionHeights[(int)saveGame.scene]
+                    if (collisionHeights[saveGame.scene][collisionTriangle] > collisionHeights[saveGame.scene]
                         [previousCollisionTriangle])
                     {
                         // Going up steps.
-                        kateHuman.addBoneRotationTransitionRealTime(3, null, steps[(int)saveGame.scene][stepsIndex].angleGoingUp,
+                        kateHuman.addBoneRotationTransitionRealTime(3, null, steps[saveGame.scene][stepsIndex].angleGoingUp,
                             null, 15);
                         stepsGoingUp = true;
                     }
@@ -950,7 +950,7 @@ namespace BlackstonePartI
                     {
                         // Going down steps.
                         kateHuman.addBoneRotationTransitionRealTime(3, null, MathHelper.WrapAngle(
-                            steps[(int)saveGame.scene][stepsIndex].angleGoingUp - MathHelper.Pi), null, 15);
+                            steps[saveGame.scene][stepsIndex].angleGoingUp - MathHelper.Pi), null, 15);
                         stepsGoingUp = false;
                     }
                 }
@@ -985,8 +985,8 @@ namespace BlackstonePartI
 
                     // Leaving both triangles of the current steps ends step movement. The angle is
                     // taken from the model, so the next stick move turns from her actual facing.
-                    if (collisionTriangle != steps[(int)saveGame.scene][stepsIndex].stepsTriangle1 &&
-                        collisionTriangle != steps[(int)saveGame.scene][stepsIndex].stepsTriangle2)
+                    if (collisionTriangle != steps[saveGame.scene][stepsIndex].stepsTriangle1 &&
+                        collisionTriangle != steps[saveGame.scene][stepsIndex].stepsTriangle2)
                     {
                         // Reached end of steps.
 
@@ -1013,7 +1013,7 @@ namespace BlackstonePartI
 
                     // Each area box uses 6 floats, in the order min X, max X, min Y, max Y, min Z,
                     // max Z. Bounds are strict, and the first matching box wins.
-                    for (int i = 0; i < sceneAreaCollisions[(int)saveGame.scene].Length / 6; i++)
+                    for (int i = 0; i < sceneAreaCollisions[saveGame.scene].Length / 6; i++)
                     {
                         bool trigger;
 
@@ -1024,44 +1024,44 @@ namespace BlackstonePartI
                         // Other positive values require the inventory item held; other negative
                         // values require it not held. A fruit code in the first test skips the
                         // second and third tests.
-                        if ((sceneAreaInventoryOrFlagTests[(int)saveGame.scene][i] >= 1000 && sceneAreaInventoryOrFlagTests[
-                                (int)saveGame.scene][i] <= 10000) ?
+                        if ((sceneAreaInventoryOrFlagTests[saveGame.scene][i] >= 1000 && sceneAreaInventoryOrFlagTests[
+                                saveGame.scene][i] <= 10000) ?
                                 // If test 1 is for a fruit (meaning that it has to be collected before the transition is triggered)...
-                                saveGame.fruitStatus[(sceneAreaInventoryOrFlagTests[(int)saveGame.scene][i] - 1000) / 1000] == 0 :
+                                saveGame.fruitStatus[(sceneAreaInventoryOrFlagTests[saveGame.scene][i] - 1000) / 1000] == 0 :
 
                                 // Otherwise if test 1 either doesn't require an item or flag to trigger a certain transition, or there are item/flag tests and they evaluate to true...
-                                sceneAreaInventoryOrFlagTests[(int)saveGame.scene][i] != int.MaxValue && (sceneAreaInventoryOrFlagTests[(int)saveGame.scene][i] == 0 ||
-                                (sceneAreaInventoryOrFlagTests[(int)saveGame.scene][i] <= -1000000 && !saveGame.flags[Math.Abs(sceneAreaInventoryOrFlagTests[(int)
-                                saveGame.scene][i]) - 1000000]) || (sceneAreaInventoryOrFlagTests[(int)saveGame.scene][i] >= 1000000 && saveGame.flags[
-                                sceneAreaInventoryOrFlagTests[(int)saveGame.scene][i] - 1000000]) || (sceneAreaInventoryOrFlagTests[(int)saveGame.scene][i] >
-                                -1000000 && sceneAreaInventoryOrFlagTests[(int)saveGame.scene][i] < 0 && !saveGame.inventory[Math.Abs(sceneAreaInventoryOrFlagTests[(int)
-                                saveGame.scene][i])]) || (sceneAreaInventoryOrFlagTests[(int)saveGame.scene][i] > 0 && sceneAreaInventoryOrFlagTests[(int)saveGame.scene][i] <
-                                1000000 && saveGame.inventory[sceneAreaInventoryOrFlagTests[(int)saveGame.scene][i]])) &&
-                                (sceneAreaInventoryOrFlagTests2[(int)saveGame.scene][i] == 0 ||
-                                (sceneAreaInventoryOrFlagTests2[(int)saveGame.scene][i] <= -1000000 && !saveGame.flags[Math.Abs(sceneAreaInventoryOrFlagTests2[
-                                (int)saveGame.scene][i]) - 1000000]) || (sceneAreaInventoryOrFlagTests2[(int)saveGame.scene][i] >= 1000000 && saveGame.flags[
-                                sceneAreaInventoryOrFlagTests2[(int)saveGame.scene][i] - 1000000]) || (sceneAreaInventoryOrFlagTests2[(int)saveGame.scene][i] >
-                                -1000000 && sceneAreaInventoryOrFlagTests2[(int)saveGame.scene][i] < 0 && !saveGame.inventory[Math.Abs(sceneAreaInventoryOrFlagTests2[
-                                (int)saveGame.scene][i])]) || (sceneAreaInventoryOrFlagTests2[(int)saveGame.scene][i] > 0 && sceneAreaInventoryOrFlagTests2[
-                                (int)saveGame.scene][i] < 1000000 && saveGame.inventory[sceneAreaInventoryOrFlagTests2[(int)saveGame.scene][i]])) &&
-                                (sceneAreaInventoryOrFlagTests3[(int)saveGame.scene][i] == 0 ||
-                                (sceneAreaInventoryOrFlagTests3[(int)saveGame.scene][i] <= -1000000 && !saveGame.flags[Math.Abs(sceneAreaInventoryOrFlagTests3[
-                                (int)saveGame.scene][i]) - 1000000]) || (sceneAreaInventoryOrFlagTests3[(int)saveGame.scene][i] >= 1000000 && saveGame.flags[
-                                sceneAreaInventoryOrFlagTests3[(int)saveGame.scene][i] - 1000000]) || (sceneAreaInventoryOrFlagTests3[(int)saveGame.scene][i] >
-                                -1000000 && sceneAreaInventoryOrFlagTests3[(int)saveGame.scene][i] < 0 && !saveGame.inventory[Math.Abs(sceneAreaInventoryOrFlagTests3[
-                                (int)saveGame.scene][i])]) || (sceneAreaInventoryOrFlagTests3[(int)saveGame.scene][i] > 0 && sceneAreaInventoryOrFlagTests3[(int)saveGame.scene][i] <
-                                1000000 && saveGame.inventory[sceneAreaInventoryOrFlagTests3[(int)saveGame.scene][i]])))
+                                sceneAreaInventoryOrFlagTests[saveGame.scene][i] != int.MaxValue && (sceneAreaInventoryOrFlagTests[saveGame.scene][i] == 0 ||
+                                (sceneAreaInventoryOrFlagTests[saveGame.scene][i] <= -1000000 && !saveGame.flags[Math.Abs(sceneAreaInventoryOrFlagTests[(int)
+                                saveGame.scene][i]) - 1000000]) || (sceneAreaInventoryOrFlagTests[saveGame.scene][i] >= 1000000 && saveGame.flags[
+                                sceneAreaInventoryOrFlagTests[saveGame.scene][i] - 1000000]) || (sceneAreaInventoryOrFlagTests[saveGame.scene][i] >
+                                -1000000 && sceneAreaInventoryOrFlagTests[saveGame.scene][i] < 0 && !saveGame.inventory[Math.Abs(sceneAreaInventoryOrFlagTests[(int)
+                                saveGame.scene][i])]) || (sceneAreaInventoryOrFlagTests[saveGame.scene][i] > 0 && sceneAreaInventoryOrFlagTests[saveGame.scene][i] <
+                                1000000 && saveGame.inventory[sceneAreaInventoryOrFlagTests[saveGame.scene][i]])) &&
+                                (sceneAreaInventoryOrFlagTests2[saveGame.scene][i] == 0 ||
+                                (sceneAreaInventoryOrFlagTests2[saveGame.scene][i] <= -1000000 && !saveGame.flags[Math.Abs(sceneAreaInventoryOrFlagTests2[
+                                saveGame.scene][i]) - 1000000]) || (sceneAreaInventoryOrFlagTests2[saveGame.scene][i] >= 1000000 && saveGame.flags[
+                                sceneAreaInventoryOrFlagTests2[saveGame.scene][i] - 1000000]) || (sceneAreaInventoryOrFlagTests2[saveGame.scene][i] >
+                                -1000000 && sceneAreaInventoryOrFlagTests2[saveGame.scene][i] < 0 && !saveGame.inventory[Math.Abs(sceneAreaInventoryOrFlagTests2[
+                                saveGame.scene][i])]) || (sceneAreaInventoryOrFlagTests2[saveGame.scene][i] > 0 && sceneAreaInventoryOrFlagTests2[
+                                saveGame.scene][i] < 1000000 && saveGame.inventory[sceneAreaInventoryOrFlagTests2[saveGame.scene][i]])) &&
+                                (sceneAreaInventoryOrFlagTests3[saveGame.scene][i] == 0 ||
+                                (sceneAreaInventoryOrFlagTests3[saveGame.scene][i] <= -1000000 && !saveGame.flags[Math.Abs(sceneAreaInventoryOrFlagTests3[
+                                saveGame.scene][i]) - 1000000]) || (sceneAreaInventoryOrFlagTests3[saveGame.scene][i] >= 1000000 && saveGame.flags[
+                                sceneAreaInventoryOrFlagTests3[saveGame.scene][i] - 1000000]) || (sceneAreaInventoryOrFlagTests3[saveGame.scene][i] >
+                                -1000000 && sceneAreaInventoryOrFlagTests3[saveGame.scene][i] < 0 && !saveGame.inventory[Math.Abs(sceneAreaInventoryOrFlagTests3[
+                                saveGame.scene][i])]) || (sceneAreaInventoryOrFlagTests3[saveGame.scene][i] > 0 && sceneAreaInventoryOrFlagTests3[saveGame.scene][i] <
+                                1000000 && saveGame.inventory[sceneAreaInventoryOrFlagTests3[saveGame.scene][i]])))
                             trigger = true;
                         else
                             trigger = false;
 
 
-                        if (trigger && kateHuman.position.X > sceneAreaCollisions[(int)saveGame.scene][i * 6] &&
-                            kateHuman.position.X < sceneAreaCollisions[(int)saveGame.scene][i * 6 + 1] &&
-                            kateHuman.position.Y > sceneAreaCollisions[(int)saveGame.scene][i * 6 + 2] &&
-                            kateHuman.position.Y < sceneAreaCollisions[(int)saveGame.scene][i * 6 + 3] &&
-                            kateHuman.position.Z > sceneAreaCollisions[(int)saveGame.scene][i * 6 + 4] &&
-                            kateHuman.position.Z < sceneAreaCollisions[(int)saveGame.scene][i * 6 + 5])
+                        if (trigger && kateHuman.position.X > sceneAreaCollisions[saveGame.scene][i * 6] &&
+                            kateHuman.position.X < sceneAreaCollisions[saveGame.scene][i * 6 + 1] &&
+                            kateHuman.position.Y > sceneAreaCollisions[saveGame.scene][i * 6 + 2] &&
+                            kateHuman.position.Y < sceneAreaCollisions[saveGame.scene][i * 6 + 3] &&
+                            kateHuman.position.Z > sceneAreaCollisions[saveGame.scene][i * 6 + 4] &&
+                            kateHuman.position.Z < sceneAreaCollisions[saveGame.scene][i * 6 + 5])
                         {
                             // setSceneArea runs only on entering a new area, not on every frame
                             // inside it.

@@ -87,7 +87,7 @@ namespace BlackstonePartI
                 {
                     // 255 marks the lever solution as not yet chosen. The lever positions
                     // themselves start at random.
-                    leverPuzzleSolution[i] = (byte)255;
+                    leverPuzzleSolution[i] = 255;
                     leverState[i] = (byte)UsefulStuff.random.Next(4);
                 }
 
@@ -825,7 +825,7 @@ namespace BlackstonePartI
             // Kate's height is set from the collision height of the chosen triangle plus her
             // standing offset. The previous triangle can be used when the current one is not
             // wanted.
-            kateHuman.addMeshPositionTransitionRealTime(null, collisionHeights[(int)saveGame.scene][useCurrentCollisionTriangle ? collisionTriangle : previousCollisionTriangle] + kateHeightOffGround, null, frames);
+            kateHuman.addMeshPositionTransitionRealTime(null, collisionHeights[saveGame.scene][useCurrentCollisionTriangle ? collisionTriangle : previousCollisionTriangle] + kateHeightOffGround, null, frames);
             animatingHuman = 0;
         }
 
@@ -1121,11 +1121,11 @@ namespace BlackstonePartI
             // 5.
             if (Game1.globalAnimationLoopCounter % 5 == 0)
             {
-                ParticleEngine3D.addParticle(Particle3D.ParticleType.BlueSpark, savePointPositions[(int)saveGame.scene] + new Vector3(0, 0.01f, 0), 0.03f, 0.0f, 0.03f);
+                ParticleEngine3D.addParticle(Particle3D.ParticleType.BlueSpark, savePointPositions[saveGame.scene] + new Vector3(0, 0.01f, 0), 0.03f, 0.0f, 0.03f);
             }
             else if (Game1.globalAnimationLoopCounter % 9 == 0)
             {
-                ParticleEngine3D.addParticle(Particle3D.ParticleType.Smoke, savePointPositions[(int)saveGame.scene] + new Vector3(0, 0.01525f, 0), 0.02f, 0.0f, 0.02f);
+                ParticleEngine3D.addParticle(Particle3D.ParticleType.Smoke, savePointPositions[saveGame.scene] + new Vector3(0, 0.01525f, 0), 0.02f, 0.0f, 0.02f);
             }
 
             // The save is reported only after storage returns to idle. alreadySaved then stops a
@@ -1139,7 +1139,7 @@ namespace BlackstonePartI
 
             // Kate must be within 0.1 of the save point. Area 99 marks the save point and is
             // cleared when she leaves or after saving.
-            bool kateAtSavePoint = Vector3.Distance(kateHuman.position, savePointPositions[(int)saveGame.scene]) < 0.1f;
+            bool kateAtSavePoint = Vector3.Distance(kateHuman.position, savePointPositions[saveGame.scene]) < 0.1f;
             if (kateAtSavePoint && !alreadySaved && !Storage.disableSaving)
             {
                 if (sceneArea != 99)
@@ -1491,18 +1491,18 @@ namespace BlackstonePartI
             // Runs once every 60 frames, and only while the camera zoom counter is -1.
             if (cameraZoomToCounter == -1 && Game1.globalAnimationLoopCounter % 60 == 0)
             {
-                for (int i = 0; i < itemHighlight[(int)saveGame.scene].Count; i++)
+                for (int i = 0; i < itemHighlight[saveGame.scene].Count; i++)
                 {
-                    if (GameModelManager.models[itemHighlight[(int)saveGame.scene][i].modelIndex].active)
+                    if (GameModelManager.models[itemHighlight[saveGame.scene][i].modelIndex].active)
                     {
                         // A flagTest of 0 means the highlight needs no flag, so flag 0 can never
                         // act as its condition.
-                        if (itemHighlight[(int)saveGame.scene][i].flagTest == 0 || saveGame.flags[itemHighlight[(int)saveGame.scene][i].flagTest])
+                        if (itemHighlight[saveGame.scene][i].flagTest == 0 || saveGame.flags[itemHighlight[saveGame.scene][i].flagTest])
                         {
                             // An arrow is shown only when Kate is within 0.5 of the arrow's spot.
-                            if (Vector3.Distance(kateHuman.position, GameModelManager.models[itemHighlight[(int)saveGame.scene][i].modelIndex].world.Translation + itemHighlight[(int)saveGame.scene][i].arrowOffset) < 0.5)
+                            if (Vector3.Distance(kateHuman.position, GameModelManager.models[itemHighlight[saveGame.scene][i].modelIndex].world.Translation + itemHighlight[saveGame.scene][i].arrowOffset) < 0.5)
                             {
-                                ParticleEngine3D.addParticle(Particle3D.ParticleType.Arrow, GameModelManager.models[itemHighlight[(int)saveGame.scene][i].modelIndex].world.Translation + itemHighlight[(int)saveGame.scene][i].arrowOffset, 0.0f, 0.0f, 0.0f);
+                                ParticleEngine3D.addParticle(Particle3D.ParticleType.Arrow, GameModelManager.models[itemHighlight[saveGame.scene][i].modelIndex].world.Translation + itemHighlight[saveGame.scene][i].arrowOffset, 0.0f, 0.0f, 0.0f);
                             }
                         }
                     }

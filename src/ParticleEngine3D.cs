@@ -43,7 +43,7 @@ namespace BlackstonePartI
             //load effect
             particleEffect = game.Content.Load<Effect>(@"effects\fixed\particles");
             particleEffect.CurrentTechnique = particleEffect.Techniques[0];
-            particleEffect.Parameters["particleTexture"].SetValue((Texture2D)game.Content.Load<Texture2D>(@"images\fixed\particles"));
+            particleEffect.Parameters["particleTexture"].SetValue(game.Content.Load<Texture2D>(@"images\fixed\particles"));
         }
         
 

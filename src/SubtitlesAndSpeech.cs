@@ -250,7 +250,7 @@ namespace BlackstonePartI
             {
                 speech[i] = game.Content.Load<SoundEffect>("audio\\speech\\" + i);
                 speechSoundEffectInstances[i] = Audio.getSoundEffectInstance(speech[i]);
-                Game1.loadProgress = 0.1471f * ((float)(i + 1) / (float)speechLines) + 0.8529f;
+                Game1.loadProgress = 0.1471f * ((float)(i + 1) / speechLines) + 0.8529f;
             }
         }
 

@@ -111,7 +111,7 @@ namespace BlackstonePartI
                     //if text entry not in cache, add it and the spaced version
                     stringCache.Add(text);
                     List<Button> buttons = new List<Button>();
-                    String beginning, middle, end;
+                    String beginning, end;
                     int index;
                     // Each pass replaces the first code with spaces, so the next IndexOf finds the
                     // following one. Each button's offset is measured on text where earlier codes
@@ -237,7 +237,7 @@ namespace BlackstonePartI
             String[] returnArray = new String[lines.Count];
             for (int i = 0; i < lines.Count; i++)
             {
-                returnArray[i] = lines[i].ToString().Trim();
+                returnArray[i] = lines[i].Trim();
             }
 
             return returnArray;
