@@ -787,9 +787,9 @@ namespace BlackstonePartI
                 }
                 else if (animationLoopCounter >= 500 && animationLoopCounter <= 770 && showToggleSubtitles[cutSequence] == true)
                 {
-                    float skipPulse = Math.Min(UsefulStuff.doubleTransition(500, 770, animationLoopCounter, false, 4.5f), 1f);
+                    float togglePulse = Math.Min(UsefulStuff.doubleTransition(500, 770, animationLoopCounter, false, 4.5f), 1f);
                     // Every sequence except 0 puts the {g0} tag before the button prompt.
-                    Text.drawText(cutSequence > 0 ? "{g0}{y} Toggle Subtitles" : "{y} Toggle Subtitles", Text.fontSmall, 128, 72 - (int)UsefulStuff.transition(0, 60, cutSequenceFade, true, false, 200), Color.White * skipPulse, Color.Black * skipPulse);
+                    Text.drawText(cutSequence > 0 ? "{g0}{y} Toggle Subtitles" : "{y} Toggle Subtitles", Text.fontSmall, 128, 72 - (int)UsefulStuff.transition(0, 60, cutSequenceFade, true, false, 200), Color.White * togglePulse, Color.Black * togglePulse);
                 }
             }
 

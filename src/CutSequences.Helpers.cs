@@ -49,10 +49,10 @@ namespace BlackstonePartI
             GameModelManager.models[CutSequences.stoneModel].model.Meshes[0].MeshParts[0].VertexBuffer.SetData(stoneVertexData);
         }
         private void drawStoneScreenshot(int index, float alpha) {
-            Color tmp = Color.White * alpha;
-            Game1.spriteBatch.Draw(CutSequences.stoneScreenshots, new Vector2(362, 250), new Rectangle((int)(Game1.globalAnimationLoopCounter/4 % 4 * 150), 150, 150, 150), tmp, 0, Vector2.Zero, 4, SpriteEffects.None, 0);
-            Game1.spriteBatch.Draw(CutSequences.stoneScreenshots, new Vector2(384, 210), new Rectangle(((index % 4) * 256), ((index / 4) * 150), 256, 150), tmp, 0, Vector2.Zero, 2, SpriteEffects.None, 0);
-            Game1.spriteBatch.Draw(CutSequences.stoneScreenshots, new Vector2(384, 210), new Rectangle((int)(Game1.globalAnimationLoopCounter/4 % 4 * 256), 0, 256, 150), tmp, 0, Vector2.Zero, 2, SpriteEffects.None, 0);
+            Color colour = Color.White * alpha;
+            Game1.spriteBatch.Draw(CutSequences.stoneScreenshots, new Vector2(362, 250), new Rectangle((int)(Game1.globalAnimationLoopCounter/4 % 4 * 150), 150, 150, 150), colour, 0, Vector2.Zero, 4, SpriteEffects.None, 0);
+            Game1.spriteBatch.Draw(CutSequences.stoneScreenshots, new Vector2(384, 210), new Rectangle(((index % 4) * 256), ((index / 4) * 150), 256, 150), colour, 0, Vector2.Zero, 2, SpriteEffects.None, 0);
+            Game1.spriteBatch.Draw(CutSequences.stoneScreenshots, new Vector2(384, 210), new Rectangle((int)(Game1.globalAnimationLoopCounter/4 % 4 * 256), 0, 256, 150), colour, 0, Vector2.Zero, 2, SpriteEffects.None, 0);
         }
         private void putStoneOnTable() {
             GameModelManager.activateModel(CutSequences.stoneModel);

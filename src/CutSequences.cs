@@ -465,10 +465,10 @@ namespace BlackstonePartI
                     // Bobs the stone tablet through a wave with a period of 330 frames around a
                     // height of 0.058. The two riders follow with fixed offsets so they stay
                     // seated on it.
-                    float sink = UsefulStuff.wave(330, animationLoopCounter, 0.01f, 0.058f);
-                    GameModelManager.models[stoneTabletModel].position(y: sink);
-                    manOnStoneHuman.positionRealTime(y: sink + 0.02374f);
-                    womanOnStoneHuman.positionRealTime(y: sink + 0.025f);
+                    float tabletHeight = UsefulStuff.wave(330, animationLoopCounter, 0.01f, 0.058f);
+                    GameModelManager.models[stoneTabletModel].position(y: tabletHeight);
+                    manOnStoneHuman.positionRealTime(y: tabletHeight + 0.02374f);
+                    womanOnStoneHuman.positionRealTime(y: tabletHeight + 0.025f);
                 }
                 #endregion
                 #region page turn and disappear

@@ -646,7 +646,7 @@ namespace BlackstonePartI
 
                     bool verticesHaveBeenModified = false;
                     // Reused scratch vector for every weighted bone term.
-                    Vector3 shapeKeyDifferencePosition = Vector3.Zero;
+                    Vector3 boneRelativeOffset = Vector3.Zero;
                     for (int i = 0; i < vertices.Length; i++)
                     {
                         // Shared-position vertices copy the current position of the listed vertex.
@@ -711,10 +711,10 @@ namespace BlackstonePartI
                                         // Each term takes the offset from the bone's rest position
                                         // plus the shape key delta, rotates it by the bone, and
                                         // moves it to the bone's current position.
-                                        shapeKeyDifferencePosition.X = originalVertexPositions[i].X - bones[parents[i][j]].originalPosition.X + shapeKeyDifferenceX;
-                                        shapeKeyDifferencePosition.Y = originalVertexPositions[i].Y - bones[parents[i][j]].originalPosition.Y + shapeKeyDifferenceY;
-                                        shapeKeyDifferencePosition.Z = originalVertexPositions[i].Z - bones[parents[i][j]].originalPosition.Z + shapeKeyDifferenceZ;
-                                        vertices[i].Position += (Vector3.Transform(shapeKeyDifferencePosition, bones[parents[i][j]].rotationMatrix) + bones[parents[i][j]].position) * weights[i][j];
+                                        boneRelativeOffset.X = originalVertexPositions[i].X - bones[parents[i][j]].originalPosition.X + shapeKeyDifferenceX;
+                                        boneRelativeOffset.Y = originalVertexPositions[i].Y - bones[parents[i][j]].originalPosition.Y + shapeKeyDifferenceY;
+                                        boneRelativeOffset.Z = originalVertexPositions[i].Z - bones[parents[i][j]].originalPosition.Z + shapeKeyDifferenceZ;
+                                        vertices[i].Position += (Vector3.Transform(boneRelativeOffset, bones[parents[i][j]].rotationMatrix) + bones[parents[i][j]].position) * weights[i][j];
                                     }
                                 }
                             }
@@ -1292,48 +1292,48 @@ namespace BlackstonePartI
         /// </summary>
         public void addAnimationTemplate(int animation, TemplateAnimations templateAnimation, int startFrame, int endFrame, float amount, List<byte> boneExclusions)
         {
-            // speed is how many frames the template's base length takes.
-            float speed = 1;
+            // baseLength is how many frames the template takes at normal speed.
+            float baseLength = 1;
             switch (templateAnimation)
             {
                 case TemplateAnimations.Blink:
-                    speed = 12f;
+                    baseLength = 12f;
                     break;
 
                 case TemplateAnimations.CloseEyes:
                 case TemplateAnimations.OpenEyes:
-                    speed = 6f;
+                    baseLength = 6f;
                     break;
 
                 case TemplateAnimations.Breathe:
-                    speed = 150f;
+                    baseLength = 150f;
                     break;
 
                 case TemplateAnimations.StartWalk:
                 case TemplateAnimations.StartWalkUpSteps:
                 case TemplateAnimations.StartWalkDownSteps:
-                    speed = 25f;
+                    baseLength = 25f;
                     break;
 
                 case TemplateAnimations.Walk:
                 case TemplateAnimations.WalkUpSteps:
                 case TemplateAnimations.WalkDownSteps:
-                    speed = 85f;
+                    baseLength = 85f;
                     break;
 
                 case TemplateAnimations.StartRun:
-                    speed = 16f;
+                    baseLength = 16f;
                     break;
 
                 case TemplateAnimations.Run:
-                    speed = 68f;
+                    baseLength = 68f;
                     break;
             }
 
             // The frame span is turned into a speed multiplier. For example, Walk over 170 frames
             // gives 170 / 85 = 2, so each segment lasts 50 frames and starts 40 frames after the
             // previous one.
-            addAnimationTemplate(animation, templateAnimation, startFrame, (endFrame - startFrame) / speed, amount, boneExclusions);
+            addAnimationTemplate(animation, templateAnimation, startFrame, (endFrame - startFrame) / baseLength, amount, boneExclusions);
         }
 
         /// <summary>
@@ -1357,201 +1357,201 @@ namespace BlackstonePartI
                 case TemplateAnimations.Blink:
                     // A blink closes over speed × 6 frames and then reopens over the same length,
                     // with the signs mirrored.
-                    int endFrame = (int)(speed * 6);
-                    addAnimationBoneMovement(animation, 165, amount * .4f, .125f, 0, startFrame, startFrame + endFrame, false, false, boneExclusions);
-                    addAnimationBoneMovement(animation, 166, amount * -.125f, 0, 0, startFrame, startFrame + endFrame, false, false, boneExclusions);
-                    addAnimationBoneMovement(animation, 167, amount * .4f, -.125f, 0, startFrame, startFrame + endFrame, false, false, boneExclusions);
-                    addAnimationBoneMovement(animation, 168, amount * -.125f, 0, 0, startFrame, startFrame + endFrame, false, false, boneExclusions);
-                    addAnimationBoneMovement(animation, 165, amount * -.4f, -.125f, 0, startFrame + endFrame, startFrame + endFrame * 2, false, false, boneExclusions);
-                    addAnimationBoneMovement(animation, 166, amount * .125f, 0, 0, startFrame + endFrame, startFrame + endFrame * 2, false, false, boneExclusions);
-                    addAnimationBoneMovement(animation, 167, amount * -.4f, .125f, 0, startFrame + endFrame, startFrame + endFrame * 2, false, false, boneExclusions);
-                    addAnimationBoneMovement(animation, 168, amount * .125f, 0, 0, startFrame + endFrame, startFrame + endFrame * 2, false, false, boneExclusions);
+                    int duration = (int)(speed * 6);
+                    addAnimationBoneMovement(animation, 165, amount * .4f, .125f, 0, startFrame, startFrame + duration, false, false, boneExclusions);
+                    addAnimationBoneMovement(animation, 166, amount * -.125f, 0, 0, startFrame, startFrame + duration, false, false, boneExclusions);
+                    addAnimationBoneMovement(animation, 167, amount * .4f, -.125f, 0, startFrame, startFrame + duration, false, false, boneExclusions);
+                    addAnimationBoneMovement(animation, 168, amount * -.125f, 0, 0, startFrame, startFrame + duration, false, false, boneExclusions);
+                    addAnimationBoneMovement(animation, 165, amount * -.4f, -.125f, 0, startFrame + duration, startFrame + duration * 2, false, false, boneExclusions);
+                    addAnimationBoneMovement(animation, 166, amount * .125f, 0, 0, startFrame + duration, startFrame + duration * 2, false, false, boneExclusions);
+                    addAnimationBoneMovement(animation, 167, amount * -.4f, .125f, 0, startFrame + duration, startFrame + duration * 2, false, false, boneExclusions);
+                    addAnimationBoneMovement(animation, 168, amount * .125f, 0, 0, startFrame + duration, startFrame + duration * 2, false, false, boneExclusions);
                     break;
 
                 case TemplateAnimations.CloseEyes:
-                    endFrame = (int)(speed * 6);
-                    addAnimationBoneMovement(animation, 165, amount * .4f, .125f, 0, startFrame, startFrame + endFrame, false, false, boneExclusions);
-                    addAnimationBoneMovement(animation, 166, amount * -.125f, 0, 0, startFrame, startFrame + endFrame, false, false, boneExclusions);
-                    addAnimationBoneMovement(animation, 167, amount * .4f, -.125f, 0, startFrame, startFrame + endFrame, false, false, boneExclusions);
-                    addAnimationBoneMovement(animation, 168, amount * -.125f, 0, 0, startFrame, startFrame + endFrame, false, false, boneExclusions);
+                    duration = (int)(speed * 6);
+                    addAnimationBoneMovement(animation, 165, amount * .4f, .125f, 0, startFrame, startFrame + duration, false, false, boneExclusions);
+                    addAnimationBoneMovement(animation, 166, amount * -.125f, 0, 0, startFrame, startFrame + duration, false, false, boneExclusions);
+                    addAnimationBoneMovement(animation, 167, amount * .4f, -.125f, 0, startFrame, startFrame + duration, false, false, boneExclusions);
+                    addAnimationBoneMovement(animation, 168, amount * -.125f, 0, 0, startFrame, startFrame + duration, false, false, boneExclusions);
                     break;
 
                 case TemplateAnimations.OpenEyes:
-                    endFrame = (int)(speed * 6);
-                    addAnimationBoneMovement(animation, 165, amount * -.4f, -.125f, 0, startFrame, startFrame + endFrame, false, false, boneExclusions);
-                    addAnimationBoneMovement(animation, 166, amount * .125f, 0, 0, startFrame, startFrame + endFrame, false, false, boneExclusions);
-                    addAnimationBoneMovement(animation, 167, amount * -.4f, .125f, 0, startFrame, startFrame + endFrame, false, false, boneExclusions);
-                    addAnimationBoneMovement(animation, 168, amount * .125f, 0, 0, startFrame, startFrame + endFrame, false, false, boneExclusions);
+                    duration = (int)(speed * 6);
+                    addAnimationBoneMovement(animation, 165, amount * -.4f, -.125f, 0, startFrame, startFrame + duration, false, false, boneExclusions);
+                    addAnimationBoneMovement(animation, 166, amount * .125f, 0, 0, startFrame, startFrame + duration, false, false, boneExclusions);
+                    addAnimationBoneMovement(animation, 167, amount * -.4f, .125f, 0, startFrame, startFrame + duration, false, false, boneExclusions);
+                    addAnimationBoneMovement(animation, 168, amount * .125f, 0, 0, startFrame, startFrame + duration, false, false, boneExclusions);
                     break;
 
                 case TemplateAnimations.Breathe:
                     // Breathing raises shape key 31 over speed × 75 frames and lowers it over the
                     // same length.
-                    endFrame = (int)(speed * 75);
-                    addAnimationShapeKey(animation, 31, amount, startFrame, startFrame + endFrame, true, true);
-                    addAnimationShapeKey(animation, 31, 0, startFrame + endFrame, startFrame + endFrame * 2, true, true);
+                    duration = (int)(speed * 75);
+                    addAnimationShapeKey(animation, 31, amount, startFrame, startFrame + duration, true, true);
+                    addAnimationShapeKey(animation, 31, 0, startFrame + duration, startFrame + duration * 2, true, true);
                     break;
 
                 case TemplateAnimations.StartWalk:
-                    endFrame = (int)(speed * 25);
-                    addAnimationMeshMovement(animation, 0, amount * .00475f, 0, startFrame, startFrame + endFrame, true, true);
+                    duration = (int)(speed * 25);
+                    addAnimationMeshMovement(animation, 0, amount * .00475f, 0, startFrame, startFrame + duration, true, true);
                     // Start templates ease in only (true, false), so the walk that follows
                     // continues from full motion.
-                    addAnimationBoneMovement(animation, 113, amount * -.86f, 0, 0, startFrame, startFrame + endFrame, true, false, boneExclusions);
-                    addAnimationBoneMovement(animation, 114, amount * -.86f, 0, 0, startFrame, startFrame + endFrame, true, false, boneExclusions);
-                    addAnimationBoneMovement(animation, 115, amount * 1.57f, 0, 0, startFrame, startFrame + endFrame, true, false, boneExclusions);
-                    addAnimationBoneMovement(animation, 7, 0, amount * -.1f, 0, startFrame, startFrame + endFrame, true, true, boneExclusions);
-                    addAnimationBoneMovement(animation, 33, amount * -.2f, 0, 0, startFrame, startFrame + endFrame, true, true, boneExclusions);
-                    addAnimationBoneMovement(animation, 34, amount * -.2f, 0, 0, startFrame, startFrame + endFrame, true, true, boneExclusions);
-                    addAnimationBoneMovement(animation, 39, amount * .2f, 0, 0, startFrame, startFrame + endFrame, true, true, boneExclusions);
-                    addAnimationBoneMovement(animation, 40, amount * .2f, 0, 0, startFrame, startFrame + endFrame, true, true, boneExclusions);
-                    addAnimationBoneMovement(animation, 37, amount * -.3f, 0, 0, startFrame, startFrame + endFrame, true, true, boneExclusions);
+                    addAnimationBoneMovement(animation, 113, amount * -.86f, 0, 0, startFrame, startFrame + duration, true, false, boneExclusions);
+                    addAnimationBoneMovement(animation, 114, amount * -.86f, 0, 0, startFrame, startFrame + duration, true, false, boneExclusions);
+                    addAnimationBoneMovement(animation, 115, amount * 1.57f, 0, 0, startFrame, startFrame + duration, true, false, boneExclusions);
+                    addAnimationBoneMovement(animation, 7, 0, amount * -.1f, 0, startFrame, startFrame + duration, true, true, boneExclusions);
+                    addAnimationBoneMovement(animation, 33, amount * -.2f, 0, 0, startFrame, startFrame + duration, true, true, boneExclusions);
+                    addAnimationBoneMovement(animation, 34, amount * -.2f, 0, 0, startFrame, startFrame + duration, true, true, boneExclusions);
+                    addAnimationBoneMovement(animation, 39, amount * .2f, 0, 0, startFrame, startFrame + duration, true, true, boneExclusions);
+                    addAnimationBoneMovement(animation, 40, amount * .2f, 0, 0, startFrame, startFrame + duration, true, true, boneExclusions);
+                    addAnimationBoneMovement(animation, 37, amount * -.3f, 0, 0, startFrame, startFrame + duration, true, true, boneExclusions);
                     break;
 
                 case TemplateAnimations.Walk:
-                    endFrame = (int)(speed * 25);
-                    addAnimationMeshMovement(animation, 0, amount * -.00475f, 0, startFrame, startFrame + endFrame, true, true);
-                    addAnimationBoneMovement(animation, 107, amount * .5f, 0, 0, startFrame, startFrame + endFrame, false, false, boneExclusions);
-                    addAnimationBoneMovement(animation, 108, amount * .5f, 0, 0, startFrame, startFrame + endFrame, false, false, boneExclusions);
-                    addAnimationBoneMovement(animation, 113, amount * .36f, 0, 0, startFrame, startFrame + endFrame, false, false, boneExclusions);
-                    addAnimationBoneMovement(animation, 114, amount * .36f, 0, 0, startFrame, startFrame + endFrame, false, false, boneExclusions);
-                    addAnimationBoneMovement(animation, 115, amount * -1.57f, 0, 0, startFrame, startFrame + endFrame, false, false, boneExclusions);
-                    // Torso and arm swings span two steps (endFrame × 2) while legs span one. The
+                    duration = (int)(speed * 25);
+                    addAnimationMeshMovement(animation, 0, amount * -.00475f, 0, startFrame, startFrame + duration, true, true);
+                    addAnimationBoneMovement(animation, 107, amount * .5f, 0, 0, startFrame, startFrame + duration, false, false, boneExclusions);
+                    addAnimationBoneMovement(animation, 108, amount * .5f, 0, 0, startFrame, startFrame + duration, false, false, boneExclusions);
+                    addAnimationBoneMovement(animation, 113, amount * .36f, 0, 0, startFrame, startFrame + duration, false, false, boneExclusions);
+                    addAnimationBoneMovement(animation, 114, amount * .36f, 0, 0, startFrame, startFrame + duration, false, false, boneExclusions);
+                    addAnimationBoneMovement(animation, 115, amount * -1.57f, 0, 0, startFrame, startFrame + duration, false, false, boneExclusions);
+                    // Torso and arm swings span two steps (duration × 2) while legs span one. The
                     // next segment starts speed × 20 frames later, so segments overlap.
-                    addAnimationBoneMovement(animation, 7, 0, amount * .2f, 0, startFrame, startFrame + endFrame * 2, true, true, boneExclusions);
-                    addAnimationBoneMovement(animation, 33, amount * .4f, 0, 0, startFrame, startFrame + endFrame * 2, true, true, boneExclusions);
-                    addAnimationBoneMovement(animation, 34, amount * .4f, 0, 0, startFrame, startFrame + endFrame * 2, true, true, boneExclusions);
-                    addAnimationBoneMovement(animation, 39, amount * -.4f, 0, 0, startFrame, startFrame + endFrame * 2, true, true, boneExclusions);
-                    addAnimationBoneMovement(animation, 40, amount * -.4f, 0, 0, startFrame, startFrame + endFrame * 2, true, true, boneExclusions);
-                    addAnimationBoneMovement(animation, 37, amount * .3f, 0, 0, startFrame, startFrame + endFrame * 2, true, true, boneExclusions);
-                    addAnimationBoneMovement(animation, 43, amount * -.3f, 0, 0, startFrame, startFrame + endFrame * 2, true, true, boneExclusions);
+                    addAnimationBoneMovement(animation, 7, 0, amount * .2f, 0, startFrame, startFrame + duration * 2, true, true, boneExclusions);
+                    addAnimationBoneMovement(animation, 33, amount * .4f, 0, 0, startFrame, startFrame + duration * 2, true, true, boneExclusions);
+                    addAnimationBoneMovement(animation, 34, amount * .4f, 0, 0, startFrame, startFrame + duration * 2, true, true, boneExclusions);
+                    addAnimationBoneMovement(animation, 39, amount * -.4f, 0, 0, startFrame, startFrame + duration * 2, true, true, boneExclusions);
+                    addAnimationBoneMovement(animation, 40, amount * -.4f, 0, 0, startFrame, startFrame + duration * 2, true, true, boneExclusions);
+                    addAnimationBoneMovement(animation, 37, amount * .3f, 0, 0, startFrame, startFrame + duration * 2, true, true, boneExclusions);
+                    addAnimationBoneMovement(animation, 43, amount * -.3f, 0, 0, startFrame, startFrame + duration * 2, true, true, boneExclusions);
 
                     // Every segment starts speed × 20 frames after the previous one while lasting
                     // speed × 25, so neighbouring steps blend. Their deltas are added per frame.
                     startFrame += (int)(speed * 20);
-                    addAnimationMeshMovement(animation, 0, amount * .00475f, 0, startFrame, startFrame + endFrame, true, true);
-                    addAnimationBoneMovement(animation, 107, amount * -1.36f, 0, 0, startFrame, startFrame + endFrame, false, false, boneExclusions);
-                    addAnimationBoneMovement(animation, 108, amount * -1.36f, 0, 0, startFrame, startFrame + endFrame, false, false, boneExclusions);
-                    addAnimationBoneMovement(animation, 109, amount * 1.57f, 0, 0, startFrame, startFrame + endFrame, false, false, boneExclusions);
-                    addAnimationBoneMovement(animation, 113, amount * .5f, 0, 0, startFrame, startFrame + endFrame, false, false, boneExclusions);
-                    addAnimationBoneMovement(animation, 114, amount * .5f, 0, 0, startFrame, startFrame + endFrame, false, false, boneExclusions);
+                    addAnimationMeshMovement(animation, 0, amount * .00475f, 0, startFrame, startFrame + duration, true, true);
+                    addAnimationBoneMovement(animation, 107, amount * -1.36f, 0, 0, startFrame, startFrame + duration, false, false, boneExclusions);
+                    addAnimationBoneMovement(animation, 108, amount * -1.36f, 0, 0, startFrame, startFrame + duration, false, false, boneExclusions);
+                    addAnimationBoneMovement(animation, 109, amount * 1.57f, 0, 0, startFrame, startFrame + duration, false, false, boneExclusions);
+                    addAnimationBoneMovement(animation, 113, amount * .5f, 0, 0, startFrame, startFrame + duration, false, false, boneExclusions);
+                    addAnimationBoneMovement(animation, 114, amount * .5f, 0, 0, startFrame, startFrame + duration, false, false, boneExclusions);
 
                     startFrame += (int)(speed * 20);
-                    addAnimationMeshMovement(animation, 0, amount * -.00475f, 0, startFrame, startFrame + endFrame, true, true);
-                    addAnimationBoneMovement(animation, 107, amount * .5f, 0, 0, startFrame, startFrame + endFrame, false, false, boneExclusions);
-                    addAnimationBoneMovement(animation, 108, amount * .5f, 0, 0, startFrame, startFrame + endFrame, false, false, boneExclusions);
-                    addAnimationBoneMovement(animation, 109, amount * -1.57f, 0, 0, startFrame, startFrame + endFrame, false, false, boneExclusions);
-                    addAnimationBoneMovement(animation, 113, amount * .5f, 0, 0, startFrame, startFrame + endFrame, false, false, boneExclusions);
-                    addAnimationBoneMovement(animation, 114, amount * .5f, 0, 0, startFrame, startFrame + endFrame, false, false, boneExclusions);
-                    addAnimationBoneMovement(animation, 7, 0, amount * -.2f, 0, startFrame, startFrame + endFrame * 2, true, true, boneExclusions);
-                    addAnimationBoneMovement(animation, 33, amount * -.4f, 0, 0, startFrame, startFrame + endFrame * 2, true, true, boneExclusions);
-                    addAnimationBoneMovement(animation, 34, amount * -.4f, 0, 0, startFrame, startFrame + endFrame * 2, true, true, boneExclusions);
-                    addAnimationBoneMovement(animation, 39, amount * .4f, 0, 0, startFrame, startFrame + endFrame * 2, true, true, boneExclusions);
-                    addAnimationBoneMovement(animation, 40, amount * .4f, 0, 0, startFrame, startFrame + endFrame * 2, true, true, boneExclusions);
-                    addAnimationBoneMovement(animation, 37, amount * -.3f, 0, 0, startFrame, startFrame + endFrame * 2, true, true, boneExclusions);
-                    addAnimationBoneMovement(animation, 43, amount * .3f, 0, 0, startFrame, startFrame + endFrame * 2, true, true, boneExclusions);
+                    addAnimationMeshMovement(animation, 0, amount * -.00475f, 0, startFrame, startFrame + duration, true, true);
+                    addAnimationBoneMovement(animation, 107, amount * .5f, 0, 0, startFrame, startFrame + duration, false, false, boneExclusions);
+                    addAnimationBoneMovement(animation, 108, amount * .5f, 0, 0, startFrame, startFrame + duration, false, false, boneExclusions);
+                    addAnimationBoneMovement(animation, 109, amount * -1.57f, 0, 0, startFrame, startFrame + duration, false, false, boneExclusions);
+                    addAnimationBoneMovement(animation, 113, amount * .5f, 0, 0, startFrame, startFrame + duration, false, false, boneExclusions);
+                    addAnimationBoneMovement(animation, 114, amount * .5f, 0, 0, startFrame, startFrame + duration, false, false, boneExclusions);
+                    addAnimationBoneMovement(animation, 7, 0, amount * -.2f, 0, startFrame, startFrame + duration * 2, true, true, boneExclusions);
+                    addAnimationBoneMovement(animation, 33, amount * -.4f, 0, 0, startFrame, startFrame + duration * 2, true, true, boneExclusions);
+                    addAnimationBoneMovement(animation, 34, amount * -.4f, 0, 0, startFrame, startFrame + duration * 2, true, true, boneExclusions);
+                    addAnimationBoneMovement(animation, 39, amount * .4f, 0, 0, startFrame, startFrame + duration * 2, true, true, boneExclusions);
+                    addAnimationBoneMovement(animation, 40, amount * .4f, 0, 0, startFrame, startFrame + duration * 2, true, true, boneExclusions);
+                    addAnimationBoneMovement(animation, 37, amount * -.3f, 0, 0, startFrame, startFrame + duration * 2, true, true, boneExclusions);
+                    addAnimationBoneMovement(animation, 43, amount * .3f, 0, 0, startFrame, startFrame + duration * 2, true, true, boneExclusions);
 
                     startFrame += (int)(speed * 20);
-                    addAnimationMeshMovement(animation, 0, amount * .00475f, 0, startFrame, startFrame + endFrame, true, true);
-                    addAnimationBoneMovement(animation, 107, amount * .36f, 0, 0, startFrame, startFrame + endFrame, false, false, boneExclusions);
-                    addAnimationBoneMovement(animation, 108, amount * .36f, 0, 0, startFrame, startFrame + endFrame, false, false, boneExclusions);
-                    addAnimationBoneMovement(animation, 113, amount * -1.36f, 0, 0, startFrame, startFrame + endFrame, false, false, boneExclusions);
-                    addAnimationBoneMovement(animation, 114, amount * -1.36f, 0, 0, startFrame, startFrame + endFrame, false, false, boneExclusions);
-                    addAnimationBoneMovement(animation, 115, amount * 1.57f, 0, 0, startFrame, startFrame + endFrame, false, false, boneExclusions);
+                    addAnimationMeshMovement(animation, 0, amount * .00475f, 0, startFrame, startFrame + duration, true, true);
+                    addAnimationBoneMovement(animation, 107, amount * .36f, 0, 0, startFrame, startFrame + duration, false, false, boneExclusions);
+                    addAnimationBoneMovement(animation, 108, amount * .36f, 0, 0, startFrame, startFrame + duration, false, false, boneExclusions);
+                    addAnimationBoneMovement(animation, 113, amount * -1.36f, 0, 0, startFrame, startFrame + duration, false, false, boneExclusions);
+                    addAnimationBoneMovement(animation, 114, amount * -1.36f, 0, 0, startFrame, startFrame + duration, false, false, boneExclusions);
+                    addAnimationBoneMovement(animation, 115, amount * 1.57f, 0, 0, startFrame, startFrame + duration, false, false, boneExclusions);
                     break;
 
                 case TemplateAnimations.StartWalkUpSteps:
                 case TemplateAnimations.StartWalkDownSteps:
-                    endFrame = (int)(speed * 25);
-                    addAnimationMeshMovement(animation, 0, amount * (templateAnimation == TemplateAnimations.StartWalkUpSteps ? .00475f : .00825f), 0, startFrame, startFrame + endFrame, true, true);
-                    addAnimationBoneMovement(animation, 113, amount * (templateAnimation == TemplateAnimations.StartWalkUpSteps ? -1.2f : -.9f), 0, 0, startFrame, startFrame + endFrame, true, false, boneExclusions);
-                    addAnimationBoneMovement(animation, 114, amount * (templateAnimation == TemplateAnimations.StartWalkUpSteps ? -1.2f : -.9f), 0, 0, startFrame, startFrame + endFrame, true, false, boneExclusions);
-                    addAnimationBoneMovement(animation, 115, amount * (templateAnimation == TemplateAnimations.StartWalkUpSteps ? 2.25f : 1.6f), 0, 0, startFrame, startFrame + endFrame, true, false, boneExclusions);
-                    addAnimationBoneMovement(animation, 7, 0, amount * -.1f, 0, startFrame, startFrame + endFrame, true, true, boneExclusions);
-                    addAnimationBoneMovement(animation, 33, amount * -.2f, 0, 0, startFrame, startFrame + endFrame, true, true, boneExclusions);
-                    addAnimationBoneMovement(animation, 34, amount * -.2f, 0, 0, startFrame, startFrame + endFrame, true, true, boneExclusions);
-                    addAnimationBoneMovement(animation, 39, amount * .2f, 0, 0, startFrame, startFrame + endFrame, true, true, boneExclusions);
-                    addAnimationBoneMovement(animation, 40, amount * .2f, 0, 0, startFrame, startFrame + endFrame, true, true, boneExclusions);
-                    addAnimationBoneMovement(animation, 37, amount * -.3f, 0, 0, startFrame, startFrame + endFrame, true, true, boneExclusions);
+                    duration = (int)(speed * 25);
+                    addAnimationMeshMovement(animation, 0, amount * (templateAnimation == TemplateAnimations.StartWalkUpSteps ? .00475f : .00825f), 0, startFrame, startFrame + duration, true, true);
+                    addAnimationBoneMovement(animation, 113, amount * (templateAnimation == TemplateAnimations.StartWalkUpSteps ? -1.2f : -.9f), 0, 0, startFrame, startFrame + duration, true, false, boneExclusions);
+                    addAnimationBoneMovement(animation, 114, amount * (templateAnimation == TemplateAnimations.StartWalkUpSteps ? -1.2f : -.9f), 0, 0, startFrame, startFrame + duration, true, false, boneExclusions);
+                    addAnimationBoneMovement(animation, 115, amount * (templateAnimation == TemplateAnimations.StartWalkUpSteps ? 2.25f : 1.6f), 0, 0, startFrame, startFrame + duration, true, false, boneExclusions);
+                    addAnimationBoneMovement(animation, 7, 0, amount * -.1f, 0, startFrame, startFrame + duration, true, true, boneExclusions);
+                    addAnimationBoneMovement(animation, 33, amount * -.2f, 0, 0, startFrame, startFrame + duration, true, true, boneExclusions);
+                    addAnimationBoneMovement(animation, 34, amount * -.2f, 0, 0, startFrame, startFrame + duration, true, true, boneExclusions);
+                    addAnimationBoneMovement(animation, 39, amount * .2f, 0, 0, startFrame, startFrame + duration, true, true, boneExclusions);
+                    addAnimationBoneMovement(animation, 40, amount * .2f, 0, 0, startFrame, startFrame + duration, true, true, boneExclusions);
+                    addAnimationBoneMovement(animation, 37, amount * -.3f, 0, 0, startFrame, startFrame + duration, true, true, boneExclusions);
                     break;
 
                 case TemplateAnimations.WalkUpSteps:
                 case TemplateAnimations.WalkDownSteps:
-                    endFrame = (int)(speed * 25);
+                    duration = (int)(speed * 25);
 
                     if (templateAnimation == TemplateAnimations.WalkUpSteps)
-                        addAnimationMeshMovement(animation, 0, amount * .0285715f, 0, startFrame, startFrame + (int)(endFrame * .7f), true, true);
+                        addAnimationMeshMovement(animation, 0, amount * .0285715f, 0, startFrame, startFrame + (int)(duration * .7f), true, true);
 
-                    addAnimationBoneMovement(animation, 113, amount * (templateAnimation == TemplateAnimations.WalkUpSteps ? 1f : .45f), 0, 0, startFrame, startFrame + endFrame, false, false, boneExclusions);
-                    addAnimationBoneMovement(animation, 114, amount * (templateAnimation == TemplateAnimations.WalkUpSteps ? 1f : .45f), 0, 0, startFrame, startFrame + endFrame, false, false, boneExclusions);
-                    addAnimationBoneMovement(animation, 115, amount * (templateAnimation == TemplateAnimations.WalkUpSteps ? -2.25f : -1.6f), 0, 0, startFrame, startFrame + endFrame, false, false, boneExclusions);
-                    addAnimationBoneMovement(animation, 7, 0, amount * .2f, 0, startFrame, startFrame + endFrame * 2, true, true, boneExclusions);
-                    addAnimationBoneMovement(animation, 33, amount * .4f, 0, 0, startFrame, startFrame + endFrame * 2, true, true, boneExclusions);
-                    addAnimationBoneMovement(animation, 34, amount * .4f, 0, 0, startFrame, startFrame + endFrame * 2, true, true, boneExclusions);
-                    addAnimationBoneMovement(animation, 39, amount * -.4f, 0, 0, startFrame, startFrame + endFrame * 2, true, true, boneExclusions);
-                    addAnimationBoneMovement(animation, 40, amount * -.4f, 0, 0, startFrame, startFrame + endFrame * 2, true, true, boneExclusions);
-                    addAnimationBoneMovement(animation, 37, amount * .3f, 0, 0, startFrame, startFrame + endFrame * 2, true, true, boneExclusions);
-                    addAnimationBoneMovement(animation, 43, amount * -.3f, 0, 0, startFrame, startFrame + endFrame * 2, true, true, boneExclusions);
+                    addAnimationBoneMovement(animation, 113, amount * (templateAnimation == TemplateAnimations.WalkUpSteps ? 1f : .45f), 0, 0, startFrame, startFrame + duration, false, false, boneExclusions);
+                    addAnimationBoneMovement(animation, 114, amount * (templateAnimation == TemplateAnimations.WalkUpSteps ? 1f : .45f), 0, 0, startFrame, startFrame + duration, false, false, boneExclusions);
+                    addAnimationBoneMovement(animation, 115, amount * (templateAnimation == TemplateAnimations.WalkUpSteps ? -2.25f : -1.6f), 0, 0, startFrame, startFrame + duration, false, false, boneExclusions);
+                    addAnimationBoneMovement(animation, 7, 0, amount * .2f, 0, startFrame, startFrame + duration * 2, true, true, boneExclusions);
+                    addAnimationBoneMovement(animation, 33, amount * .4f, 0, 0, startFrame, startFrame + duration * 2, true, true, boneExclusions);
+                    addAnimationBoneMovement(animation, 34, amount * .4f, 0, 0, startFrame, startFrame + duration * 2, true, true, boneExclusions);
+                    addAnimationBoneMovement(animation, 39, amount * -.4f, 0, 0, startFrame, startFrame + duration * 2, true, true, boneExclusions);
+                    addAnimationBoneMovement(animation, 40, amount * -.4f, 0, 0, startFrame, startFrame + duration * 2, true, true, boneExclusions);
+                    addAnimationBoneMovement(animation, 37, amount * .3f, 0, 0, startFrame, startFrame + duration * 2, true, true, boneExclusions);
+                    addAnimationBoneMovement(animation, 43, amount * -.3f, 0, 0, startFrame, startFrame + duration * 2, true, true, boneExclusions);
 
                     startFrame += (int)(speed * 20);
                     if (templateAnimation == TemplateAnimations.WalkDownSteps)
-                        addAnimationMeshMovement(animation, 0, amount * -.0285715f, 0, startFrame, startFrame + (int)(endFrame * .7f), true, true);
+                        addAnimationMeshMovement(animation, 0, amount * -.0285715f, 0, startFrame, startFrame + (int)(duration * .7f), true, true);
 
-                    addAnimationBoneMovement(animation, 107, amount * (templateAnimation == TemplateAnimations.WalkUpSteps ? -1.3f : -.9f), 0, 0, startFrame, startFrame + endFrame, false, false, boneExclusions);
-                    addAnimationBoneMovement(animation, 108, amount * (templateAnimation == TemplateAnimations.WalkUpSteps ? -1.3f : -.9f), 0, 0, startFrame, startFrame + endFrame, false, false, boneExclusions);
-                    addAnimationBoneMovement(animation, 109, amount * (templateAnimation == TemplateAnimations.WalkUpSteps ? 2.25f : 1.6f), 0, 0, startFrame, startFrame + endFrame, false, false, boneExclusions);
-                    addAnimationBoneMovement(animation, 113, amount * (templateAnimation == TemplateAnimations.WalkUpSteps ? .3f : .45f), 0, 0, startFrame, startFrame + endFrame, false, false, boneExclusions);
-                    addAnimationBoneMovement(animation, 114, amount * (templateAnimation == TemplateAnimations.WalkUpSteps ? .3f : .45f), 0, 0, startFrame, startFrame + endFrame, false, false, boneExclusions);
+                    addAnimationBoneMovement(animation, 107, amount * (templateAnimation == TemplateAnimations.WalkUpSteps ? -1.3f : -.9f), 0, 0, startFrame, startFrame + duration, false, false, boneExclusions);
+                    addAnimationBoneMovement(animation, 108, amount * (templateAnimation == TemplateAnimations.WalkUpSteps ? -1.3f : -.9f), 0, 0, startFrame, startFrame + duration, false, false, boneExclusions);
+                    addAnimationBoneMovement(animation, 109, amount * (templateAnimation == TemplateAnimations.WalkUpSteps ? 2.25f : 1.6f), 0, 0, startFrame, startFrame + duration, false, false, boneExclusions);
+                    addAnimationBoneMovement(animation, 113, amount * (templateAnimation == TemplateAnimations.WalkUpSteps ? .3f : .45f), 0, 0, startFrame, startFrame + duration, false, false, boneExclusions);
+                    addAnimationBoneMovement(animation, 114, amount * (templateAnimation == TemplateAnimations.WalkUpSteps ? .3f : .45f), 0, 0, startFrame, startFrame + duration, false, false, boneExclusions);
 
                     startFrame += (int)(speed * 20);
                     if (templateAnimation == TemplateAnimations.WalkUpSteps)
-                        addAnimationMeshMovement(animation, 0, amount * .0285715f, 0, startFrame, startFrame + (int)(endFrame * .7f), true, true);
+                        addAnimationMeshMovement(animation, 0, amount * .0285715f, 0, startFrame, startFrame + (int)(duration * .7f), true, true);
 
-                    addAnimationBoneMovement(animation, 107, amount * (templateAnimation == TemplateAnimations.WalkUpSteps ? 1f : .45f), 0, 0, startFrame, startFrame + endFrame, false, false, boneExclusions);
-                    addAnimationBoneMovement(animation, 108, amount * (templateAnimation == TemplateAnimations.WalkUpSteps ? 1f : .45f), 0, 0, startFrame, startFrame + endFrame, false, false, boneExclusions);
-                    addAnimationBoneMovement(animation, 109, amount * (templateAnimation == TemplateAnimations.WalkUpSteps ? -2.25f : -1.6f), 0, 0, startFrame, startFrame + endFrame, false, false, boneExclusions);
-                    addAnimationBoneMovement(animation, 7, 0, amount * -.2f, 0, startFrame, startFrame + endFrame * 2, true, true, boneExclusions);
-                    addAnimationBoneMovement(animation, 33, amount * -.4f, 0, 0, startFrame, startFrame + endFrame * 2, true, true, boneExclusions);
-                    addAnimationBoneMovement(animation, 34, amount * -.4f, 0, 0, startFrame, startFrame + endFrame * 2, true, true, boneExclusions);
-                    addAnimationBoneMovement(animation, 39, amount * .4f, 0, 0, startFrame, startFrame + endFrame * 2, true, true, boneExclusions);
-                    addAnimationBoneMovement(animation, 40, amount * .4f, 0, 0, startFrame, startFrame + endFrame * 2, true, true, boneExclusions);
-                    addAnimationBoneMovement(animation, 37, amount * -.3f, 0, 0, startFrame, startFrame + endFrame * 2, true, true, boneExclusions);
-                    addAnimationBoneMovement(animation, 43, amount * .3f, 0, 0, startFrame, startFrame + endFrame * 2, true, true, boneExclusions);
+                    addAnimationBoneMovement(animation, 107, amount * (templateAnimation == TemplateAnimations.WalkUpSteps ? 1f : .45f), 0, 0, startFrame, startFrame + duration, false, false, boneExclusions);
+                    addAnimationBoneMovement(animation, 108, amount * (templateAnimation == TemplateAnimations.WalkUpSteps ? 1f : .45f), 0, 0, startFrame, startFrame + duration, false, false, boneExclusions);
+                    addAnimationBoneMovement(animation, 109, amount * (templateAnimation == TemplateAnimations.WalkUpSteps ? -2.25f : -1.6f), 0, 0, startFrame, startFrame + duration, false, false, boneExclusions);
+                    addAnimationBoneMovement(animation, 7, 0, amount * -.2f, 0, startFrame, startFrame + duration * 2, true, true, boneExclusions);
+                    addAnimationBoneMovement(animation, 33, amount * -.4f, 0, 0, startFrame, startFrame + duration * 2, true, true, boneExclusions);
+                    addAnimationBoneMovement(animation, 34, amount * -.4f, 0, 0, startFrame, startFrame + duration * 2, true, true, boneExclusions);
+                    addAnimationBoneMovement(animation, 39, amount * .4f, 0, 0, startFrame, startFrame + duration * 2, true, true, boneExclusions);
+                    addAnimationBoneMovement(animation, 40, amount * .4f, 0, 0, startFrame, startFrame + duration * 2, true, true, boneExclusions);
+                    addAnimationBoneMovement(animation, 37, amount * -.3f, 0, 0, startFrame, startFrame + duration * 2, true, true, boneExclusions);
+                    addAnimationBoneMovement(animation, 43, amount * .3f, 0, 0, startFrame, startFrame + duration * 2, true, true, boneExclusions);
 
                     startFrame += (int)(speed * 20);
                     if (templateAnimation == TemplateAnimations.WalkDownSteps)
-                        addAnimationMeshMovement(animation, 0, amount * -.0285715f, 0, startFrame, startFrame + (int)(endFrame * .7f), true, true);
+                        addAnimationMeshMovement(animation, 0, amount * -.0285715f, 0, startFrame, startFrame + (int)(duration * .7f), true, true);
 
-                    addAnimationBoneMovement(animation, 107, amount * (templateAnimation == TemplateAnimations.WalkUpSteps ? .3f : .45f), 0, 0, startFrame, startFrame + endFrame, false, false, boneExclusions);
-                    addAnimationBoneMovement(animation, 108, amount * (templateAnimation == TemplateAnimations.WalkUpSteps ? .3f : .45f), 0, 0, startFrame, startFrame + endFrame, false, false, boneExclusions);
-                    addAnimationBoneMovement(animation, 113, amount * (templateAnimation == TemplateAnimations.WalkUpSteps ? -1.3f : -.9f), 0, 0, startFrame, startFrame + endFrame, false, false, boneExclusions);
-                    addAnimationBoneMovement(animation, 114, amount * (templateAnimation == TemplateAnimations.WalkUpSteps ? -1.3f : -.9f), 0, 0, startFrame, startFrame + endFrame, false, false, boneExclusions);
-                    addAnimationBoneMovement(animation, 115, amount * (templateAnimation == TemplateAnimations.WalkUpSteps ? 2.25f : 1.6f), 0, 0, startFrame, startFrame + endFrame, false, false, boneExclusions);
+                    addAnimationBoneMovement(animation, 107, amount * (templateAnimation == TemplateAnimations.WalkUpSteps ? .3f : .45f), 0, 0, startFrame, startFrame + duration, false, false, boneExclusions);
+                    addAnimationBoneMovement(animation, 108, amount * (templateAnimation == TemplateAnimations.WalkUpSteps ? .3f : .45f), 0, 0, startFrame, startFrame + duration, false, false, boneExclusions);
+                    addAnimationBoneMovement(animation, 113, amount * (templateAnimation == TemplateAnimations.WalkUpSteps ? -1.3f : -.9f), 0, 0, startFrame, startFrame + duration, false, false, boneExclusions);
+                    addAnimationBoneMovement(animation, 114, amount * (templateAnimation == TemplateAnimations.WalkUpSteps ? -1.3f : -.9f), 0, 0, startFrame, startFrame + duration, false, false, boneExclusions);
+                    addAnimationBoneMovement(animation, 115, amount * (templateAnimation == TemplateAnimations.WalkUpSteps ? 2.25f : 1.6f), 0, 0, startFrame, startFrame + duration, false, false, boneExclusions);
                     break;
 
                 case TemplateAnimations.StartRun:
-                    endFrame = (int)(speed * 16);
-                    addAnimationBoneMovement(animation, 4, 0, amount * .2f, 0, startFrame, startFrame + endFrame, false, false, boneExclusions);
-                    addAnimationBoneMovement(animation, 7, amount * .2f, amount * -.3f, 0, startFrame, startFrame + endFrame, false, false, boneExclusions);
-                    addAnimationBoneMovement(animation, 10, 0, amount * .15f, 0, startFrame, startFrame + endFrame, false, false, boneExclusions);
-                    addAnimationBoneMovement(animation, 21, amount * -.1f, -.25f, 0, startFrame, startFrame + endFrame, true, true, boneExclusions);
-                    addAnimationBoneMovement(animation, 27, amount * .6f, .25f, 0, startFrame, startFrame + endFrame, true, true, boneExclusions);
-                    addAnimationBoneMovement(animation, 35, amount * -1.71f, 0, 0, startFrame, startFrame + endFrame, true, true, boneExclusions);
-                    addAnimationBoneMovement(animation, 37, amount * -2.15f, 0, 0, startFrame, startFrame + endFrame, true, true, boneExclusions);
-                    addAnimationBoneMovement(animation, 41, amount * -1.71f, 0, 0, startFrame, startFrame + endFrame, true, true, boneExclusions);
-                    addAnimationBoneMovement(animation, 43, amount * -2.15f, 0, 0, startFrame, startFrame + endFrame, true, true, boneExclusions);
-                    addAnimationBoneMovement(animation, 107, amount * -.73f, 0, 0, startFrame, startFrame + endFrame, false, false, boneExclusions);
-                    addAnimationBoneMovement(animation, 108, amount * -.73f, 0, 0, startFrame, startFrame + endFrame, false, false, boneExclusions);
-                    addAnimationBoneMovement(animation, 109, amount * 1.61f, 0, 0, startFrame, startFrame + endFrame, false, false, boneExclusions);
-                    addAnimationBoneMovement(animation, 113, amount * -.17f, 0, 0, startFrame, startFrame + endFrame, false, false, boneExclusions);
-                    addAnimationBoneMovement(animation, 114, amount * -.17f, 0, 0, startFrame, startFrame + endFrame, false, false, boneExclusions);
-                    addAnimationBoneMovement(animation, 115, amount * .4f, 0, 0, startFrame, startFrame + endFrame, false, false, boneExclusions);
+                    duration = (int)(speed * 16);
+                    addAnimationBoneMovement(animation, 4, 0, amount * .2f, 0, startFrame, startFrame + duration, false, false, boneExclusions);
+                    addAnimationBoneMovement(animation, 7, amount * .2f, amount * -.3f, 0, startFrame, startFrame + duration, false, false, boneExclusions);
+                    addAnimationBoneMovement(animation, 10, 0, amount * .15f, 0, startFrame, startFrame + duration, false, false, boneExclusions);
+                    addAnimationBoneMovement(animation, 21, amount * -.1f, -.25f, 0, startFrame, startFrame + duration, true, true, boneExclusions);
+                    addAnimationBoneMovement(animation, 27, amount * .6f, .25f, 0, startFrame, startFrame + duration, true, true, boneExclusions);
+                    addAnimationBoneMovement(animation, 35, amount * -1.71f, 0, 0, startFrame, startFrame + duration, true, true, boneExclusions);
+                    addAnimationBoneMovement(animation, 37, amount * -2.15f, 0, 0, startFrame, startFrame + duration, true, true, boneExclusions);
+                    addAnimationBoneMovement(animation, 41, amount * -1.71f, 0, 0, startFrame, startFrame + duration, true, true, boneExclusions);
+                    addAnimationBoneMovement(animation, 43, amount * -2.15f, 0, 0, startFrame, startFrame + duration, true, true, boneExclusions);
+                    addAnimationBoneMovement(animation, 107, amount * -.73f, 0, 0, startFrame, startFrame + duration, false, false, boneExclusions);
+                    addAnimationBoneMovement(animation, 108, amount * -.73f, 0, 0, startFrame, startFrame + duration, false, false, boneExclusions);
+                    addAnimationBoneMovement(animation, 109, amount * 1.61f, 0, 0, startFrame, startFrame + duration, false, false, boneExclusions);
+                    addAnimationBoneMovement(animation, 113, amount * -.17f, 0, 0, startFrame, startFrame + duration, false, false, boneExclusions);
+                    addAnimationBoneMovement(animation, 114, amount * -.17f, 0, 0, startFrame, startFrame + duration, false, false, boneExclusions);
+                    addAnimationBoneMovement(animation, 115, amount * .4f, 0, 0, startFrame, startFrame + duration, false, false, boneExclusions);
                     break;
 
                 case TemplateAnimations.Run:
                     // Leg segments last speed × 12 frames and start every speed × 8. The body sway
                     // and arm swing span speed × 32.
-                    endFrame = (int)(speed * 12);
+                    duration = (int)(speed * 12);
                     addAnimationMeshMovement(animation, 0, amount * .006f, 0, startFrame, startFrame + (int)(speed * 16), true, true);
                     addAnimationBoneMovement(animation, 4, 0, amount * -.4f, 0, startFrame, startFrame + (int)(speed * 32), false, false, boneExclusions);
                     addAnimationBoneMovement(animation, 7, amount * -.05f, 0, 0, startFrame, startFrame + (int)(speed * 16), true, true, boneExclusions);
@@ -1559,38 +1559,38 @@ namespace BlackstonePartI
                     addAnimationBoneMovement(animation, 10, 0, amount * -.3f, 0, startFrame, startFrame + (int)(speed * 32), true, true, boneExclusions);
                     addAnimationBoneMovement(animation, 21, amount * .7f, 0, 0, startFrame, startFrame + (int)(speed * 32), true, true, boneExclusions);
                     addAnimationBoneMovement(animation, 27, amount * -.7f, 0, 0, startFrame, startFrame + (int)(speed * 32), true, true, boneExclusions);
-                    addAnimationBoneMovement(animation, 107, amount * -.35f, 0, 0, startFrame, startFrame + endFrame, false, false, boneExclusions);
-                    addAnimationBoneMovement(animation, 108, amount * -.35f, 0, 0, startFrame, startFrame + endFrame, false, false, boneExclusions);
-                    addAnimationBoneMovement(animation, 109, amount * -.37f, 0, 0, startFrame, startFrame + endFrame, false, false, boneExclusions);
-                    addAnimationBoneMovement(animation, 113, amount * .22f, 0, 0, startFrame, startFrame + endFrame, false, false, boneExclusions);
-                    addAnimationBoneMovement(animation, 114, amount * .22f, 0, 0, startFrame, startFrame + endFrame, false, false, boneExclusions);
-                    addAnimationBoneMovement(animation, 115, amount * .12f, 0, 0, startFrame, startFrame + endFrame, false, false, boneExclusions);
+                    addAnimationBoneMovement(animation, 107, amount * -.35f, 0, 0, startFrame, startFrame + duration, false, false, boneExclusions);
+                    addAnimationBoneMovement(animation, 108, amount * -.35f, 0, 0, startFrame, startFrame + duration, false, false, boneExclusions);
+                    addAnimationBoneMovement(animation, 109, amount * -.37f, 0, 0, startFrame, startFrame + duration, false, false, boneExclusions);
+                    addAnimationBoneMovement(animation, 113, amount * .22f, 0, 0, startFrame, startFrame + duration, false, false, boneExclusions);
+                    addAnimationBoneMovement(animation, 114, amount * .22f, 0, 0, startFrame, startFrame + duration, false, false, boneExclusions);
+                    addAnimationBoneMovement(animation, 115, amount * .12f, 0, 0, startFrame, startFrame + duration, false, false, boneExclusions);
 
                     startFrame += (int)(speed * 8);
-                    addAnimationBoneMovement(animation, 107, amount * .26f, 0, 0, startFrame, startFrame + endFrame, false, false, boneExclusions);
-                    addAnimationBoneMovement(animation, 108, amount * .26f, 0, 0, startFrame, startFrame + endFrame, false, false, boneExclusions);
-                    addAnimationBoneMovement(animation, 109, amount * -.45f, 0, 0, startFrame, startFrame + endFrame, false, false, boneExclusions);
-                    addAnimationBoneMovement(animation, 113, amount * .37f, 0, 0, startFrame, startFrame + endFrame, false, false, boneExclusions);
-                    addAnimationBoneMovement(animation, 114, amount * .37f, 0, 0, startFrame, startFrame + endFrame, false, false, boneExclusions);
-                    addAnimationBoneMovement(animation, 115, amount * .34f, 0, 0, startFrame, startFrame + endFrame, false, false, boneExclusions);
+                    addAnimationBoneMovement(animation, 107, amount * .26f, 0, 0, startFrame, startFrame + duration, false, false, boneExclusions);
+                    addAnimationBoneMovement(animation, 108, amount * .26f, 0, 0, startFrame, startFrame + duration, false, false, boneExclusions);
+                    addAnimationBoneMovement(animation, 109, amount * -.45f, 0, 0, startFrame, startFrame + duration, false, false, boneExclusions);
+                    addAnimationBoneMovement(animation, 113, amount * .37f, 0, 0, startFrame, startFrame + duration, false, false, boneExclusions);
+                    addAnimationBoneMovement(animation, 114, amount * .37f, 0, 0, startFrame, startFrame + duration, false, false, boneExclusions);
+                    addAnimationBoneMovement(animation, 115, amount * .34f, 0, 0, startFrame, startFrame + duration, false, false, boneExclusions);
 
                     startFrame += (int)(speed * 8);
                     addAnimationMeshMovement(animation, 0, amount * -.006f, 0, startFrame, startFrame + (int)(speed * 16), true, true);
                     addAnimationBoneMovement(animation, 7, amount * .05f, 0, 0, startFrame, startFrame + (int)(speed * 16), true, true, boneExclusions);
-                    addAnimationBoneMovement(animation, 107, amount * .38f, 0, 0, startFrame, startFrame + endFrame, false, false, boneExclusions);
-                    addAnimationBoneMovement(animation, 108, amount * .38f, 0, 0, startFrame, startFrame + endFrame, false, false, boneExclusions);
-                    addAnimationBoneMovement(animation, 109, amount * -.69f, 0, 0, startFrame, startFrame + endFrame, false, false, boneExclusions);
-                    addAnimationBoneMovement(animation, 113, amount * -.55f, 0, 0, startFrame, startFrame + endFrame, false, false, boneExclusions);
-                    addAnimationBoneMovement(animation, 114, amount * -.55f, 0, 0, startFrame, startFrame + endFrame, false, false, boneExclusions);
-                    addAnimationBoneMovement(animation, 115, amount * .7f, 0, 0, startFrame, startFrame + endFrame, false, false, boneExclusions);
+                    addAnimationBoneMovement(animation, 107, amount * .38f, 0, 0, startFrame, startFrame + duration, false, false, boneExclusions);
+                    addAnimationBoneMovement(animation, 108, amount * .38f, 0, 0, startFrame, startFrame + duration, false, false, boneExclusions);
+                    addAnimationBoneMovement(animation, 109, amount * -.69f, 0, 0, startFrame, startFrame + duration, false, false, boneExclusions);
+                    addAnimationBoneMovement(animation, 113, amount * -.55f, 0, 0, startFrame, startFrame + duration, false, false, boneExclusions);
+                    addAnimationBoneMovement(animation, 114, amount * -.55f, 0, 0, startFrame, startFrame + duration, false, false, boneExclusions);
+                    addAnimationBoneMovement(animation, 115, amount * .7f, 0, 0, startFrame, startFrame + duration, false, false, boneExclusions);
 
                     startFrame += (int)(speed * 8);
-                    addAnimationBoneMovement(animation, 107, amount * .27f, 0, 0, startFrame, startFrame + endFrame, false, false, boneExclusions);
-                    addAnimationBoneMovement(animation, 108, amount * .27f, 0, 0, startFrame, startFrame + endFrame, false, false, boneExclusions);
-                    addAnimationBoneMovement(animation, 109, amount * .3f, 0, 0, startFrame, startFrame + endFrame, false, false, boneExclusions);
-                    addAnimationBoneMovement(animation, 113, amount * -.6f, 0, 0, startFrame, startFrame + endFrame, false, false, boneExclusions);
-                    addAnimationBoneMovement(animation, 114, amount * -.6f, 0, 0, startFrame, startFrame + endFrame, false, false, boneExclusions);
-                    addAnimationBoneMovement(animation, 115, amount * .05f, 0, 0, startFrame, startFrame + endFrame, false, false, boneExclusions);
+                    addAnimationBoneMovement(animation, 107, amount * .27f, 0, 0, startFrame, startFrame + duration, false, false, boneExclusions);
+                    addAnimationBoneMovement(animation, 108, amount * .27f, 0, 0, startFrame, startFrame + duration, false, false, boneExclusions);
+                    addAnimationBoneMovement(animation, 109, amount * .3f, 0, 0, startFrame, startFrame + duration, false, false, boneExclusions);
+                    addAnimationBoneMovement(animation, 113, amount * -.6f, 0, 0, startFrame, startFrame + duration, false, false, boneExclusions);
+                    addAnimationBoneMovement(animation, 114, amount * -.6f, 0, 0, startFrame, startFrame + duration, false, false, boneExclusions);
+                    addAnimationBoneMovement(animation, 115, amount * .05f, 0, 0, startFrame, startFrame + duration, false, false, boneExclusions);
 
                     startFrame += (int)(speed * 8);
                     addAnimationMeshMovement(animation, 0, amount * .006f, 0, startFrame, startFrame + (int)(speed * 16), true, true);
@@ -1600,38 +1600,38 @@ namespace BlackstonePartI
                     addAnimationBoneMovement(animation, 10, 0, amount * .3f, 0, startFrame, startFrame + (int)(speed * 32), true, true, boneExclusions);
                     addAnimationBoneMovement(animation, 21, amount * -.7f, 0, 0, startFrame, startFrame + (int)(speed * 32), true, true, boneExclusions);
                     addAnimationBoneMovement(animation, 27, amount * .7f, 0, 0, startFrame, startFrame + (int)(speed * 32), true, true, boneExclusions);
-                    addAnimationBoneMovement(animation, 107, amount * .22f, 0, 0, startFrame, startFrame + endFrame, false, false, boneExclusions);
-                    addAnimationBoneMovement(animation, 108, amount * .22f, 0, 0, startFrame, startFrame + endFrame, false, false, boneExclusions);
-                    addAnimationBoneMovement(animation, 109, amount * .12f, 0, 0, startFrame, startFrame + endFrame, false, false, boneExclusions);
-                    addAnimationBoneMovement(animation, 113, amount * -.35f, 0, 0, startFrame, startFrame + endFrame, false, false, boneExclusions);
-                    addAnimationBoneMovement(animation, 114, amount * -.35f, 0, 0, startFrame, startFrame + endFrame, false, false, boneExclusions);
-                    addAnimationBoneMovement(animation, 115, amount * -.37f, 0, 0, startFrame, startFrame + endFrame, false, false, boneExclusions);
+                    addAnimationBoneMovement(animation, 107, amount * .22f, 0, 0, startFrame, startFrame + duration, false, false, boneExclusions);
+                    addAnimationBoneMovement(animation, 108, amount * .22f, 0, 0, startFrame, startFrame + duration, false, false, boneExclusions);
+                    addAnimationBoneMovement(animation, 109, amount * .12f, 0, 0, startFrame, startFrame + duration, false, false, boneExclusions);
+                    addAnimationBoneMovement(animation, 113, amount * -.35f, 0, 0, startFrame, startFrame + duration, false, false, boneExclusions);
+                    addAnimationBoneMovement(animation, 114, amount * -.35f, 0, 0, startFrame, startFrame + duration, false, false, boneExclusions);
+                    addAnimationBoneMovement(animation, 115, amount * -.37f, 0, 0, startFrame, startFrame + duration, false, false, boneExclusions);
 
                     startFrame += (int)(speed * 8);
-                    addAnimationBoneMovement(animation, 107, amount * .37f, 0, 0, startFrame, startFrame + endFrame, false, false, boneExclusions);
-                    addAnimationBoneMovement(animation, 108, amount * .37f, 0, 0, startFrame, startFrame + endFrame, false, false, boneExclusions);
-                    addAnimationBoneMovement(animation, 109, amount * .34f, 0, 0, startFrame, startFrame + endFrame, false, false, boneExclusions);
-                    addAnimationBoneMovement(animation, 113, amount * .26f, 0, 0, startFrame, startFrame + endFrame, false, false, boneExclusions);
-                    addAnimationBoneMovement(animation, 114, amount * .26f, 0, 0, startFrame, startFrame + endFrame, false, false, boneExclusions);
-                    addAnimationBoneMovement(animation, 115, amount * -.45f, 0, 0, startFrame, startFrame + endFrame, false, false, boneExclusions);
+                    addAnimationBoneMovement(animation, 107, amount * .37f, 0, 0, startFrame, startFrame + duration, false, false, boneExclusions);
+                    addAnimationBoneMovement(animation, 108, amount * .37f, 0, 0, startFrame, startFrame + duration, false, false, boneExclusions);
+                    addAnimationBoneMovement(animation, 109, amount * .34f, 0, 0, startFrame, startFrame + duration, false, false, boneExclusions);
+                    addAnimationBoneMovement(animation, 113, amount * .26f, 0, 0, startFrame, startFrame + duration, false, false, boneExclusions);
+                    addAnimationBoneMovement(animation, 114, amount * .26f, 0, 0, startFrame, startFrame + duration, false, false, boneExclusions);
+                    addAnimationBoneMovement(animation, 115, amount * -.45f, 0, 0, startFrame, startFrame + duration, false, false, boneExclusions);
 
                     startFrame += (int)(speed * 8);
                     addAnimationMeshMovement(animation, 0, amount * -.006f, 0, startFrame, startFrame + (int)(speed * 16), true, true);
                     addAnimationBoneMovement(animation, 7, amount * .05f, 0, 0, startFrame, startFrame + (int)(speed * 16), true, true, boneExclusions);
-                    addAnimationBoneMovement(animation, 107, amount * -.55f, 0, 0, startFrame, startFrame + endFrame, false, false, boneExclusions);
-                    addAnimationBoneMovement(animation, 108, amount * -.55f, 0, 0, startFrame, startFrame + endFrame, false, false, boneExclusions);
-                    addAnimationBoneMovement(animation, 109, amount * .7f, 0, 0, startFrame, startFrame + endFrame, false, false, boneExclusions);
-                    addAnimationBoneMovement(animation, 113, amount * .38f, 0, 0, startFrame, startFrame + endFrame, false, false, boneExclusions);
-                    addAnimationBoneMovement(animation, 114, amount * .38f, 0, 0, startFrame, startFrame + endFrame, false, false, boneExclusions);
-                    addAnimationBoneMovement(animation, 115, amount * -.69f, 0, 0, startFrame, startFrame + endFrame, false, false, boneExclusions);
+                    addAnimationBoneMovement(animation, 107, amount * -.55f, 0, 0, startFrame, startFrame + duration, false, false, boneExclusions);
+                    addAnimationBoneMovement(animation, 108, amount * -.55f, 0, 0, startFrame, startFrame + duration, false, false, boneExclusions);
+                    addAnimationBoneMovement(animation, 109, amount * .7f, 0, 0, startFrame, startFrame + duration, false, false, boneExclusions);
+                    addAnimationBoneMovement(animation, 113, amount * .38f, 0, 0, startFrame, startFrame + duration, false, false, boneExclusions);
+                    addAnimationBoneMovement(animation, 114, amount * .38f, 0, 0, startFrame, startFrame + duration, false, false, boneExclusions);
+                    addAnimationBoneMovement(animation, 115, amount * -.69f, 0, 0, startFrame, startFrame + duration, false, false, boneExclusions);
 
                     startFrame += (int)(speed * 8);
-                    addAnimationBoneMovement(animation, 107, amount * -.6f, 0, 0, startFrame, startFrame + endFrame, false, false, boneExclusions);
-                    addAnimationBoneMovement(animation, 108, amount * -.6f, 0, 0, startFrame, startFrame + endFrame, false, false, boneExclusions);
-                    addAnimationBoneMovement(animation, 109, amount * .05f, 0, 0, startFrame, startFrame + endFrame, false, false, boneExclusions);
-                    addAnimationBoneMovement(animation, 113, amount * .27f, 0, 0, startFrame, startFrame + endFrame, false, false, boneExclusions);
-                    addAnimationBoneMovement(animation, 114, amount * .27f, 0, 0, startFrame, startFrame + endFrame, false, false, boneExclusions);
-                    addAnimationBoneMovement(animation, 115, amount * .3f, 0, 0, startFrame, startFrame + endFrame, false, false, boneExclusions);
+                    addAnimationBoneMovement(animation, 107, amount * -.6f, 0, 0, startFrame, startFrame + duration, false, false, boneExclusions);
+                    addAnimationBoneMovement(animation, 108, amount * -.6f, 0, 0, startFrame, startFrame + duration, false, false, boneExclusions);
+                    addAnimationBoneMovement(animation, 109, amount * .05f, 0, 0, startFrame, startFrame + duration, false, false, boneExclusions);
+                    addAnimationBoneMovement(animation, 113, amount * .27f, 0, 0, startFrame, startFrame + duration, false, false, boneExclusions);
+                    addAnimationBoneMovement(animation, 114, amount * .27f, 0, 0, startFrame, startFrame + duration, false, false, boneExclusions);
+                    addAnimationBoneMovement(animation, 115, amount * .3f, 0, 0, startFrame, startFrame + duration, false, false, boneExclusions);
                     break;
             }
         }
@@ -1764,9 +1764,9 @@ namespace BlackstonePartI
             GameModelManager.activateModel(childModels[childIndex].modelIndex);
             // ChildModel is a struct, so it is copied out, changed and written back. Changing the
             // list element directly would not compile.
-            ChildModel IM = childModels[childIndex];
-            IM.active = true;
-            childModels[childIndex] = IM;
+            ChildModel childModel = childModels[childIndex];
+            childModel.active = true;
+            childModels[childIndex] = childModel;
         }
 
         /// <summary>
@@ -1781,9 +1781,9 @@ namespace BlackstonePartI
             if (hideModelToo)
                 GameModelManager.deactivateModel(childModels[childIndex].modelIndex);
 
-            ChildModel IM = childModels[childIndex];
-            IM.active = false;
-            childModels[childIndex] = IM;
+            ChildModel childModel = childModels[childIndex];
+            childModel.active = false;
+            childModels[childIndex] = childModel;
         }
 
         #endregion
@@ -1816,17 +1816,17 @@ namespace BlackstonePartI
                 {
                     GameModelManager.activateModel(childModels[i].modelIndex);
 
-                    ChildModel IM = childModels[i];
-                    IM.active = true;
-                    childModels[i] = IM;
+                    ChildModel childModel = childModels[i];
+                    childModel.active = true;
+                    childModels[i] = childModel;
                 }
                 else
                 {
                     GameModelManager.deactivateModel(childModels[i].modelIndex);
 
-                    ChildModel IM = childModels[i];
-                    IM.active = false;
-                    childModels[i] = IM;
+                    ChildModel childModel = childModels[i];
+                    childModel.active = false;
+                    childModels[i] = childModel;
                 }
             }
         }
@@ -1888,10 +1888,10 @@ namespace BlackstonePartI
             {
                 // Scanning restarts after each removal so every earlier entry for this bone is
                 // removed.
-                bool firstFor = true;
-                while (firstFor)
+                bool removedEntry = true;
+                while (removedEntry)
                 {
-                    firstFor = false;
+                    removedEntry = false;
                     for (int i = 0; i < liveBoneMovements.Count; i++)
                     {
                         if (liveBoneMovements[i].boneIndex == boneIndex)
@@ -1899,7 +1899,7 @@ namespace BlackstonePartI
                             liveBoneMovements.RemoveAt(i);
                             liveBoneMovementsFrameCounterStart.RemoveAt(i);
                             liveBoneMovementsFrameCounterEnd.RemoveAt(i);
-                            firstFor = true;
+                            removedEntry = true;
                             break;
                         }
                     }

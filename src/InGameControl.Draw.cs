@@ -161,7 +161,7 @@ namespace BlackstonePartI
                             }
                             else if (saveGame.mountainRoom1PuzzlesSolved == 4 || saveGame.mountainRoom1PuzzlesSolved == 5)
                             {
-                                int n = saveGame.numberPuzzleTarget;
+                                int remaining = saveGame.numberPuzzleTarget;
 
                                 for (int i = 5; i >= 0; i--)
                                 {
@@ -170,10 +170,10 @@ namespace BlackstonePartI
                                     // one pattern frame, all at the same centre. For example, 37 =
                                     // 32 + 4 + 1 draws frames 5, 2 and 0. Targets above 63 leave a
                                     // remainder that is never drawn.
-                                    int j = 1; for (int k = 0; k < i; k++) j *= 2;
-                                    if (n >= j)
+                                    int power = 1; for (int k = 0; k < i; k++) power *= 2;
+                                    if (remaining >= power)
                                     {
-                                        n -= j;
+                                        remaining -= power;
                                         // Frames sit 129 pixels apart in consolePatternsImage but
                                         // are 128 wide, so a one-pixel gap between frames is
                                         // skipped. The origin of (64, 64) keeps the scale growth
@@ -198,11 +198,11 @@ namespace BlackstonePartI
                         {
                             // During an area change the prompt keeps the previous area's text
                             // while it fades, instead of jumping to the new area.
-                            int tmpSceneArea = sceneAreaChangeCounter > 0 ? previousSceneArea : sceneArea;
+                            int displayedSceneArea = sceneAreaChangeCounter > 0 ? previousSceneArea : sceneArea;
 
                             // Area 99 shows a Save Game prompt. An entry of int.MaxValue in the
                             // test table means the area shows no prompt.
-                            if (tmpSceneArea == 99 || sceneAreaInventoryOrFlagTests[saveGame.scene][tmpSceneArea] != int.MaxValue)
+                            if (displayedSceneArea == 99 || sceneAreaInventoryOrFlagTests[saveGame.scene][displayedSceneArea] != int.MaxValue)
                             {
                                 float alpha;
                                 // Bounds are negated so the prompt fades out as the zoom or area
@@ -234,7 +234,7 @@ namespace BlackstonePartI
                                     Color tan = Input.buttonBColour * alpha, black = Color.Black * alpha,
                                         blue = Input.buttonAColour * alpha;
 
-                                    if (tmpSceneArea < 99)
+                                    if (displayedSceneArea < 99)
                                     {
                                         Text.drawText("{b} Use Item", Text.fontSmall, 128, displayButtonY, tan, black);
                                         // The use-item line sits at the bottom and the action line
@@ -242,8 +242,8 @@ namespace BlackstonePartI
                                         displayButtonY -= 43;
                                         // The after-examination text is shown once the zoom
                                         // counter reaches 90, even if examined is not yet set.
-                                        Text.drawText((examined || cameraZoomToCounter >= 90) ? sceneAreaTextAfterExamination[saveGame.scene][tmpSceneArea] :
-                                            sceneAreaTextBeforeExamination[saveGame.scene][tmpSceneArea], Text.fontSmall, 128, displayButtonY, blue, black);
+                                        Text.drawText((examined || cameraZoomToCounter >= 90) ? sceneAreaTextAfterExamination[saveGame.scene][displayedSceneArea] :
+                                            sceneAreaTextBeforeExamination[saveGame.scene][displayedSceneArea], Text.fontSmall, 128, displayButtonY, blue, black);
                                     }
                                     else
                                     {
@@ -288,30 +288,30 @@ namespace BlackstonePartI
                                 {
                                     // Slots are laid out 8 per row, 87.25 pixels apart. For
                                     // example, slot 9 is column 1, row 1, at (391.25, 311.25).
-                                    Vector2 p = new Vector2((i % 8) * 87.25f + (256 + 48), (i / 8) * 87.25f + (224));
+                                    Vector2 slotPosition = new Vector2((i % 8) * 87.25f + (256 + 48), (i / 8) * 87.25f + (224));
 
                                     // Item ids start at 2, so id minus 2 selects the 64-pixel
                                     // frame in the items strip.
-                                    Game1.spriteBatch.Draw(items, p, new Rectangle((inventoryItems[i] - 2) * 64, 0, 64, 64), white);
+                                    Game1.spriteBatch.Draw(items, slotPosition, new Rectangle((inventoryItems[i] - 2) * 64, 0, 64, 64), white);
 
                                     if (inventoryItems[i] == 8 && totalFruit > 1)
                                     {
                                         // The count string only appears for more than one fruit.
                                         // The strings are indexed from zero for a count of one,
                                         // hence totalFruit - 1.
-                                        string s = amountOfFruitStrings[totalFruit - 1];
-                                        Vector2 q = Text.fonts[Text.fontSmall].MeasureString(s);
+                                        string countText = amountOfFruitStrings[totalFruit - 1];
+                                        Vector2 countSize = Text.fonts[Text.fontSmall].MeasureString(countText);
                                         // Right- and bottom-aligns the count inside the 64-pixel
                                         // icon, with a 5-pixel downward offset.
-                                        Text.drawText(s, Text.fontSmall, (int)(p.X + 64 - q.X), (int)(p.Y + 69 - q.Y), white, black);
+                                        Text.drawText(countText, Text.fontSmall, (int)(slotPosition.X + 64 - countSize.X), (int)(slotPosition.Y + 69 - countSize.Y), white, black);
                                     }
 
                                     if (selectedInventoryIndex == i)
                                     {
                                         // Shifts the select box 4 pixels up and left so it frames
                                         // the icon.
-                                        p.X -= 4; p.Y -= 4;
-                                        Game1.spriteBatch.Draw(itemSelectBox, p, white);
+                                        slotPosition.X -= 4; slotPosition.Y -= 4;
+                                        Game1.spriteBatch.Draw(itemSelectBox, slotPosition, white);
                                     }
                                 }
                                 #endregion
@@ -409,16 +409,16 @@ namespace BlackstonePartI
 
                             if (alpha > 0)
                             {
-                                Color white = Color.White * alpha, black = Color.Black * alpha, bueB = Color.CornflowerBlue * alpha;
+                                Color white = Color.White * alpha, black = Color.Black * alpha, blue = Color.CornflowerBlue * alpha;
 
                                 Game1.spriteBatch.Draw(Game1.whiteScreen, new Vector2(256, 144), new Rectangle(0, 0, 768, 432), Color.Black * alpha * 0.6f);
 
                                 Text.drawText("Options", Text.fontMedium, -999999, 144, white, black);
 
-                                Text.drawText(saveGame.gameMusicTurnedOn ? "Music: ON" : "Music: OFF", Text.fontSmall, -999999, 263, optionsMenuOption == 0 ? bueB : white, black);
-                                Text.drawText(saveGame.gameSoundEffectsTurnedOn ? "Sound Effects: ON" : "Sound Effects: OFF", Text.fontSmall, -999999, 303, optionsMenuOption == 1 ? bueB : white, black);
-                                Text.drawText(saveGame.subtitlesTurnedOn ? "Subtitles: ON" : "Subtitles: OFF", Text.fontSmall, -999999, 343, optionsMenuOption == 2 ? bueB : white, black);
-                                Text.drawText("Return to Pause Menu", Text.fontSmall, -999999, 383, optionsMenuOption == 3 ? bueB : white, black);
+                                Text.drawText(saveGame.gameMusicTurnedOn ? "Music: ON" : "Music: OFF", Text.fontSmall, -999999, 263, optionsMenuOption == 0 ? blue : white, black);
+                                Text.drawText(saveGame.gameSoundEffectsTurnedOn ? "Sound Effects: ON" : "Sound Effects: OFF", Text.fontSmall, -999999, 303, optionsMenuOption == 1 ? blue : white, black);
+                                Text.drawText(saveGame.subtitlesTurnedOn ? "Subtitles: ON" : "Subtitles: OFF", Text.fontSmall, -999999, 343, optionsMenuOption == 2 ? blue : white, black);
+                                Text.drawText("Return to Pause Menu", Text.fontSmall, -999999, 383, optionsMenuOption == 3 ? blue : white, black);
 
                                 Text.drawText("{g0}{ls}/{a} Select Option    {b} Return", Text.fontSmall, -999999, 530, white, black);
                             }

@@ -318,16 +318,16 @@ namespace BlackstonePartI
                     Game1.spriteBatch.Draw(puzzle6, new Vector2(608, 110), new Rectangle(0, 0, 500, 500), white);
 
                     Color gray = Color.Gray * opacity;
-                    float lerpNum = UsefulStuff.wave(100, (int)Game1.globalAnimationLoopCounter, 0.2f, 1f);
+                    float arrowPulseScale = UsefulStuff.wave(100, (int)Game1.globalAnimationLoopCounter, 0.2f, 1f);
                     for (int i = 0; i < gridSize; i++)
                     {
                         // The arrow source rectangle is 26 wide. The selected
                         // arrow pulses in scale
                         // between 0.2 and 1 over 100 ticks, and the others are greyed.
-                        Game1.spriteBatch.Draw(puzzle6, new Vector2(i * tilePuzzleSize + tilePuzzleBaseX + tileSizeHalf.X, 118), new Rectangle(500, 460, 26, 40), (puzzleCounter2 == i) ? white : gray, 0f, new Vector2(13, 20), (puzzleCounter2 == i) ? lerpNum : 1f, SpriteEffects.None, 0f);
+                        Game1.spriteBatch.Draw(puzzle6, new Vector2(i * tilePuzzleSize + tilePuzzleBaseX + tileSizeHalf.X, 118), new Rectangle(500, 460, 26, 40), (puzzleCounter2 == i) ? white : gray, 0f, new Vector2(13, 20), (puzzleCounter2 == i) ? arrowPulseScale : 1f, SpriteEffects.None, 0f);
                         // Row arrows sit on the right edge, turned a quarter turn; their selection
                         // values are offset by gridSize.
-                        Game1.spriteBatch.Draw(puzzle6, new Vector2(1098, i * tilePuzzleSize + tilePuzzleBaseY + tileSizeHalf.Y), new Rectangle(500, 460, 26, 40), (puzzleCounter2 == i + gridSize) ? white : gray, MathHelper.PiOver2, new Vector2(13, 20), (puzzleCounter2 == i + gridSize) ? lerpNum : 1f, SpriteEffects.None, 0f);
+                        Game1.spriteBatch.Draw(puzzle6, new Vector2(1098, i * tilePuzzleSize + tilePuzzleBaseY + tileSizeHalf.Y), new Rectangle(500, 460, 26, 40), (puzzleCounter2 == i + gridSize) ? white : gray, MathHelper.PiOver2, new Vector2(13, 20), (puzzleCounter2 == i + gridSize) ? arrowPulseScale : 1f, SpriteEffects.None, 0f);
                     }
 
                     break;
@@ -428,14 +428,14 @@ namespace BlackstonePartI
                     for (int i = 0; i < 7; i++)
                         Game1.spriteBatch.Draw(puzzle0, new Vector2(i * 26.14285f + 865, yPos1 + 124.5f), new Rectangle(0, 502, 52, 52), puzzle0BallColours[i] * opacity, 0f, new Vector2(26, 26), 0.5f, SpriteEffects.None, 0f);
 
-                    Color puzzle3LineColour = lightGreen * UsefulStuff.wave(250, (int)(Game1.globalAnimationLoopCounter % 500), 0.4f, 0.8f) * opacity;
+                    Color previewFrameColour = lightGreen * UsefulStuff.wave(250, (int)(Game1.globalAnimationLoopCounter % 500), 0.4f, 0.8f) * opacity;
                     // The three previews are 302 px apart, so puzzleCounter2 = 0, 1 or 2 frames
                     // the one at x = 206, 508 or 810.
-                    Vector2 puzzle3CorTopLeft = new Vector2(puzzleCounter2 * 302 + 206, 312);
-                    Game1.spriteBatch.Draw(Game1.whiteScreen, puzzle3CorTopLeft, new Rectangle(0, 0, 266, 3), puzzle3LineColour);
-                    Game1.spriteBatch.Draw(Game1.whiteScreen, new Vector2(puzzle3CorTopLeft.X, puzzle3CorTopLeft.Y + 263), new Rectangle(0, 0, 266, 3), puzzle3LineColour);
-                    Game1.spriteBatch.Draw(Game1.whiteScreen, new Vector2(puzzle3CorTopLeft.X, puzzle3CorTopLeft.Y + 3), new Rectangle(0, 0, 3, 260), puzzle3LineColour);
-                    Game1.spriteBatch.Draw(Game1.whiteScreen, new Vector2(puzzle3CorTopLeft.X + 263, puzzle3CorTopLeft.Y + 3), new Rectangle(0, 0, 3, 260), puzzle3LineColour);
+                    Vector2 previewFrameTopLeft = new Vector2(puzzleCounter2 * 302 + 206, 312);
+                    Game1.spriteBatch.Draw(Game1.whiteScreen, previewFrameTopLeft, new Rectangle(0, 0, 266, 3), previewFrameColour);
+                    Game1.spriteBatch.Draw(Game1.whiteScreen, new Vector2(previewFrameTopLeft.X, previewFrameTopLeft.Y + 263), new Rectangle(0, 0, 266, 3), previewFrameColour);
+                    Game1.spriteBatch.Draw(Game1.whiteScreen, new Vector2(previewFrameTopLeft.X, previewFrameTopLeft.Y + 3), new Rectangle(0, 0, 3, 260), previewFrameColour);
+                    Game1.spriteBatch.Draw(Game1.whiteScreen, new Vector2(previewFrameTopLeft.X + 263, previewFrameTopLeft.Y + 3), new Rectangle(0, 0, 3, 260), previewFrameColour);
                     break;
             }
         }

@@ -550,8 +550,8 @@ namespace BlackstonePartI
                         // The step is scaled from 0 up to full as animatingHuman rises towards
                         // 25, so walking eases in rather than
                         // starting at full speed.
-                        float turnMultiplier = UsefulStuff.transition(0, 25, animatingHuman, true, true);
-                        human.moveRealTime(0, 0, (turnMultiplier * moveForward));
+                        float easeInMultiplier = UsefulStuff.transition(0, 25, animatingHuman, true, true);
+                        human.moveRealTime(0, 0, (easeInMultiplier * moveForward));
                         // collisionTriangle is set to -1 above, so after a failed frame
                         // previousCollisionTriangle can be -1; clamping to 0 keeps the modulo
                         // start index in range.
@@ -584,11 +584,11 @@ namespace BlackstonePartI
                                 collisionTriangle = collisionTriangleToCheck;
 
                                 // Only for full-scale moves once animatingHuman has reached 5: if
-                                // Kate has moved less than turnMultiplier * 0.001 since the frame
+                                // Kate has moved less than easeInMultiplier * 0.001 since the frame
                                 // before last, she is treated as stuck against an edge. She then
                                 // keeps her old facing and swaps back to last frame's position,
                                 // which stops her from jittering between two spots.
-                                if ((scale == 1.0f) && (animatingHuman >= 5) && (Vector3.Distance(kateHuman.position, kateLastFrameButOnePosition) < (turnMultiplier * 0.001f)))
+                                if ((scale == 1.0f) && (animatingHuman >= 5) && (Vector3.Distance(kateHuman.position, kateLastFrameButOnePosition) < (easeInMultiplier * 0.001f)))
                                 {
                                     // A value below -50 marks "no stop angle recorded", so the
                                     // first stop records the current yaw. Later stops only hold
@@ -598,10 +598,10 @@ namespace BlackstonePartI
                                     if ((kateAngleWhenStoppedMoving < -50) || (UsefulStuff.angleDifference(kateHuman.getYaw(), kateAngleWhenStoppedMoving) < MathHelper.PiOver4))
                                     {
                                         kateHuman.rotateRealTime(0, humanRotation, 0);
-                                        Vector3 dummy = kateHuman.position;
+                                        Vector3 currentPosition = kateHuman.position;
                                         kateHuman.position = kateLastFramePosition;
                                         kateHuman.positionChildModels();
-                                        kateLastFramePosition = dummy;
+                                        kateLastFramePosition = currentPosition;
                                         kateLastFrameButOnePosition = kateHuman.position;
                                         if (kateAngleWhenStoppedMoving < -50)
                                         {

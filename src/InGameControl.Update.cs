@@ -340,7 +340,7 @@ namespace BlackstonePartI
                         }
                         else if (Input.movingUp())
                         {
-                            int previousSelectedInventoryIndex2 = selectedInventoryIndex;
+                            previousSelectedInventoryIndex = selectedInventoryIndex;
                             selectedInventoryIndex -= 8;
 
                             if (selectedInventoryIndex < 0)
@@ -358,7 +358,7 @@ namespace BlackstonePartI
                                 } while (selectedInventoryIndex >= totalInventoryItems);
                             }
 
-                            if (selectedInventoryIndex != previousSelectedInventoryIndex2)
+                            if (selectedInventoryIndex != previousSelectedInventoryIndex)
                             {
                                 Audio.playSoundEffect(TitleScreen.menuMoveSoundEffect);
                                 changed = true;

@@ -1083,7 +1083,7 @@ namespace BlackstonePartI
             {
                 objectives[i] = -1;
             }
-            int coo = 0;
+            int nextObjectiveSlot = 0;
             // Incomplete objectives are listed first, highest index first, then completed ones.
             // setCurrentlyHighlightedObjectiveString relies on this order, since any position at
             // or past totalObjectivesIncomplete counts as complete.
@@ -1091,7 +1091,7 @@ namespace BlackstonePartI
             {
                 if (saveGame.objectivesAvailable[i] && !saveGame.objectivesCompleted[i])
                 {
-                    objectives[coo++] = i;
+                    objectives[nextObjectiveSlot++] = i;
                     totalObjectivesIncomplete++;
                 }
             }
@@ -1099,7 +1099,7 @@ namespace BlackstonePartI
             {
                 if (saveGame.objectivesAvailable[i] && saveGame.objectivesCompleted[i])
                 {
-                    objectives[coo++] = i;
+                    objectives[nextObjectiveSlot++] = i;
                     totalObjectivesComplete++;
                 }
             }

@@ -127,8 +127,8 @@ namespace BlackstonePartI
             UsefulStuff.fadeScreen(0, 20, Math.Abs(counter), true, 0.75f);
 
             // Animation for the background
-            float r = UsefulStuff.transition(0, 25, Math.Abs(counter), false, false, 1);
-            Color colour = Color.White * r;  
+            float alpha = UsefulStuff.transition(0, 25, Math.Abs(counter), false, false, 1);
+            Color colour = Color.White * alpha;  
          
             // Calculate resizing of the message box
             float width = Math.Min(boxWidth, (int)(boxWidth * (Math.Abs(counter) / 12f) / 10) * 10);
@@ -136,7 +136,7 @@ namespace BlackstonePartI
             float x = 645 - width / 2f;
     
             // Draw the message box
-            Game1.spriteBatch.Draw(Game1.whiteScreen, new Vector2(x, 179), new Rectangle(0, 0, (int)width - 11, 357), Color.Black * r); // Black background, just in case the next layer isn't completely opaque
+            Game1.spriteBatch.Draw(Game1.whiteScreen, new Vector2(x, 179), new Rectangle(0, 0, (int)width - 11, 357), Color.Black * alpha); // Black background, just in case the next layer isn't completely opaque
             Game1.spriteBatch.Draw(boxImage, new Vector2(x, 168), new Rectangle(0, 0, 15, 380), colour);
             x += 15;
             // The middle is tiled from 10-pixel slices between two 15-pixel end caps. This is why
@@ -149,40 +149,40 @@ namespace BlackstonePartI
             Game1.spriteBatch.Draw(boxImage, new Vector2(x, 168), new Rectangle(25, 0, 15, 380), colour);
 
             // Animation for the text
-            r = UsefulStuff.transition(4, 24, Math.Abs(counter), false, false, 1); 
+            alpha = UsefulStuff.transition(4, 24, Math.Abs(counter), false, false, 1); 
 
             // Draw the title text
-            Text.drawText(title, Text.fontMedium, -999999, 195, new Color(192, 192, 255) * r, Color.Black * r);
+            Text.drawText(title, Text.fontMedium, -999999, 195, new Color(192, 192, 255) * alpha, Color.Black * alpha);
 
             // Draw the message text
-            int t = 8;
+            int fadeStart = 8;
             for (int i = 0; i < message.Length; i++)
             {
-                r = UsefulStuff.transition(t, t + 20, Math.Abs(counter), false, false, 1);
+                alpha = UsefulStuff.transition(fadeStart, fadeStart + 20, Math.Abs(counter), false, false, 1);
                 // Lines are centred vertically around three slots. With one line the offset is
                 // (3-1)*17.5 = 35 pixels, so the single line sits in the middle slot.
-                Text.drawText(message[i], Text.fontSmall, -999999, 289 + (i * 35) + (int)((3 - message.Length) * 17.5), Color.White * r, Color.Black * r);
+                Text.drawText(message[i], Text.fontSmall, -999999, 289 + (i * 35) + (int)((3 - message.Length) * 17.5), Color.White * alpha, Color.Black * alpha);
                 // Each line fades in 4 frames after the one before, and the buttons follow the
                 // last line.
-                t += 4;
+                fadeStart += 4;
             }
 
             // Animation for the buttons
-            r = UsefulStuff.transition(t, t + 20, Math.Abs(counter), false, false, 1);
+            alpha = UsefulStuff.transition(fadeStart, fadeStart + 20, Math.Abs(counter), false, false, 1);
 
             // Draw the button guide, if applicable
             float buttonx = 640 - buttonWidth / 2f;
             // A controller value of -1 means no controller guide icon is drawn, and the buttons
             // shift 42 pixels left to fill the gap.
-            if (controller != -1) Game1.spriteBatch.Draw(Input.buttonGuideImage, new Vector2(buttonx, 435), new Rectangle((Input.playerControllers[controller] + 1) * 80, 0, 80, 80), Color.White * r);
+            if (controller != -1) Game1.spriteBatch.Draw(Input.buttonGuideImage, new Vector2(buttonx, 435), new Rectangle((Input.playerControllers[controller] + 1) * 80, 0, 80, 80), Color.White * alpha);
             else buttonx -= 42;
 
             // Draw the A button
-            Game1.spriteBatch.Draw(Input.buttonAImage, new Vector2(buttonx + 130, 475), null, Color.White * r, 0, new Vector2(40, 40), response == 1 && counter < 0 ? (counter + 40) / 20f + 1 : 1, SpriteEffects.None, 0);
+            Game1.spriteBatch.Draw(Input.buttonAImage, new Vector2(buttonx + 130, 475), null, Color.White * alpha, 0, new Vector2(40, 40), response == 1 && counter < 0 ? (counter + 40) / 20f + 1 : 1, SpriteEffects.None, 0);
 
             // Draw the first option text
             buttonx += 180;
-            Text.drawText(option1Text, Text.fontMedium, (int)buttonx, 445, Input.buttonAColour * r, Color.Black * r);
+            Text.drawText(option1Text, Text.fontMedium, (int)buttonx, 445, Input.buttonAColour * alpha, Color.Black * alpha);
 
             // Draw the second option text and button if there is one
             if (option2Text != "")  // Only if there is a 2nd option
@@ -190,11 +190,11 @@ namespace BlackstonePartI
                 buttonx += Text.fonts[Text.fontMedium].MeasureString(option1Text).X + 100;
 
                 // Draw the B button
-                Game1.spriteBatch.Draw(Input.buttonBImage, new Vector2(buttonx, 475), null, Color.White * r, 0, new Vector2(40, 40), response == 2 && counter < 0 ? (counter + 40) / 20f + 1 : 1, SpriteEffects.None, 0);
+                Game1.spriteBatch.Draw(Input.buttonBImage, new Vector2(buttonx, 475), null, Color.White * alpha, 0, new Vector2(40, 40), response == 2 && counter < 0 ? (counter + 40) / 20f + 1 : 1, SpriteEffects.None, 0);
 
                 // Draw the second option text
                 buttonx += 50;
-                Text.drawText(option2Text, Text.fontMedium, (int)buttonx, 445, Input.buttonBColour * r, Color.Black * r);
+                Text.drawText(option2Text, Text.fontMedium, (int)buttonx, 445, Input.buttonBColour * alpha, Color.Black * alpha);
             }
 
             base.Draw(gameTime);

@@ -255,14 +255,14 @@ namespace BlackstonePartI
 
             // Both the drift and the jitter scale with particleScale, so larger emitters also move
             // their particles farther each frame.
-            Vector3 newPosition = (positionChange[particleTypeInteger] + randomMovement) * particleScale;
+            Vector3 movement = (positionChange[particleTypeInteger] + randomMovement) * particleScale;
 
             alphaFloat += alphaChange[particleTypeInteger];
 
             for (int i = 0; i < vertices.Length; i++)
             {
-                vertices[i].centrePosition += newPosition;
-                vertices[i].position += newPosition;
+                vertices[i].centrePosition += movement;
+                vertices[i].position += movement;
 
                 if (scaleMultiplierIncrease[particleTypeInteger] != 0)
                 {

@@ -130,14 +130,14 @@ namespace BlackstonePartI
                 }
             }
 
-            Vector2 size2 = fonts[size].MeasureString(stringCacheIndex == -1 ? text : spacedStringCache[stringCacheIndex]) * scale;
+            Vector2 textSize = fonts[size].MeasureString(stringCacheIndex == -1 ? text : spacedStringCache[stringCacheIndex]) * scale;
             // Coordinates at or below -500000 mean centre on a 1280 by 720 screen, with the amount
             // above -999999 kept as a nudge: -999999 centres exactly and -999989 centres 10 pixels
             // further right or down.
             if (X <= -500000)
-                X = (int)((1280 - size2.X) / 2f) + X + 999999;
+                X = (int)((1280 - textSize.X) / 2f) + X + 999999;
             if (Y <= -500000)
-                Y = (int)((720 - size2.Y) / 2f) + Y + 999999;
+                Y = (int)((720 - textSize.Y) / 2f) + Y + 999999;
 
             Vector2 position = new Vector2(X, Y);
 
@@ -146,7 +146,7 @@ namespace BlackstonePartI
 
             if (stringCacheIndex != -1)
             {
-                Vector2 centre = position + size2 / 2;
+                Vector2 centre = position + textSize / 2;
                 float totalScale = heightScale[size] * scale;
                 // Icons keep the text's transparency but not its tint.
                 colour = Color.White * ((float)colour.A / 255);

@@ -621,9 +621,9 @@ namespace BlackstonePartI
                 {
                     //Draw menu
                     float logoAlpha,menuAlpha,menuScale,logoScale,whiteOverlayAlpha;
-                    float selectCutSequenceAlpha,optionsMenuAlpha,
+                    float extrasMenuAlpha,optionsMenuAlpha,
                         optionsMenuScale;
-                    float selectCutSequenceScale;
+                    float extrasMenuScale;
                     // Each branch below sets every alpha and scale for one stage. Branches are
                     // tested from the highest base down, so each one covers its base up to the
                     // next higher base.
@@ -639,8 +639,8 @@ namespace BlackstonePartI
                         whiteOverlayAlpha=0;
                         optionsMenuAlpha=0;
                         optionsMenuScale=0;
-                        selectCutSequenceAlpha=0;
-                        selectCutSequenceScale=0;
+                        extrasMenuAlpha=0;
+                        extrasMenuScale=0;
                     }
                     else if(animationLoopCounter2>=L7E12)
                     {
@@ -653,9 +653,9 @@ namespace BlackstonePartI
                         whiteOverlayAlpha=0;
                         optionsMenuAlpha=0;
                         optionsMenuScale=0;
-                        selectCutSequenceAlpha=logoAlpha;
+                        extrasMenuAlpha=logoAlpha;
                         // The extras menu grows from scale 1 to 2 as it fades out.
-                        selectCutSequenceScale=2-selectCutSequenceAlpha;
+                        extrasMenuScale=2-extrasMenuAlpha;
                     }
                     else if(animationLoopCounter2>=L6E12)
                     {
@@ -669,8 +669,8 @@ namespace BlackstonePartI
                         whiteOverlayAlpha=0;
                         optionsMenuAlpha=0;
                         optionsMenuScale=0;
-                        selectCutSequenceAlpha=1-menuAlpha;
-                        selectCutSequenceScale=menuAlpha+1;
+                        extrasMenuAlpha=1-menuAlpha;
+                        extrasMenuScale=menuAlpha+1;
                     }
                     else if(animationLoopCounter2>=L5E12)
                     {
@@ -684,8 +684,8 @@ namespace BlackstonePartI
                         whiteOverlayAlpha=0;
                         optionsMenuAlpha=0;
                         optionsMenuScale=0;
-                        selectCutSequenceAlpha=1-menuAlpha;
-                        selectCutSequenceScale=menuScale-1;
+                        extrasMenuAlpha=1-menuAlpha;
+                        extrasMenuScale=menuScale-1;
                     }
                     else if(animationLoopCounter2>=L4E12)
                     {
@@ -699,8 +699,8 @@ namespace BlackstonePartI
                         whiteOverlayAlpha=0;
                         optionsMenuAlpha=1-menuAlpha;
                         optionsMenuScale=menuAlpha+1;
-                        selectCutSequenceAlpha=0;
-                        selectCutSequenceScale=0;
+                        extrasMenuAlpha=0;
+                        extrasMenuScale=0;
                     }
                     else if(animationLoopCounter2>=L3E12)
                     {
@@ -712,8 +712,8 @@ namespace BlackstonePartI
                         whiteOverlayAlpha=0;
                         optionsMenuAlpha=1;
                         optionsMenuScale=1;
-                        selectCutSequenceAlpha=0;
-                        selectCutSequenceScale=0;
+                        extrasMenuAlpha=0;
+                        extrasMenuScale=0;
                     }
                     else if(animationLoopCounter2>=L1E12)
                     {
@@ -731,8 +731,8 @@ namespace BlackstonePartI
                             animationLoopCounter2<L2E12?1-menuAlpha:0);
                         optionsMenuScale=(selectedMenuOption==2&&
                             animationLoopCounter2<L2E12?menuScale-1:0);
-                        selectCutSequenceAlpha=0;
-                        selectCutSequenceScale=0;
+                        extrasMenuAlpha=0;
+                        extrasMenuScale=0;
                     }
                     else
                     {
@@ -747,8 +747,8 @@ namespace BlackstonePartI
                             (int)animationLoopCounter2,false,true):0;
                         optionsMenuAlpha=0;
                         optionsMenuScale=0;
-                        selectCutSequenceAlpha=0;
-                        selectCutSequenceScale=0;
+                        extrasMenuAlpha=0;
+                        extrasMenuScale=0;
                     }
                     Color logoColour=Color.White*logoAlpha;
                     if(logoAlpha>0)
@@ -836,19 +836,19 @@ namespace BlackstonePartI
                             menuPosition+220,whiteAlpha,
                             blackAlpha,optionsMenuScale);
                     }
-                    if(selectCutSequenceAlpha>0)
+                    if(extrasMenuAlpha>0)
                     {
                         //Draw extras menu for cut sequences
                         Color colourAlpha=Color.CornflowerBlue*
-                            selectCutSequenceAlpha;
+                            extrasMenuAlpha;
                         Color whiteAlpha=Color.White*
-                            selectCutSequenceAlpha;
+                            extrasMenuAlpha;
                         Color blackAlpha=Color.Black*
-                            selectCutSequenceAlpha;
+                            extrasMenuAlpha;
                         int menuPosition=339;
                         Text.drawText("Cut Sequences",Text.fontMedium,-999999,menuPosition,
                             selectedExtraMenuOption==0?colourAlpha:whiteAlpha,
-                            blackAlpha,selectCutSequenceScale);
+                            blackAlpha,extrasMenuScale);
                         if(cutSequencesUnlocked[CutSequences.sequenceOrder[
                             selectedCutSequence]])
                         {
@@ -856,7 +856,7 @@ namespace BlackstonePartI
                                 cutSequenceNamesSelected[selectedCutSequence]:
                                 cutSequenceNamesUnselected[selectedCutSequence],Text.fontSmall,-999999,
                                 menuPosition+55,selectedExtraMenuOption==0?
-                                colourAlpha:whiteAlpha,blackAlpha,selectCutSequenceScale);
+                                colourAlpha:whiteAlpha,blackAlpha,extrasMenuScale);
                         }
                         else
                         {
@@ -865,24 +865,24 @@ namespace BlackstonePartI
                                 cutSequenceNamesLockedSelected[selectedCutSequence]:
                                 cutSequenceNamesLockedUnselected[selectedCutSequence],Text.fontSmall,
                                 -999999,menuPosition+55,Color.Gray*
-                                selectCutSequenceAlpha,blackAlpha,selectCutSequenceScale);
+                                extrasMenuAlpha,blackAlpha,extrasMenuScale);
                         }
                         Text.drawText("Puzzles",Text.fontMedium,-999999,menuPosition+100,
                         selectedExtraMenuOption==1?colourAlpha:whiteAlpha,
-                            blackAlpha,selectCutSequenceScale);
+                            blackAlpha,extrasMenuScale);
                         Text.drawText(selectedExtraMenuOption==1?
                             puzzleNamesSelected[selectedPuzzle]:
                             puzzleNamesUnselected[selectedPuzzle],Text.fontSmall,-999999,
                             menuPosition+155,selectedExtraMenuOption==1?
-                            colourAlpha:whiteAlpha,blackAlpha,selectCutSequenceScale);
+                            colourAlpha:whiteAlpha,blackAlpha,extrasMenuScale);
                         Text.drawText("Return to Main Menu",Text.fontMedium,-999999,
                             menuPosition+200,
                             selectedExtraMenuOption==2?
                             colourAlpha:whiteAlpha,
-                            blackAlpha,selectCutSequenceScale);
+                            blackAlpha,extrasMenuScale);
                         Text.drawText("{g0}{a} Select    {b} Back",Text.fontSmall,-999999,
                             menuPosition+270,whiteAlpha,
-                            blackAlpha,selectCutSequenceScale);
+                            blackAlpha,extrasMenuScale);
                     }
                     //Draw Galnonor Software logo
                     if(animationLoopCounter2>75)
