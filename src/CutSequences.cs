@@ -462,9 +462,8 @@ namespace BlackstonePartI
                     fireSoundEffectInstance.Volume = UsefulStuff.transition(3700, 3800, animationLoopCounter, false, false, 0.4f);
                 if (animationLoopCounter >= 3700 && animationLoopCounter < 8000)
                 {
-                    // Bobs the stone tablet through a wave with a period of 330 frames around a
-                    // height of 0.058. The two riders follow with fixed offsets so they stay
-                    // seated on it.
+                    // Bobs the stone tablet from a height of 0.058 down to 0.01 and back every 660
+                    // frames. The two riders follow with fixed offsets so they stay seated on it.
                     float tabletHeight = UsefulStuff.wave(330, animationLoopCounter, 0.01f, 0.058f);
                     GameModelManager.models[stoneTabletModel].position(y: tabletHeight);
                     manOnStoneHuman.positionRealTime(y: tabletHeight + 0.02374f);

@@ -125,11 +125,10 @@ namespace BlackstonePartI
             {
                 if(Message.getResponse()==1)
                 {
-                    //No
+                    //Yes
                     animationLoopCounter2=L1E12;
                 }
-                //If 'yes' is selected the message will have deactivated
-                //by now and the game will be started
+                //If 'no' is selected the menu stays as it is
             }
             else if(messageTitle=="Sign In")
             {
