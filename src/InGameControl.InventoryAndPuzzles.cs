@@ -93,7 +93,7 @@ namespace BlackstonePartI
 		public static void startPuzzle(int puzzleIndex) {
 			InGameControl.puzzleIndex= puzzleIndex;
 			puzzleCounter= 1; puzzleCounter2= puzzleCounter3= puzzleCounter4= 0;
-			Input.setPresence(GamerPresenceMode.GettingClues);
+			Input.setPresence(GamerPresenceMode.PuzzleMode);
 
 			switch (puzzleIndex) {
 				case 0:
@@ -230,7 +230,7 @@ namespace BlackstonePartI
 
 			// Mirrors the opening counter so the closing animation starts from the same progress.
 			puzzleCounter= 61-puzzleCounter; //Closing animation
-			lastActionWasPuzzle= true; Input.setPresence(GamerPresenceMode.Exploring);
+			lastActionWasPuzzle= true; Input.setPresence(GamerPresenceMode.ExplorationMode);
 		}
 		#endregion
 

@@ -971,7 +971,7 @@ namespace BlackstonePartI
                 //Pick up in middle of introductory music
                 Audio.playSong(CutSequences.intro2Song,false);
             }
-            Input.setPresence(GamerPresenceMode.TitleScreen);
+            Input.setPresence(GamerPresenceMode.AtMenu);
             // Collects garbage while on a static screen, so a collection is less likely to pause
             // gameplay later.
             GC.Collect();

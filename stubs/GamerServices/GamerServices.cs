@@ -12,10 +12,10 @@ namespace Microsoft.Xna.Framework.GamerServices
 {
     public enum GamerPresenceMode
     {
-        TitleScreen = 0,
         SinglePlayer = 1,
-        GettingClues = 2,
-        Exploring = 3,
+        ExplorationMode = 15,
+        PuzzleMode = 17,
+        AtMenu = 46,
         Paused = 48
     }
 
