@@ -484,7 +484,7 @@ namespace BlackstonePartI
                 else if (sceneArea == 5)
                 {
                     // get house rucksack
-                    SubtitlesAndSpeech.startSpeech(23);
+                    SubtitlesAndSpeech.startSpeech(21);
                     kateHuman.startAnimation(kateAnimationPayForRucksack, false, false);
                 }
                 else if (sceneArea == 6)

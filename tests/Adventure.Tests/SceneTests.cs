@@ -342,6 +342,8 @@ public class SceneTests(GameFixture game) : IDisposable
         waitForPlay();
         Assert.True(game.Run(() => G.saveGame.inventory[1] && !G.saveGame.inventory[6]));
         Assert.DoesNotContain(game.Run(() => G.messages.ToArray()), m => m.Contains("Rucksack"));
+        // Paying plays Kate's own line for it.
+        Assert.Equal(21, game.Run(() => (int)typeof(SubtitlesAndSpeech).GetField("subtitlesIndex", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)));
     }
 
     [Fact]
